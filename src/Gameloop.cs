@@ -43,6 +43,46 @@ public class GameLoop : MonoBehaviour
 	public const int STATE_DRAWING = 30;
 	public const int STATE_EXITING_TO_MAIN_MENU = 31;
 	
+	public const int state_loading = STATE_NOTHING_SELECTED;
+	public const int state_game = STATE_ADJUSTING_MODEL;
+	public const int state_select_none = Constants.SELECTEDTOADJUST_NOTHING;
+	public const int state_select_joint = Constants.SELECTEDTOADJUST_LIMB;
+	public const int state_select_model = Constants.SELECTEDTOADJUST_BODY;
+
+	public const int JOINT_TYPE_FREE_JOINT = Constants.JointType_Free;
+	public const int JOINT_TYPE_LEVER_JOINT = Constants.JointType_Lever;
+	public const int JOINT_TYPE_DISTANCE_JOINT = Constants.JointType_Distance;
+
+	// Signed axis codes: 1 right, 2 up, 3 forward.
+	public const int LOCAL_AXIS_HORIZONTAL = 1;
+	public const int LOCAL_AXIS_VERTICLE = 2;
+	public const int LOCAL_AXIS_DEPTH = 3;
+
+	// Collider colours, as ModelMove stores them: hidden, blue, yellow, green.
+	public const int COLOR_INITIAL = 0;
+	public const int COLOR_CONDITIONAL = 1;
+	public const int COLOR_SELECTED = 2;
+	public const int COLOR_CONDITONAL_GROUP = 3;
+
+	public const float ANGLE_90_DEGREES = 90f;
+	public const float DOUBLE_TAP_SPEED = Constants.DoubleClickTime;
+	public const float INCREASE_BONE_ADJUSTMENT_AMOUNT = 1f;
+	public const int COLLIDER_LAYER = 8;
+	public const int BONE_GROUP_ID_GROUP_IN_SELECTOR = 1;
+
+	// Tutorial lessons that ModelMove's actions advance.
+	public const int tutorial_design_skeleton = Tutorial.TutorialState_limb_Select;
+	public const int tutorial_select_group_by_double_tap = Tutorial.TutorialState_DoubleTapSelect;
+	public const int tutorial_make_joint_rotations = Tutorial.TutorialState_limb_Universal;
+	public const int tutorial_adjust_rotation_on_aligned_axis = Tutorial.TutorialState_limb_AlignedAxis;
+	public const int tutorial_adjust_rotation_on_horizontal_axis = Tutorial.TutorialState_limb_HorizontalAxis;
+	public const int tutorial_adjust_rotation_on_vertical_axis = Tutorial.TutorialState_limb_VerticalAxis;
+	public const int tutorial_adjust_scale = Tutorial.TutorialState_limb_AdjustScale;
+	public const int tutorial_adjust_aligned_position = Tutorial.TutorialState_limb_AdjustPosition;
+	public const int tutorial_normalize_size = Tutorial.TutorialState_appearance_body_scale;
+	public const int tutorial_snap_on_platform = Tutorial.TutorialState_appearance_body_rotate;
+	public const int tutorial_flip_model = Tutorial.TutorialState_appearance_body_flip;
+
 	public static bool taking_a_screenshot = false;
 	
 	public List<ModelData> modelData = new List<ModelData>();
@@ -3147,7 +3187,7 @@ public class GameLoop : MonoBehaviour
 	private string previousMessage = "";
 
 	
-	public void SetSelectionInfoMessage(string message, bool down, bool initial)
+	public void SetSelectionInfoMessage(string message, bool down = true, bool initial = true)
 	{
 		
 		

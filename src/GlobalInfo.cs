@@ -171,6 +171,13 @@ public class GlobalInfo
 
 	public static bool default_water_is_on = false;
 
+	public const int PLATFORM_ANDROID = Constants.PlatformAndroid;
+	public const int PLATFORM_IOS = Constants.PlatformIOS;
+	public const int PLATFORM_PC = Constants.PlatformPC;
+	public static int currentPlatform;
+
+	public enum ScreenshotSaveLocation { GALLERY = Constants.Location_Gallery }
+
 	public static float default_light_0_intensity = 2f;
 
 	public static float default_light_1_intensity = 0f;
@@ -372,6 +379,7 @@ public class GlobalInfo
 	/// </summary>
 	public static void GetPlatformSpecificData ()
 	{
+		currentPlatform = Application.platform == RuntimePlatform.Android ? PLATFORM_ANDROID : Application.platform == RuntimePlatform.IPhonePlayer ? PLATFORM_IOS : PLATFORM_PC;
 		appRate = "http://play.google.com/store/apps/details?id=" + Application.identifier;
 		app_website_collection = "http://figure-app.example/collection/";
 	}
@@ -380,7 +388,7 @@ public class GlobalInfo
 	{
 	}
 
-	public static void DefaultLightIntensity (float light0, float light1, float light2, float light3)
+	public static void DefaultLightIntensity (float light0 = 1.3f, float light1 = 0, float light2 = 0, float light3 = 0)
 	{
 		default_light_0_intensity = light0;
 

@@ -158,7 +158,7 @@ public class ModelAnimator : MonoBehaviour
 
 	// PARAMETERS
 
-	public void InitializeAnimationCreation(int _startingClip, float _startingFrame)
+	public void InitializeAnimationCreation(int _startingClip, float _startingFrame = 0f)
 	{
 		animationCurrentClip = _startingClip;
 		animationFrame = _startingFrame;
@@ -168,7 +168,7 @@ public class ModelAnimator : MonoBehaviour
 		InitializeAnimationCreation();
 	} 
 
-	public void AddAnimation(string _aniSlug, string _aniName)
+	public void AddAnimation(string _aniSlug, string _aniName = "")
 	{
 		AddAnimation(_aniSlug, _aniName, 0);
 	}

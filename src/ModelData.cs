@@ -186,7 +186,7 @@ public class ModelData : MonoBehaviour
         
         // Each branch ends in exactly one Full or Default unlock across skins, animations and
         // adjustable features. The three components therefore always agree on one lock level.
-        if (AppData.appData.appType == AppData.AppType.ENHANCED) // can lock
+        if (AppData.appData.appType == Constants.AppType_MannequinFull_DLC_SUB) // can lock
         {
             if (AppData.appData.iAPOwn_Subscription)
             {
@@ -202,7 +202,7 @@ public class ModelData : MonoBehaviour
             }
             
         }
-        else if (AppData.appData.appType == AppData.AppType.ENHANCED_COINS) // can lock
+        else if (AppData.appData.appType == Constants.AppType_MannequinFull_DLC_SUB_RewardedAds) // can lock
         {
             // In this mode coins are checked before the subscription, so a coin user is unlocked
             // whatever the purchase state.
@@ -228,21 +228,21 @@ public class ModelData : MonoBehaviour
             }
             
         }
-        else if (AppData.appData.appType == AppData.AppType.EAGLE_EYE) // cant lock
+        else if (AppData.appData.appType == Constants.AppType_Free_With_ADS) // cant lock
         {
             // This app type never locks, so purchases and coins are not consulted.
             modelSkins.UnlockMannequinSkins_Full();
             modelAnim.UnlockAnimationButtons_Full();
             modelAdjFeat.UnlockAdjustableFeatures_Full();
         }
-        else if (AppData.appData.appType == AppData.AppType.EASEL_SETUP) // cant lock
+        else if (AppData.appData.appType == Constants.AppType_NewAggregate_NoSubscription) // cant lock
         {
             modelSkins.UnlockMannequinSkins_Full();
             modelAnim.UnlockAnimationButtons_Full();
             modelAdjFeat.UnlockAdjustableFeatures_Full();
 
         }
-        else if (AppData.appData.appType == AppData.AppType.CLASSIC) // can lock
+        else if (AppData.appData.appType == Constants.AppType_OldFullVersion_RewardedAds) // can lock
         {
 
             if (AdsMaster.adsMaster.GetUserIsUsingCoins())
@@ -269,7 +269,7 @@ public class ModelData : MonoBehaviour
                 }
             }
         }
-        else if (AppData.appData.appType == AppData.AppType.CLASSIC_COINS) // can lock
+        else if (AppData.appData.appType == Constants.AppType_Subscription_DLC_RewardedAds) // can lock
         {
             // In this mode the subscription is checked before coins. Only the order differs from
             // the ENHANCED_COINS branch; the result is the same.
@@ -382,7 +382,7 @@ public class ModelData : MonoBehaviour
 
 
    
-    public void SetRelativeStartPosition(float _position_x, float _posy,float _posz, bool _separator, float _rotation_x, float _roty, float _rotz)
+    public void SetRelativeStartPosition(float _position_x = 0, float _posy = 0, float _posz = 0, bool _separator = false, float _rotation_x = 0, float _roty = 0, float _rotz = 0)
     {
         // The bool between the position and rotation values is not read.
         startPosition = new Vector3(_position_x, _posy, _posz);

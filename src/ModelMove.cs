@@ -175,7 +175,7 @@ public class ModelMove : MonoBehaviour {
     /// Same as above but with no group name. Here a distance joint takes the aligned axis rather
     /// than the vertical one.
     /// </summary>
-    public void AddBone(int _jointType, int _selectionGroupID, string _slug, string _name, int _alignedAxis, int _horizontalAxis, int _verticalAxis) {
+    public void AddBone(int _jointType, int _selectionGroupID, string _slug, string _name, int _alignedAxis = 1, int _horizontalAxis = 2, int _verticalAxis = 3) {
 		if (_jointType == GameLoop.JOINT_TYPE_FREE_JOINT) {
 			AddBone(_jointType,_selectionGroupID,_slug,_name,_alignedAxis,_horizontalAxis,_verticalAxis,_alignedAxis,"");
 		}
@@ -186,6 +186,10 @@ public class ModelMove : MonoBehaviour {
 			AddBone(_jointType,_selectionGroupID,_slug,_name,_alignedAxis,_horizontalAxis,_verticalAxis,_alignedAxis,"");
 		}
     }    
+
+    public void AddBone(float _jointType, float _selectionGroupID, string _slug, string _name, int _alignedAxis, int _horizontalAxis, int _verticalAxis) {
+        AddBone((int)_jointType, (int)_selectionGroupID, _slug, _name, _alignedAxis, _horizontalAxis, _verticalAxis);
+    }
 
     public void AddBone(int _jointType,int _selectionGroupID,string _slug, string _name, int _alignedAxis, int _horizontalAxis, int _verticalAxis,int _jointAxis) {
         AddBone(_jointType,_selectionGroupID,_slug,_name,_alignedAxis,_horizontalAxis,_verticalAxis,_jointAxis,"");

@@ -1,0 +1,259 @@
+// Stand-in for Unity's object model (UnityEngine.Object, GameObject, Component, Behaviour, MonoBehaviour):
+// names, the implicit bool and == of destroyed objects, Instantiate (whole hierarchy, references inside the
+// clone remapped), Destroy at the end of the frame, DontDestroyOnLoad, Find, components, active state.
+// Lifecycle calls (Awake, OnEnable, Start, Update...) are made by StandIn.Engine.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using StandIn;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        string _name = "";
+        [NonSerialized] internal bool destroyed;
+        [NonSerialized] internal bool destroyPending;
+
+        public virtual string name { get => _name; set => _name = value ?? ""; }
+
+        public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
+        public static bool operator ==(Object a, Object b)
+        {
+            bool an = a is null || a.destroyed, bn = b is null || b.destroyed;
+            if (an || bn) return an && bn;
+            return ReferenceEquals(a, b);
+        }
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public override bool Equals(object o) => o is Object other ? this == other : (o == null && destroyed);
+        public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
+        public override string ToString() => $"{name} ({GetType().Name})";
+        public int GetInstanceID() => GetHashCode();
+
+        public static T Instantiate<T>(T original) where T : Object => Cloner.Instantiate(original, null, null, null);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
+            Cloner.Instantiate(original, position, rotation, null);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
+            Cloner.Instantiate(original, position, rotation, parent);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => Cloner.Instantiate(original, null, null, parent);
+
+        public static void Destroy(Object obj) => Engine.Destroy(obj, false);
+        public static void Destroy(Object obj, float t) => Engine.Destroy(obj, false);
+        public static void DestroyImmediate(Object obj) => Engine.Destroy(obj, true);
+        public static void DontDestroyOnLoad(Object target)
+        {
+            var go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go == null) return;
+            go.transform.root.gameObject.keep = true;
+        }
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            foreach (var c in Engine.AllComponents(false)) if (c is T t) return t;
+            return null;
+        }
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            var list = new List<T>();
+            foreach (var c in Engine.AllComponents(false)) if (c is T t) list.Add(t);
+            return list.ToArray();
+        }
+    }
+
+    public sealed class GameObject : Object
+    {
+        [NonSerialized] internal readonly List<Component> components = new List<Component>();
+        [NonSerialized] internal bool activeSelfValue = true;
+        [NonSerialized] internal bool keep;          // DontDestroyOnLoad
+        [NonSerialized] internal bool isAsset;       // a prefab or loaded asset: not in the scene
+        [NonSerialized] internal bool lenient;       // a blank placeholder: missing layout is made up on demand
+        [NonSerialized] internal Transform transformValue;
+        public int layer;
+        public string tag = "Untagged";
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, typeof(Transform)) { }
+        internal GameObject(string name, Type transformType)
+        {
+            this.name = name;
+            transformValue = (Transform)Activator.CreateInstance(transformType, true);
+            transformValue.Attach(this);
+            components.Add(transformValue);
+            isAsset = Engine.creatingAssets;
+            Engine.AddRoot(this);
+        }
+        public GameObject(string name, params Type[] components) : this(name)
+        {
+            foreach (var t in components) AddComponent(t);
+        }
+
+        public Transform transform => transformValue;
+        public GameObject gameObject => this;
+        public bool activeSelf => activeSelfValue;
+        public bool activeInHierarchy
+        {
+            get
+            {
+                for (var t = transformValue; t != null; t = t.parentValue)
+                    if (!t.gameObject.activeSelfValue) return false;
+                return true;
+            }
+        }
+        public bool isStatic { get; set; }
+
+        public void SetActive(bool value)
+        {
+            if (activeSelfValue == value) return;
+            bool before = activeInHierarchy;
+            activeSelfValue = value;
+            Engine.NoteActive(this, value);
+            bool after = activeInHierarchy;
+            if (before != after) Engine.HierarchyActiveChanged(this, after);
+        }
+
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+        public Component GetComponent(Type type)
+        {
+            var found = FindComponent(type);
+            if (found != null) return found;
+            if (lenient && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface) return AddComponent(type);
+            return null;
+        }
+        internal Component FindComponent(Type type)
+        {
+            foreach (var c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+            return null;
+        }
+        public T[] GetComponents<T>()
+        {
+            var list = new List<T>();
+            foreach (var c in components) if (c is T t && !c.destroyed) list.Add(t);
+            return list.ToArray();
+        }
+        public T GetComponentInChildren<T>() { var a = GetComponentsInChildren<T>(false); return a.Length > 0 ? a[0] : default; }
+        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            var list = new List<T>();
+            Collect(transformValue, list, includeInactive);
+            return list.ToArray();
+        }
+        static void Collect<T>(Transform t, List<T> list, bool includeInactive)
+        {
+            if (!includeInactive && !t.gameObject.activeInHierarchy) return;
+            foreach (var c in t.gameObject.components) if (c is T x && !c.destroyed) list.Add(x);
+            foreach (var ch in t.childrenList) Collect(ch, list, includeInactive);
+        }
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
+        {
+            if (typeof(Transform).IsAssignableFrom(type)) return type.IsInstanceOfType(transformValue) ? transformValue : Placeholders.ConvertTransform(this, type);
+            var c = (Component)Activator.CreateInstance(type, true);
+            c.Attach(this);
+            components.Add(c);
+            Engine.ComponentAdded(c);
+            return c;
+        }
+
+        public bool CompareTag(string t) => tag == t;
+
+        public static GameObject Find(string name)
+        {
+            string leaf = name.Contains("/") ? name.Substring(name.LastIndexOf('/') + 1) : name;
+            foreach (var go in Engine.AllObjects(false))
+                if (go.name == leaf && go.activeInHierarchy) return go;
+            return null;
+        }
+        public static GameObject FindWithTag(string tag)
+        {
+            foreach (var go in Engine.AllObjects(false))
+                if (go.tag == tag && go.activeInHierarchy) return go;
+            return null;
+        }
+        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
+    }
+
+    public class Component : Object
+    {
+        [NonSerialized] internal GameObject owner;
+        internal virtual void Attach(GameObject go) { owner = go; }
+        public GameObject gameObject => owner;
+        public Transform transform => owner?.transformValue;
+        public override string name { get => owner != null ? owner.name : base.name; set { if (owner != null) owner.name = value; else base.name = value; } }
+        public string tag { get => owner.tag; set => owner.tag = value; }
+        public T GetComponent<T>() => owner.GetComponent<T>();
+        public Component GetComponent(Type t) => owner.GetComponent(t);
+        public T[] GetComponents<T>() => owner.GetComponents<T>();
+        public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
+        public T[] GetComponentsInChildren<T>() => owner.GetComponentsInChildren<T>();
+        public T[] GetComponentsInChildren<T>(bool includeInactive) => owner.GetComponentsInChildren<T>(includeInactive);
+        public bool CompareTag(string t) => owner.tag == t;
+    }
+
+    public class Behaviour : Component
+    {
+        internal bool enabledValue = true;
+        public bool enabled
+        {
+            get => enabledValue;
+            set
+            {
+                if (enabledValue == value) return;
+                enabledValue = value;
+                if (owner != null && owner.activeInHierarchy) Engine.EnabledChanged(this, value);
+            }
+        }
+        public bool isActiveAndEnabled => enabledValue && owner != null && owner.activeInHierarchy;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        [NonSerialized] internal bool awoken, started;
+
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public void StopCoroutine(Coroutine c) => Engine.StopCoroutine(c);
+        public void StopAllCoroutines() => Engine.StopCoroutines(this);
+        public void Invoke(string method, float time) => Engine.Invoke(this, method, time);
+        public void CancelInvoke() => Engine.CancelInvoke(this);
+        public static void print(object message) => Debug.Log(message);
+    }
+
+    public class ScriptableObject : Object { }
+
+    public class YieldInstruction { }
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal IEnumerator routine;
+        internal MonoBehaviour owner;
+        internal bool done;
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; }
+    }
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+    public class CustomYieldInstruction : IEnumerator
+    {
+        public virtual bool keepWaiting => false;
+        public object Current => null;
+        public bool MoveNext() => keepWaiting;
+        public void Reset() { }
+    }
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; }
+        public float progress { get; internal set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+
+    public class UnityException : Exception { public UnityException(string message) : base(message) { } }
+}
