@@ -97,7 +97,7 @@ namespace Host
             "btn_AnimationMenu_PlayPause", "btn_ShowcaseAnimations_Previous", "btn_ShowcaseAnimations_Next",
             "btn_ShowcaseAnimations_LoopOnOff", "btn_light_0", "btn_light_1", "btn_light_2", "btn_light_3", "btn_ModelSelect",
             "btn_platform", "btn_background", "btn_skin_option_1", "btn_skin_option_2", "btn_skin_option_3", "btn_color_change",
-            "btn_color_previous", "btn_background_color", "btn_background_color_revert", "btn_upgrade", "btn_animation_upgrade",
+            "btn_color_previous", "btn_background_color_revert", "btn_upgrade", "btn_animation_upgrade",
             "btn_BuyNoAds", "btn_WatchRewardedAd",
         };
 
@@ -115,6 +115,20 @@ namespace Host
         {
             var cam = Make("Main Camera", typeof(Camera), typeof(Skybox), typeof(PlatformControl), typeof(BackgroundControl), typeof(CamControl));
             cam.tag = "MainCamera";
+
+            // The full-screen background picture: one object behind both of BackgroundControl's fields for it,
+            // stretched over the screen by its anchors.
+            var picture = UI("img_fullscreenBackgroundImage", typeof(Image));
+            var pictureRect = (RectTransform)picture.transform;
+            pictureRect.anchorMin = Vector2.zero;
+            pictureRect.anchorMax = Vector2.one;
+            Set(C<BackgroundControl>(cam), "img_fullscreenBackgroundRectTransform", pictureRect);
+
+            // The ground turns and rises with its origin (PlatformControl moves platform_object_origin and shows
+            // platformObj), so the ground sits under the origin; the water is on its own.
+            var ground = Make("platformObj", typeof(MeshRenderer));
+            ground.transform.SetParent(Make("platform_object_origin").transform, false);
+            Make("platformWater", typeof(MeshRenderer));
 
             var loop = Make("GameLoop", typeof(GameLoop));
             var play = Make("Gameplay", typeof(Gameplay));
@@ -149,10 +163,10 @@ namespace Host
             foreach (var n in swipeButtons) UI(n, typeof(Image), typeof(Button), typeof(ButtonSwipe));
             foreach (var n in new[] { "btn_background_color_0", "btn_background_color_1", "btn_background_color_2",
                                       "btn_background_skybox_0", "btn_background_skybox_1", "btn_background_skybox_2",
-                                      "btn_BackgroundSkyColor", "btn_BackgroundGroundColor" })
+                                      "btn_BackgroundSkyColor", "btn_BackgroundGroundColor", "btn_background_color" })
                 UI(n, typeof(Image), typeof(Button), typeof(SelectBackground));
-            // The custom colour button is named and also carries SelectBackground (ID 3).
-            GameObject.Find("btn_background_color").AddComponent<SelectBackground>();
+            // The custom colour button (ID 3) carries SelectBackground only: its picker toggle
+            // (OpenBackgroundMenuBasedOnTypeAndID) works only when no second click handler reopens it.
             foreach (var n in new[] { "sli_hue_slider", "sli_saturation_slider", "sli_value_slider", "sli_background_hue_slider",
                                       "sli_background_saturation_slider", "sli_background_value_slider" })
                 UI(n, typeof(Slider), typeof(ColorSlider));

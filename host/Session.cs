@@ -273,6 +273,9 @@ namespace Host
             return go.name;
         }
 
+        /// <summary>A component the object has (GetComponent would make one up on a blank placeholder).</summary>
+        static T Own<T>(GameObject go) where T : Component => go.GetComponents<T>().FirstOrDefault();
+
         void Show(string name)
         {
             var go = GameObject.Find(name) ?? Engine.AllObjects(true).FirstOrDefault(g => g.name == name);
@@ -280,19 +283,21 @@ namespace Host
             var t = go.transform;
             output.WriteLine($"{name}: {(go.activeInHierarchy ? "active" : "inactive")}");
             output.WriteLine($"  position {V(t.position)} rotation {V(t.eulerAngles)} scale {V(t.localScale)}");
+            if (t is RectTransform rt) output.WriteLine($"  rect {N(rt.rect.width)} x {N(rt.rect.height)} offsetMin ({N(rt.offsetMin.x)}, {N(rt.offsetMin.y)}) offsetMax ({N(rt.offsetMax.x)}, {N(rt.offsetMax.y)})");
             var cam = Camera.main;
-            if (cam != null && go.GetComponent<RectTransform>() == null)
+            if (cam != null && !(t is RectTransform))
             {
                 var sp = cam.WorldToScreenPoint(t.position);
                 if (sp.z > 0) output.WriteLine($"  screen {sp.x.ToString("F0", CultureInfo.InvariantCulture)} {sp.y.ToString("F0", CultureInfo.InvariantCulture)}");
             }
-            if (go.GetComponent<Text>() is Text text) output.WriteLine("  text " + Quote(text.text));
-            if (go.GetComponent<Image>() is Image img) output.WriteLine($"  image {(img.sprite == null ? "none" : img.sprite.name)} color {img.color} {(img.enabled ? "" : "(off)")}");
-            if (go.GetComponent<Renderer>() is Renderer r) output.WriteLine($"  materials {string.Join("; ", r.sharedMaterials.Where(m => m != null).Select(m => m.Describe()))} {(r.enabled ? "" : "(off)")}");
-            if (go.GetComponent<Light>() is Light l) output.WriteLine($"  light {l.color} intensity {l.intensity} {(l.enabled ? "" : "(off)")}");
-            if (go.GetComponent<Camera>() is Camera c) output.WriteLine($"  camera fov {c.fieldOfView} clear {c.clearFlags} {c.backgroundColor}");
-            if (go.GetComponent<Slider>() is Slider sl) output.WriteLine($"  slider {sl.value}");
-            if (go.GetComponent<Button>() is Button b && !b.interactable) output.WriteLine("  (not interactable)");
+            if (Own<Text>(go) is Text text) output.WriteLine("  text " + Quote(text.text));
+            if (Own<Image>(go) is Image img) output.WriteLine($"  image {(img.sprite == null ? "none" : img.sprite.name)} color {img.color} {(img.enabled ? "" : "(off)")}");
+            if (Own<Renderer>(go) is Renderer r) output.WriteLine($"  materials {string.Join("; ", r.sharedMaterials.Where(m => m != null).Select(m => m.Describe()))} {(r.enabled ? "" : "(off)")}");
+            if (Own<Light>(go) is Light l) output.WriteLine($"  light {l.color} intensity {l.intensity} {(l.enabled ? "" : "(off)")}");
+            if (Own<Camera>(go) is Camera c) output.WriteLine($"  camera fov {c.fieldOfView} clear {c.clearFlags} {c.backgroundColor}");
+            if (Own<Skybox>(go) is Skybox sky) output.WriteLine($"  skybox {(sky.material == null ? "none" : sky.material.Describe())} {(sky.enabled ? "" : "(off)")}");
+            if (Own<Slider>(go) is Slider sl) output.WriteLine($"  slider {sl.value}");
+            if (Own<Button>(go) is Button b && !b.interactable) output.WriteLine("  (not interactable)");
             foreach (var mb in go.GetComponents<MonoBehaviour>())
                 if (mb.GetType().Assembly == typeof(GameLoop).Assembly) output.WriteLine("  script " + mb.GetType().Name);
         }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's scene components with no renderer behind them: Camera (main by the MainCamera tag,
 // field of view, clear flags and colour, orthographic size, real perspective math for ScreenPointToRay and
-// WorldToScreenPoint), Light, Renderer / MeshRenderer / SkinnedMeshRenderer (materials, blend shape
+// WorldToScreenPoint), Light (intensity not below 0), Renderer / MeshRenderer / SkinnedMeshRenderer (materials, blend shape
 // weights) / SpriteRenderer, Skybox; Physics.Raycast against the active colliders' simple shapes (sphere,
 // box) in world space; Animator (Play keeps the state and normalized time; the clips are art, so no pose
 // changes by playing).
@@ -84,7 +84,9 @@ namespace UnityEngine
     public class Light : Behaviour
     {
         public Color color = Color.white;
-        public float intensity = 1f;
+        float intensityValue = 1f;
+        /// <summary>As in Unity, a negative intensity is stored as 0.</summary>
+        public float intensity { get => intensityValue; set => intensityValue = Math.Max(0f, value); }
         public LightType type = LightType.Directional;
         public float range = 10f;
     }

@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.Transform and RectTransform: parent and children, local and world position,
 // rotation and scale with real vector and quaternion math, Rotate, RotateAround, Translate, LookAt,
 // direction vectors, GetChild (blank children made up on demand under a placeholder), SetParent, siblings.
-// RectTransform keeps its offsets, size and rect as plain values (there is no layout pass).
+// RectTransform keeps its offsets as plain values; its rect is the anchors' share of the parent's rect plus
+// its size delta (there is no layout pass).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -161,6 +162,16 @@ namespace UnityEngine
                 offsetMin = c - value * 0.5f; offsetMax = c + value * 0.5f;
             }
         }
-        public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
+        /// <summary>The anchors' share of the parent's rect (a root is a canvas the size of the screen) plus sizeDelta.</summary>
+        public Rect rect
+        {
+            get
+            {
+                var parentSize = parentValue is RectTransform p ? p.rect.size : new Vector2(Screen.width, Screen.height);
+                var anchored = anchorMax - anchorMin;
+                var size = new Vector2(parentSize.x * anchored.x, parentSize.y * anchored.y) + sizeDelta;
+                return new Rect(-size.x * pivot.x, -size.y * pivot.y, size.x, size.y);
+            }
+        }
     }
 }
