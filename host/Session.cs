@@ -296,6 +296,7 @@ namespace Host
             if (Own<Light>(go) is Light l) output.WriteLine($"  light {l.color} intensity {l.intensity} {(l.enabled ? "" : "(off)")}");
             if (Own<Camera>(go) is Camera c) output.WriteLine($"  camera fov {c.fieldOfView} clear {c.clearFlags} {c.backgroundColor}");
             if (Own<Skybox>(go) is Skybox sky) output.WriteLine($"  skybox {(sky.material == null ? "none" : sky.material.Describe())} {(sky.enabled ? "" : "(off)")}");
+            if (Own<Animator>(go) is Animator an) output.WriteLine($"  animator {an.currentState ?? "none"} at {N(an.normalizedTime)} {(an.enabled ? "" : "(off)")}");
             if (Own<Slider>(go) is Slider sl) output.WriteLine($"  slider {sl.value}");
             if (Own<Button>(go) is Button b && !b.interactable) output.WriteLine("  (not interactable)");
             foreach (var mb in go.GetComponents<MonoBehaviour>())
