@@ -81,7 +81,7 @@ namespace Host
                 case "click": Need(a, 1, "click Type.Method [arg]"); Click(a[0], a.Length > 1 ? a[1] : null); return true;
                 case "press": Need(a, 1, "press NAME"); Press(a[0]); return true;
                 case "swipe": Need(a, 3, "swipe NAME DX DY"); Swipe(a[0], F(a[1]), F(a[2])); return true;
-                case "touch": Need(a, 2, "touch X Y"); Drag(F(a[0]), F(a[1]), F(a[0]), F(a[1])); return true;
+                case "touch": Need(a, 2, "touch X Y [TAPS]"); for (int i = 0; i < (a.Length > 2 ? (int)F(a[2]) : 1); i++) Drag(F(a[0]), F(a[1]), F(a[0]), F(a[1])); return true;
                 case "drag": Need(a, 4, "drag X0 Y0 X1 Y1"); Drag(F(a[0]), F(a[1]), F(a[2]), F(a[3])); return true;
                 case "pinch": Need(a, 2, "pinch GAP DX"); Pinch(F(a[0]), F(a[1])); return true;
                 case "slide": Need(a, 2, "slide NAME VALUE"); Slide(a[0], F(a[1])); return true;
@@ -149,6 +149,9 @@ namespace Host
             if (button != null && !button.interactable) throw new UserError(name + " can't be pressed now");
             PointerDown(go, ScreenCentre);
             button?.onClick.Invoke();
+            // The finger that pressed lifts: the app's touch reader sees the tap, and its release clears the
+            // "a button took this touch" flag that the pointer-down handlers set.
+            if (go.GetComponents<IPointerDownHandler>().Length > 0) Drag(ScreenCentre.x, ScreenCentre.y, ScreenCentre.x, ScreenCentre.y);
         }
 
         void Swipe(string name, float dx, float dy)
