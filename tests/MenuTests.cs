@@ -110,5 +110,189 @@ namespace Tests
             Assert.Contains("InGamePurchaseMenu hidden", app.Run("key Escape"));
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
+            [Fact]
+        public void TutorialIsOnAtFirstAndAdvancesOnTheActionsItAsksForUntilClosed()
+        {
+            using var app = new App();
+            Assert.Contains("lbl_tutorial_lesson: \"New! \\nDouble-Tap any joint", app.StartFreeMannequin());
+            var pelvis = ScreenPoint(app, "pelvisCollider");
+            Assert.Contains("pnl_tutorial_limb_Universal shown", app.Run("touch " + pelvis + " 2"));
+            Assert.Contains("pnl_tutorial_limb_AlignedAxis shown", app.Run("swipe btn_AdjustSelectedUniversal 40 0"));
+            Assert.Contains("pnl_tutorial_limb_HorizontalAxis shown", app.Run("press btn_tutorial_next"));
+            Assert.Contains("pnl_tutorial hidden", app.Run("press btn_tutorial_close"));
+            Assert.Contains("tutorial_is_on\t0", Prefs(app));
+
+            // Stored: the next start of the editor shows no lesson.
+            app.Run("click OptionButtons.Clicked_ExitToMainMenu");
+            Assert.DoesNotContain("lbl_tutorial_lesson", app.StartFreeMannequin());
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
+        /// <summary>A lesson counts only its own action: a single tap, another button's swipe or a swipe on the
+        /// other axis leave it where it is.</summary>
+        [Fact]
+        public void TutorialLessonIgnoresOtherActions()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            var pelvis = ScreenPoint(app, "pelvisCollider");
+            Assert.DoesNotContain("tutorial", app.Run("touch " + pelvis));
+            app.Run("touch " + pelvis);                                   // deselects again
+            Assert.Contains("pnl_tutorial_limb_Universal shown", app.Run("touch " + pelvis + " 2"));
+            Assert.DoesNotContain("tutorial", app.Run("swipe btn_AdjustSelectedAlignedAxis 40 0"));
+            Assert.Contains("pnl_tutorial_limb_AlignedAxis shown", app.Run("swipe btn_AdjustSelectedUniversal 40 0"));
+            Assert.DoesNotContain("tutorial", app.Run("swipe btn_AdjustSelectedAlignedAxis 0 40"));
+            Assert.Contains("pnl_tutorial_limb_HorizontalAxis shown", app.Run("swipe btn_AdjustSelectedAlignedAxis 40 0"));
+        }
+
+        /// <summary>Next walks every lesson in order; with water and platforms and no adjustable features (the
+        /// dinosaurs), the platform and water lessons are kept and the adjustable-feature ones skipped. Done ends
+        /// the tutorial and stores it off.</summary>
+        [Fact]
+        public void TutorialNextWalksTheLessonsInOrder()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            var shown = new System.Collections.Generic.List<string>();
+            for (int i = 0; i < 44; i++)
+                shown.Add(Regex.Match(app.Run("press btn_tutorial_next"), @"pnl_tutorial_(\w+) shown").Groups[1].Value);
+            Assert.Equal(new[]
+            {
+                "limb_Universal", "limb_AlignedAxis", "limb_HorizontalAxis", "limb_VerticalAxis", "limb_OpenAdvancedOptions",
+                "limb_Scale", "limb_Position", "limb_CloseAdvancedOptions", "show_joints", "show_joints2", "appearance_body",
+                "appearance_body_rotate", "appearance_body_scale", "appearance_body_flip", "Deselect", "camera_rotate",
+                "camera_distance", "camera_zoom", "camera_angle", "select_light", "light_brightness", "light_rotate",
+                "light_color", "light_slider", "light_new_or_revert", "animation_menu", "animation_select", "animation_speed",
+                "animation_playpause", "animation_frame", "animation_ok_or_cancel", "appearance_skin",
+                "appearance_background", "appearance_platform", "appearance_platform_angle", "appearance_platform_rotate",
+                "appearance_water_activate", "appearance_water_height", "appearance_water_deactivate", "appearance_grid",
+                "appearance_nogrid", "drawedit", "finished", "",
+            }, shown);
+            Assert.Contains("tutorial_is_on\t0", Prefs(app));
+            Assert.Contains("lbl_OptionsTutorial: \"Tutorial: Off\"", app.Run("press btn_Options"));
+            // Options turns it back on, stored.
+            Assert.Contains("lbl_OptionsTutorial: \"Tutorial: On\"", app.Run("click OptionButtons.Clicked_Tutorial"));
+            Assert.Contains("tutorial_is_on\t1", Prefs(app));
+        }
+
+        [Fact]
+        public void BatterySaverSlidersSetTheFrameRatesAndOkStoresThem()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            var open = app.Run("press btn_Options", "click OptionButtons.Clicked_BatterySaverOptions");
+            Assert.Contains("pnl_BatterySaver shown", open);
+            Assert.Contains("txt_fps_touching_value: \"30\"", open);
+            Assert.Contains("txt_fps_touching_value: \"15\"", app.Run("slide sli_touching_fps_slider 0.5"));
+            Assert.Contains("txt_fps_notouching_value: \"6\"", app.Run("slide sli_notouching_fps_slider 0.2"));
+            var ok = app.Run("press btn_BatterySaver_OK");
+            Assert.Contains("lbl_OptionsBatterySaverStats: \"15,6\"", ok);
+            Assert.Contains("OptionButtons shown", ok);
+            Assert.Contains("fpsTouching\t15", Prefs(app));
+            Assert.Contains("fpsNoTouching\t6", Prefs(app));
+            app.Run("key Escape");
+            Assert.Equal(6, UnityEngine.Application.targetFrameRate);      // idle: the not-touching rate
+            app.Run("press btn_Options", "click OptionButtons.Clicked_BatterySaverOptions");
+            Assert.Contains("slider 0.5", app.Run("show sli_touching_fps_slider"));
+            Assert.Contains("slider 0.2", app.Run("show sli_notouching_fps_slider"));
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
+        /// <summary>A slider's value v gives round(v x 30) frames a second, never less than 1.</summary>
+        [Fact]
+        public void FpsSliderRoundsToWholeFramesAndKeepsAtLeastOne()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            app.Run("press btn_Options", "click OptionButtons.Clicked_BatterySaverOptions");
+            Assert.Contains("txt_fps_touching_value: \"20\"", app.Run("slide sli_touching_fps_slider 0.66"));
+            Assert.Contains("txt_fps_touching_value: \"10\"", app.Run("slide sli_touching_fps_slider 0.34"));
+            Assert.Contains("txt_fps_touching_value: \"1\"", app.Run("slide sli_touching_fps_slider 0"));
+            Assert.Contains("txt_fps_notouching_value: \"1\"", app.Run("slide sli_notouching_fps_slider 0.01"));
+            Assert.Contains("txt_fps_notouching_value: \"30\"", app.Run("slide sli_notouching_fps_slider 1"));
+            app.Run("press btn_BatterySaver_Back");
+            Assert.Contains("fpsTouching\t1", Prefs(app));
+            Assert.Contains("fpsNoTouching\t30", Prefs(app));
+        }
+
+        [Fact]
+        public void OptionsCreditsConsentAndLinks()
+        {
+            using var app = new App();
+            app.Run("click MenuStart.Button_StartNew", "press btn_MannequinPackage_7", "click MenuPackage.Button_SecondMannequin_Add",
+                    "press btn_MannequinPackage_0", "click MenuPackage.Button_Go");
+            Assert.Contains("OptionButtons shown", app.Run("press btn_Options"));
+            var credits = app.Run("click OptionButtons.Clicked_Credits");
+            Assert.Contains("pnl_Credits shown", credits);
+            Assert.Contains("btn_credit_0/Child0: \"Compsognathus\"", credits);
+            Assert.Contains("btn_credit_1/Child0: \"Allosaurus\"", credits);
+            Assert.Contains("btn_credit_1/Child1: \"Created by: Animation Wizard", credits);
+            var opened = new System.Collections.Generic.List<string>();
+            System.Action<string> open = opened.Add;
+            UnityEngine.Application.URLOpened += open;
+            try
+            {
+                app.Run("press btn_CreditLink");
+                Assert.Contains("OptionButtons shown", app.Run("key Escape"));
+                app.Run("click OptionButtons.Clicked_Newsletter", "click OptionButtons.Clicked_PrivacyPolicy", "click OptionButtons.Clicked_RateApp");
+            }
+            finally { UnityEngine.Application.URLOpened -= open; }
+            Assert.Equal(4, opened.Count);
+            Assert.StartsWith("https://assetstore.unity.com/packages/3d/characters/animals/jp-compsognathus-45319", opened[0]);
+            Assert.Equal("http://figure-app.example/newsletter/", opened[1]);
+            Assert.Equal("http://figure-app.example/privacy-policy/", opened[2]);
+            Assert.StartsWith("http://play.google.com/store/apps/details?id=", opened[3]);
+
+            Assert.Contains("pnl_GDPRConsentMenu shown", app.Run("click OptionButtons.Clicked_GDPRConsent"));
+            Assert.Contains("img_RelevantAdsOffCheckmark shown", app.Run("click OptionButtons.Clicked_GDPRMenu_Random"));
+            Assert.Contains("ShowRelevantAds\t0", Prefs(app));
+            Assert.Contains("GivenConsent\t1", Prefs(app));
+            Assert.Contains("OptionButtons shown", app.Run("click OptionButtons.Clicked_GDPRMenu_Affirm"));
+            Assert.Contains("OptionButtons hidden", app.Run("key Escape"));
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
+        /// <summary>Back (Escape) first clears a selection, then opens Options; in a menu it closes it or returns to
+        /// the menu it came from; with the animation menu open it asks for OK or Cancel.</summary>
+        [Fact]
+        public void BackButtonOrder()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            app.Run("press btn_tutorial_close", "touch " + ScreenPoint(app, "pelvisCollider"));
+            var first = app.Run("key Escape");
+            Assert.Contains("btn_Deselect hidden", first);
+            Assert.DoesNotContain("OptionButtons shown", first);
+            Assert.Contains("OptionButtons shown", app.Run("key Escape"));
+            Assert.Contains("pnl_BatterySaver shown", app.Run("click OptionButtons.Clicked_BatterySaverOptions"));
+            Assert.Contains("OptionButtons shown", app.Run("key Escape"));
+            Assert.Contains("InGamePurchaseMenu shown", app.Run("click OptionButtons.Clicked_Upgrade"));
+            Assert.Contains("OptionButtons shown", app.Run("key Escape"));           // purchase menu from Options goes back there
+            Assert.Contains("OptionButtons hidden", app.Run("key Escape"));
+            app.Run("press btn_Animate");
+            var anim = app.Run("key Escape");
+            Assert.Contains("\"Please choose OK or Cancel.\"", anim);
+            Assert.DoesNotContain("OptionButtons shown", anim);
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
+        [Fact]
+        public void LayoutFollowsTheScreenSize()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            Assert.Contains("scale (17.78, 10.00, 1.00)", app.Run("show wooden_desk"));
+            try
+            {
+                StandIn.HostInput.SetScreen(720, 1280);
+                app.Run("frames 1");
+                Assert.Contains("scale (5.62, 10.00, 1.00)", app.Run("show wooden_desk"));
+                Assert.Contains("scale (17.78, 17.78, 1.00)", app.Run("show objGrid"));   // the grid covers the longer side
+            }
+            finally { StandIn.HostInput.SetScreen(1280, 720); }
+            app.Run("frames 1");
+            Assert.Contains("scale (17.78, 10.00, 1.00)", app.Run("show wooden_desk"));
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
     }
 }
