@@ -122,8 +122,8 @@ namespace Tests
             Assert.Contains("pnl_tutorial hidden", app.Run("press btn_tutorial_close"));
             Assert.Contains("tutorial_is_on\t0", Prefs(app));
 
-            // Stored: the next start of the editor shows no lesson.
-            app.Run("click OptionButtons.Clicked_ExitToMainMenu");
+            // Stored: after a relaunch the editor shows no lesson.
+            app.Session.Start();
             Assert.DoesNotContain("lbl_tutorial_lesson", app.StartFreeMannequin());
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
