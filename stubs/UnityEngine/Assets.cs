@@ -2,7 +2,8 @@
 // the asked type named after the path: the art is missing), Material (name, colours, texture offset and
 // scale), Shader.PropertyToID, Texture2D (real pixels; PNG/JPG decode and encode through StbImageSharp and
 // StbImageWriteSharp; ReadPixels reads the blank frame, which is the main camera's clear colour), Sprite,
-// ImageConversion and ScreenCapture (a PNG of the blank frame at the screen size times the multiplier).
+// ImageConversion and ScreenCapture (a PNG of the blank frame at the screen size times the multiplier; on a
+// phone platform the file name is taken inside persistentDataPath).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -230,6 +231,9 @@ namespace UnityEngine
         public static void CaptureScreenshot(string filename, int superSize)
         {
             int m = Math.Max(1, superSize);
+            // Unity's mobile players take the file name inside persistentDataPath.
+            if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+                filename = Path.Combine(Application.persistentDataPath, filename);
             var t = new Texture2D(Screen.width * m, Screen.height * m);
             t.ReadPixels(new Rect(0, 0, t.width, t.height), 0, 0);
             try { File.WriteAllBytes(filename, t.EncodeToPNG()); }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's player services: Application (persistentDataPath from the setting
-// PERSISTENT_DATA_PATH, a desktop platform, OpenURL prints the address, Quit ends the host), Time (game
+// PERSISTENT_DATA_PATH, a desktop platform unless a test sets another, OpenURL prints the address, Quit ends the host), Time (game
 // time, a frame lasts 1 / targetFrameRate), Screen (a fixed 1280 x 720), QualitySettings, PlayerPrefs
 // (real values, kept in a file in persistentDataPath by Save), Debug (to the console's error stream)
 // and Input (touches, mouse and keys, fed frame by frame by the host through StandIn.HostInput).
@@ -16,7 +16,7 @@ namespace UnityEngine
     public static class Application
     {
         static string dataPath;
-        internal static void Reset() { dataPath = null; targetFrameRate = -1; }
+        internal static void Reset() { dataPath = null; targetFrameRate = -1; platform = RuntimePlatform.LinuxPlayer; }
         public static string persistentDataPath
         {
             get
@@ -32,7 +32,7 @@ namespace UnityEngine
                 return dataPath;
             }
         }
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.LinuxPlayer;
         public static string identifier => "com.example.mannequins";
         public static int targetFrameRate { get; set; } = -1;
         /// <summary>Addresses opened, for the host to print.</summary>
@@ -176,5 +176,7 @@ namespace StandIn
         public static void QueueKey(KeyCode key) => Input.keyQueue.Enqueue(key);
         public static bool Pending => Input.touchFrames.Count > 0 || Input.keyQueue.Count > 0;
         public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
+        /// <summary>The device the player runs on (a desktop player until a test says otherwise; a fresh player resets it).</summary>
+        public static void SetPlatform(RuntimePlatform platform) { Application.platform = platform; }
     }
 }
