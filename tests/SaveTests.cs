@@ -68,6 +68,7 @@ namespace Tests
             var cam = app.Run("show \"Main Camera\"");
             var light = app.Run("show light_0");
             Assert.Contains("pnl_SaveSuccess shown", app.Run("press btn_Options", "click OptionButtons.Clicked_SaveState"));
+            Assert.DoesNotContain("image none", app.Run("show spr_SaveSuccess"));   // the success menu shows the thumbnail
 
             var game = Assert.Single(Saves(app));
             var model = Assert.Single(game.models);
