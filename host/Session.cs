@@ -81,7 +81,7 @@ namespace Host
                 case "click": Need(a, 1, "click Type.Method [arg]"); Click(a[0], a.Length > 1 ? a[1] : null); return true;
                 case "press": Need(a, 1, "press NAME"); Press(a[0]); return true;
                 case "swipe": Need(a, 3, "swipe NAME DX DY"); Swipe(a[0], F(a[1]), F(a[2])); return true;
-                case "touch": Need(a, 2, "touch X Y"); Drag(F(a[0]), F(a[1]), F(a[0]), F(a[1])); return true;
+                case "touch": Need(a, 2, "touch X Y [TAPS]"); for (int i = 0; i < (a.Length > 2 ? (int)F(a[2]) : 1); i++) Drag(F(a[0]), F(a[1]), F(a[0]), F(a[1])); return true;
                 case "drag": Need(a, 4, "drag X0 Y0 X1 Y1"); Drag(F(a[0]), F(a[1]), F(a[2]), F(a[3])); return true;
                 case "pinch": Need(a, 2, "pinch GAP DX"); Pinch(F(a[0]), F(a[1])); return true;
                 case "slide": Need(a, 2, "slide NAME VALUE"); Slide(a[0], F(a[1])); return true;
@@ -149,6 +149,9 @@ namespace Host
             if (button != null && !button.interactable) throw new UserError(name + " can't be pressed now");
             PointerDown(go, ScreenCentre);
             button?.onClick.Invoke();
+            // The finger that pressed lifts: the app's touch reader sees the tap, and its release clears the
+            // "a button took this touch" flag that the pointer-down handlers set.
+            if (go.GetComponents<IPointerDownHandler>().Length > 0) Drag(ScreenCentre.x, ScreenCentre.y, ScreenCentre.x, ScreenCentre.y);
         }
 
         void Swipe(string name, float dx, float dy)
@@ -273,6 +276,9 @@ namespace Host
             return go.name;
         }
 
+        /// <summary>A component the object has; unlike GetComponent, it adds none to a blank placeholder.</summary>
+        static T Get<T>(GameObject go) => go.GetComponents<T>().FirstOrDefault();
+
         void Show(string name)
         {
             var go = GameObject.Find(name) ?? Engine.AllObjects(true).FirstOrDefault(g => g.name == name);
@@ -281,18 +287,18 @@ namespace Host
             output.WriteLine($"{name}: {(go.activeInHierarchy ? "active" : "inactive")}");
             output.WriteLine($"  position {V(t.position)} rotation {V(t.eulerAngles)} scale {V(t.localScale)}");
             var cam = Camera.main;
-            if (cam != null && go.GetComponent<RectTransform>() == null)
+            if (cam != null && Get<RectTransform>(go) == null)
             {
                 var sp = cam.WorldToScreenPoint(t.position);
                 if (sp.z > 0) output.WriteLine($"  screen {sp.x.ToString("F0", CultureInfo.InvariantCulture)} {sp.y.ToString("F0", CultureInfo.InvariantCulture)}");
             }
-            if (go.GetComponent<Text>() is Text text) output.WriteLine("  text " + Quote(text.text));
-            if (go.GetComponent<Image>() is Image img) output.WriteLine($"  image {(img.sprite == null ? "none" : img.sprite.name)} color {img.color} {(img.enabled ? "" : "(off)")}");
-            if (go.GetComponent<Renderer>() is Renderer r) output.WriteLine($"  materials {string.Join("; ", r.sharedMaterials.Where(m => m != null).Select(m => m.Describe()))} {(r.enabled ? "" : "(off)")}");
-            if (go.GetComponent<Light>() is Light l) output.WriteLine($"  light {l.color} intensity {l.intensity} {(l.enabled ? "" : "(off)")}");
-            if (go.GetComponent<Camera>() is Camera c) output.WriteLine($"  camera fov {c.fieldOfView} clear {c.clearFlags} {c.backgroundColor}");
-            if (go.GetComponent<Slider>() is Slider sl) output.WriteLine($"  slider {sl.value}");
-            if (go.GetComponent<Button>() is Button b && !b.interactable) output.WriteLine("  (not interactable)");
+            if (Get<Text>(go) is Text text) output.WriteLine("  text " + Quote(text.text));
+            if (Get<Image>(go) is Image img) output.WriteLine($"  image {(img.sprite == null ? "none" : img.sprite.name)} color {img.color} {(img.enabled ? "" : "(off)")}");
+            if (Get<Renderer>(go) is Renderer r) output.WriteLine($"  materials {string.Join("; ", r.sharedMaterials.Where(m => m != null).Select(m => m.Describe()))} {(r.enabled ? "" : "(off)")}");
+            if (Get<Light>(go) is Light l) output.WriteLine($"  light {l.color} intensity {l.intensity} {(l.enabled ? "" : "(off)")}");
+            if (Get<Camera>(go) is Camera c) output.WriteLine($"  camera fov {c.fieldOfView} clear {c.clearFlags} {c.backgroundColor}");
+            if (Get<Slider>(go) is Slider sl) output.WriteLine($"  slider {sl.value}");
+            if (Get<Button>(go) is Button b && !b.interactable) output.WriteLine("  (not interactable)");
             foreach (var mb in go.GetComponents<MonoBehaviour>())
                 if (mb.GetType().Assembly == typeof(GameLoop).Assembly) output.WriteLine("  script " + mb.GetType().Name);
         }

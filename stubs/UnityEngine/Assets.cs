@@ -77,6 +77,7 @@ namespace UnityEngine
         readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>(), scales = new Dictionary<string, Vector2>();
         readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
         public Shader shader;
+        internal Renderer owner;
         public Material() { }
         public Material(Shader shader) { this.shader = shader; }
         public Material(Material source)

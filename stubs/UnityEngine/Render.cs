@@ -92,28 +92,27 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material[] mats = new Material[1];
-        bool instanced;
         public bool enabled = true;
         public bool receiveShadows = true;
         public Material sharedMaterial { get => mats.Length > 0 ? mats[0] : null; set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; } }
         public Material[] sharedMaterials { get => (Material[])mats.Clone(); set => mats = (Material[])value.Clone(); }
-        /// <summary>As in Unity, the first access gives this renderer its own copies of the materials.</summary>
+        /// <summary>As in Unity, access gives this renderer its own copies of the materials: a material that this
+        /// renderer did not make (an asset, or one assigned to several renderers) is copied on access.</summary>
         public Material material
         {
             get { Instance(); return sharedMaterial; }
-            set { sharedMaterial = value; instanced = true; }
+            set { sharedMaterial = value; }
         }
         public Material[] materials
         {
             get { Instance(); return (Material[])mats.Clone(); }
-            set { mats = (Material[])value.Clone(); instanced = true; }
+            set { mats = (Material[])value.Clone(); }
         }
         void Instance()
         {
-            if (instanced) return;
-            instanced = true;
             for (int i = 0; i < mats.Length; i++)
-                mats[i] = mats[i] == null ? new Material { name = name + " (Instance)" } : new Material(mats[i]) { name = mats[i].name + " (Instance)" };
+                if (mats[i] == null || mats[i].owner != this)
+                    mats[i] = mats[i] == null ? new Material { name = name + " (Instance)", owner = this } : new Material(mats[i]) { name = mats[i].name + " (Instance)", owner = this };
         }
     }
     public class MeshRenderer : Renderer { }
