@@ -298,6 +298,7 @@ namespace Host
             if (Get<Light>(go) is Light l) output.WriteLine($"  light {l.color} intensity {l.intensity} {(l.enabled ? "" : "(off)")}");
             if (Get<Camera>(go) is Camera c) output.WriteLine($"  camera fov {c.fieldOfView} clear {c.clearFlags} {c.backgroundColor}");
             if (Get<Slider>(go) is Slider sl) output.WriteLine($"  slider {sl.value}");
+            if (Get<Animator>(go) is Animator an) output.WriteLine($"  animator {an.currentState} at {an.normalizedTime.ToString("0.###", CultureInfo.InvariantCulture)} {(an.enabled ? "" : "(off)")}");
             if (Get<Button>(go) is Button b && !b.interactable) output.WriteLine("  (not interactable)");
             foreach (var mb in go.GetComponents<MonoBehaviour>())
                 if (mb.GetType().Assembly == typeof(GameLoop).Assembly) output.WriteLine("  script " + mb.GetType().Name);
