@@ -111,5 +111,126 @@ namespace Tests
             Assert.DoesNotContain("(off)", app.Run("show objGrid"));
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
+
+        // ---- E2: select joints ----
+
+        /// <summary>Tap selects a joint, a second joint is added, a tap on a selected one removes it, the label
+        /// names the joint or counts them, and Deselect clears the selection.</summary>
+        [Fact]
+        public void E2_TapsSelectAddAndRemoveJointsAndDeselectClears()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            var one = Tap(app, "pelvisCollider");
+            Assert.Contains("lbl_selection_info: \"Selected Pelvis\"", one);
+            Assert.Contains("lbl_Adjust_Selected: \"Pelvis\"", one);
+            Assert.Contains("btn_Deselect shown", one);
+            var two = Tap(app, "neck1Collider");
+            Assert.Contains("lbl_selection_info: \"Added Neck 2 to Selection\"", two);
+            Assert.Contains("lbl_Adjust_Selected: \"2 Joints\"", two);
+            Assert.Contains("[_Color=RGBA(1.000, 1.000, 0.000, 0.500)]", app.Run("show pelvisCollider"));
+            var removed = Tap(app, "pelvisCollider");
+            Assert.Contains("lbl_selection_info: \"Removed Pelvis from Selection\"", removed);
+            Assert.Contains("lbl_Adjust_Selected: \"Neck 2\"", removed);
+            Assert.Contains("[_Color=RGBA(0.000, 1.000, 0.000, 0.100)]", app.Run("show pelvisCollider"));
+
+            var cleared = app.Run("press btn_Deselect");
+            Assert.Contains("btn_Deselect hidden", cleared);
+            Assert.Contains("btn_AdjustSelectedUniversal hidden", cleared);
+            Assert.Contains("[_Color=RGBA(0.000, 0.000, 1.000, 0.200)]", app.Run("show neck1Collider"));
+            Assert.Contains("lbl_selection_info: \"Selected Pelvis\"", Tap(app, "pelvisCollider"));
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
+        /// <summary>Groups follow AddBone's group starts: a double tap selects the run of bones from a group
+        /// start to the next one (named by the start, or by the start bone's name when it has none), a double
+        /// tap on a selected group removes it, a triple tap clears all, and once a selection has been posed a
+        /// tap on one of its joints starts a new selection.</summary>
+        [Fact]
+        public void E2_DoubleTapTogglesTheGroupTripleTapClearsAndAPosedSelectionRestarts()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            // neck0 starts "Neck & Head" (neck0-3 and head); "left eye" starts a group of its own, unnamed.
+            var neck = Tap(app, "headCollider", 2);
+            Assert.Contains("lbl_selection_info: \"Selected Neck & Head\"", neck);
+            Assert.Contains("lbl_Adjust_Selected: \"Neck & Head\"", neck);
+            foreach (var n in new[] { "neck0", "neck3", "head" })
+                Assert.Contains("0.000, 0.500)]", app.Run("show " + n + "Collider"));
+            Assert.Contains("0.000, 1.000, 0.000, 0.100)]", app.Run("show \"left eyeCollider\""));
+            var eye = Tap(app, "left eyeCollider", 2);
+            Assert.Contains("lbl_selection_info: \"Added Left Eye to Selection\"", eye);
+            Assert.Contains("lbl_Adjust_Selected: \"6 Joints\"", eye);
+            var removed = Tap(app, "neck2Collider", 2);
+            Assert.Contains("lbl_selection_info: \"Removed Neck & Head from Selection\"", removed);
+            Assert.Contains("lbl_Adjust_Selected: \"Left Eye\"", removed);
+
+            var all = Tap(app, "tail3Collider", 3);
+            Assert.Contains("lbl_selection_info: \"Triple Tap - Deselect All\"", all);
+            Assert.Contains("btn_Deselect hidden", all);
+
+            // Posing a two-joint selection, then tapping one of its joints: a new selection of that joint.
+            Tap(app, "pelvisCollider");
+            Tap(app, "rootCollider");
+            app.Run("swipe btn_AdjustSelectedUniversal 40 0");
+            var restart = Tap(app, "rootCollider");
+            Assert.Contains("lbl_selection_info: \"Selected Root\"", restart);
+            Assert.Contains("lbl_Adjust_Selected: \"Root\"", restart);
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
+        // ---- E3: joint markers ----
+
+        /// <summary>The same player's data folder started again: a fresh launch that reads the saved choices.</summary>
+        static string Relaunch(App app, params string[] commands)
+        {
+            var output = new StringWriter();
+            var session = new Host.Session(output);
+            session.Start();
+            foreach (var c in commands) session.Execute(c);
+            return output.ToString();
+        }
+
+        const string Blue = "[_Color=RGBA(0.000, 0.000, 1.000, 0.200)] \n", Yellow = "[_Color=RGBA(1.000, 1.000, 0.000, 0.500)] \n",
+                     Green = "[_Color=RGBA(0.000, 1.000, 0.000, 0.100)] \n";
+        static string Marker(App app, string collider) => Regex.Match(app.Run("show " + collider), @"\[_Color.*\n").Value;
+
+        /// <summary>The joint options toggle the markers of unselected, selected and grouped joints; the colliders
+        /// are tinted or hidden at once, and the choices are kept in PlayerPrefs for the next launch.</summary>
+        [Fact]
+        public void E3_JointMarkerTogglesTintOrHideTheCollidersAndAreKept()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            Assert.Equal(Blue, Marker(app, "spine0Collider"));
+            Tap(app, "pelvisCollider");
+            Assert.Equal(Yellow, Marker(app, "pelvisCollider"));
+            Assert.Equal(Green, Marker(app, "spine0Collider"));
+            var open = app.Run("press btn_Joint");
+            Assert.Contains("pnl_JointOptions shown", open);
+            Assert.Contains("image sprite_checkmark", app.Run("show img_MultiSelectionJointToggle"));
+
+            Assert.Contains("\"Hiding Multiple Selection Joints.\"", app.Run("press btn_MultiSelectionJoint"));
+            Assert.Equal(Green.Replace("\n", "(off)\n"), Marker(app, "spine0Collider"));
+            Assert.Equal(Yellow, Marker(app, "pelvisCollider"));
+            Assert.Contains("\"Hiding Selected Joints.\"", app.Run("press btn_SelectedJoint"));
+            Assert.Equal(Yellow.Replace("\n", "(off)\n"), Marker(app, "pelvisCollider"));
+            Assert.Contains("image sprite_x", app.Run("show img_SelectedJointToggle"));
+            Assert.Contains("\"Hiding All Unselected Joints.\"", app.Run("press btn_UnselectedJoint"));
+            app.Run("press btn_Deselect");
+            Assert.EndsWith("(off)\n", Marker(app, "spine0Collider"));
+            var prefs = File.ReadAllText(app.File("PlayerPrefs.txt"));
+            foreach (var key in new[] { "showUnselectedJoints", "showSelectedJoints", "showMultiSelectionJoints" })
+                Assert.Contains(key + "\t0", prefs);
+
+            var again = Relaunch(app, "click MenuStart.Button_StartNew", "press btn_MannequinPackage_7", "click MenuPackage.Button_Go",
+                                 "show spine0Collider", "touch " + Point(app, "pelvisCollider"), "press btn_Joint", "press btn_SelectedJoint", "show pelvisCollider");
+            Assert.Contains("spine0Collider: active\n  position (0.00, 0.20, -0.15) rotation (0.00, 270.00, 0.00) scale (1.00, 1.00, 1.00)\n" +
+                            "  screen 607 218\n  materials Materials/mat_joint_highlight (off)\n", again);
+            Assert.Contains("\"Showing Selected Joints.\"", again);
+            Assert.EndsWith(Yellow, again);
+            Assert.Contains("showSelectedJoints\t1", File.ReadAllText(app.File("PlayerPrefs.txt")));
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
     }
 }
