@@ -232,5 +232,161 @@ namespace Tests
             Assert.Contains("showSelectedJoints\t1", File.ReadAllText(app.File("PlayerPrefs.txt")));
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
+
+        // ---- E4-E7: adjust modes on the selection ----
+
+        /// <summary>The universal swipe adjusts by joint type: a free joint turns ("Angle"), a lever joint turns
+        /// ("Lever"), a distance joint slides ("Distance"); the button's icon follows the type.</summary>
+        [Fact]
+        public void E4_UniversalSwipeTurnsFreeAndLeverJointsAndSlidesDistanceJoints()
+        {
+            using var app = new App();
+            StartAllosaurus(app);
+            var hips = Pose(app, "D:bjHips");
+            var pick = Tap(app, "D:bjHipsCollider");
+            Assert.Contains("img_AdjustSelectedUniversal_Distance shown", pick);
+            Assert.Contains("\"Pelvis Distance\\nSwipe Button Up or Down.\"", app.Run("swipe btn_AdjustSelectedUniversal 0 300"));
+            var slid = Pose(app, "D:bjHips");
+            Assert.NotEmpty(Changed(hips.pos, slid.pos));
+            Assert.Empty(Changed(hips.rot, slid.rot));
+
+            var jaw = Pose(app, "D:bjJaw");
+            Assert.Contains("img_AdjustSelectedUniversal_Lever shown", Tap(app, "D:bjJawCollider"));
+            Assert.Contains("\"Jaw Lever\\nSwipe Button Up or Down.\"", app.Run("swipe btn_AdjustSelectedUniversal 0 40"));
+            var levered = Pose(app, "D:bjJaw");
+            Assert.NotEmpty(Changed(jaw.rot, levered.rot));
+            Assert.Empty(Changed(jaw.pos, levered.pos));
+
+            var thigh = Pose(app, "D:bjLeftThigh");
+            Assert.Contains("img_AdjustSelectedUniversal shown", Tap(app, "D:bjLeftThighCollider"));
+            Assert.Contains("\"Left Thigh Angle\\nSwipe Button in any Direction.\"", app.Run("swipe btn_AdjustSelectedUniversal 40 40"));
+            Assert.Equal(new[] { 0, 1, 2 }, Changed(thigh.rot, Pose(app, "D:bjLeftThigh").rot));
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
+        /// <summary>Joint types and axis codes (1 right, 2 up, 3 forward, sign = direction): a lever joint turns
+        /// about its own joint axis only, a distance joint slides along its own joint axis only, and each of
+        /// the aligned / horizontal / vertical swipes turns a joint about the axis it was registered with.</summary>
+        [Fact]
+        public void E4_E6_JointsTurnOrSlideAboutTheAxesTheirMannequinRegistered()
+        {
+            using var app = new App();
+            StartAllosaurus(app);
+            // Each joint starts turned only by the model's yaw of 270 (its X axis is world Z, Y is up).
+            void Expect(string bone, string swipe, int[] rotated, int[] moved)
+            {
+                var before = Pose(app, bone);
+                Tap(app, bone + "Collider");
+                app.Run("swipe " + swipe);
+                var after = Pose(app, bone);
+                Assert.Equal(rotated, Changed(before.rot, after.rot));
+                Assert.Equal(moved, Changed(before.pos, after.pos));
+            }
+            // Lever "Jaw" (3,1,2): joint axis 1, its right: Euler X. Lever "Left Elbow" (3,-2,1): joint axis -2, up: Euler Y.
+            Expect("D:bjJaw", "btn_AdjustSelectedUniversal 0 40", new[] { 0 }, new int[0]);
+            Expect("D:bjLeftArmLower", "btn_AdjustSelectedUniversal 0 40", new[] { 1 }, new int[0]);
+            // Distance "Pelvis" (3,1,2, no joint axis given: the aligned axis 3, forward = world -X);
+            // distance "Left Upper Eyelid" (joint axis -2: down = world Y).
+            Expect("D:bjHips", "btn_AdjustSelectedUniversal 0 300", new int[0], new[] { 0 });
+            Expect("D:bjLeftEyeLidUp", "btn_AdjustSelectedUniversal 0 300", new int[0], new[] { 1 });
+            // "Left Thigh" (3,-2,1): aligned 3 (forward: Euler Z); "Left Knee" (3,-2,1): horizontal -2 (down: Euler Y);
+            // "Left Ankle" (-3,-2,-1): vertical -1 (left: Euler X).
+            Expect("D:bjLeftThigh", "btn_AdjustSelectedAlignedAxis 40 0", new[] { 2 }, new int[0]);
+            Expect("D:bjLeftCalf", "btn_AdjustSelectedHorizontalAxis 0 40", new[] { 1 }, new int[0]);
+            Expect("D:bjLeftFoot", "btn_AdjustSelectedVerticalAxis 40 0", new[] { 0 }, new int[0]);
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
+        /// <summary>Free rotation is offered beside lever and distance joints only, and turns them like free
+        /// joints (about the camera's up for a sideways swipe).</summary>
+        [Fact]
+        public void E5_FreeRotationTurnsLeverAndDistanceJointsLikeFreeOnes()
+        {
+            using var app = new App();
+            StartAllosaurus(app);
+            Assert.DoesNotContain("btn_AdjustSelectedFree shown", Tap(app, "D:bjLeftThighCollider"));
+            app.Run("press btn_Deselect");
+            var hips = Pose(app, "D:bjHips");
+            Assert.Contains("btn_AdjustSelectedFree shown", Tap(app, "D:bjHipsCollider"));
+            Assert.Contains("\"Pelvis Angle\\nSwipe Button in any Direction.\"", app.Run("swipe btn_AdjustSelectedFree 40 0"));
+            var turned = Pose(app, "D:bjHips");
+            // Mostly a yaw: the camera's up leans 4.72 degrees from the world's.
+            Assert.InRange(Math.Abs(turned.rot[1] - hips.rot[1]), 5f, 20f);
+            Assert.InRange(Math.Abs(turned.rot[0] - hips.rot[0]) + Math.Abs(turned.rot[2] - hips.rot[2]), 0.05f, 2f);
+            Assert.Empty(Changed(hips.pos, turned.pos));
+            Assert.Contains("\"Undo: 1 / 2\"", app.Run("press btn_UndoBackwards"));
+            Assert.Empty(Changed(hips.rot, Pose(app, "D:bjHips").rot));
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
+        /// <summary>The three axis swipes turn the selected joint about its aligned, horizontal and vertical
+        /// axes, and the turn is shared out over a selection of several joints.</summary>
+        [Fact]
+        public void E6_AxisSwipesTurnTheSelectionAndShareTheTurnOut()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            // Pelvis (-2,-1,-3): aligned = down (Euler Y), horizontal = left (Euler X), vertical = back (Euler Z).
+            var pelvis = Pose(app, "pelvis");
+            Tap(app, "pelvisCollider");
+            Assert.Contains("\"Pelvis Rotation on Aligned Axis\\nSwipe Button Left or Right.\"", app.Run("swipe btn_AdjustSelectedAlignedAxis 40 0"));
+            var aligned = Pose(app, "pelvis");
+            Assert.Equal(new[] { 1 }, Changed(pelvis.rot, aligned.rot));
+            Assert.Contains("\"Pelvis Rotation on Horizontal Axis\\nSwipe Button Up or Down.\"", app.Run("swipe btn_AdjustSelectedHorizontalAxis 0 40"));
+            var horizontal = Pose(app, "pelvis");
+            Assert.Equal(new[] { 0 }, Changed(aligned.rot, horizontal.rot));
+            Assert.Contains("\"Pelvis Rotation on Vertical Axis\\nSwipe Button Left or Right.\"", app.Run("swipe btn_AdjustSelectedVerticalAxis 40 0"));
+            Assert.Equal(new[] { 2 }, Changed(horizontal.rot, Pose(app, "pelvis").rot));
+
+            // The same swipe with two joints selected turns each by half as much.
+            float single = aligned.rot[1] - pelvis.rot[1];
+            var spine = Pose(app, "spine1");
+            Tap(app, "spine1Collider");
+            Tap(app, "spine2Collider");
+            Assert.Contains("\"2 Joints Rotation on Aligned Axis\\nSwipe Button Left or Right.\"", app.Run("swipe btn_AdjustSelectedAlignedAxis 40 0"));
+            Assert.InRange(Pose(app, "spine1").rot[1] - spine.rot[1], -single / 2 - 0.02f, -single / 2 + 0.02f);
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
+        /// <summary>Advanced options (kept in PlayerPrefs) add scale and the three moves; for one swipe a move
+        /// goes 1/200 and a scale 1/2000 of what an aligned turn goes in degrees.</summary>
+        [Fact]
+        public void E7_AdvancedOptionsScaleAndMoveTheJointByTheCodesAmounts()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            Tap(app, "pelvisCollider");
+            var open = app.Run("press btn_AdjustSelectedAdvancedOptions");
+            Assert.Contains("\"Advanced Adjustment - Scale and Position.\"", open);
+            foreach (var b in new[] { "btn_AdjustSelectedScale", "btn_AdjustSelectedMoveBoneAligned", "btn_AdjustSelectedMoveBoneHorizontal", "btn_AdjustSelectedMoveBoneVertical" })
+                Assert.Contains(b + " shown", open);
+            Assert.Contains("showAdvancedLimbOptions\t1", File.ReadAllText(app.File("PlayerPrefs.txt")));
+
+            var p0 = Pose(app, "pelvis");
+            Assert.Contains("\"Pelvis Scale\\nSwipe Button Up or Down.\"", app.Run("swipe btn_AdjustSelectedScale 200 0"));
+            var p1 = Pose(app, "pelvis");
+            Assert.Contains("\"Pelvis Horizontal Position\\nSwipe Button Up or Down.\"", app.Run("swipe btn_AdjustSelectedMoveBoneHorizontal 200 0"));
+            var p2 = Pose(app, "pelvis");
+            Assert.Contains("\"Pelvis Aligned Position\\nSwipe Button Up or Down.\"", app.Run("swipe btn_AdjustSelectedMoveBoneAligned 200 0"));
+            var p3 = Pose(app, "pelvis");
+            Assert.Contains("\"Pelvis Vertical Position\\nSwipe Button Up or Down.\"", app.Run("swipe btn_AdjustSelectedMoveBoneVertical 0 200"));
+            var p4 = Pose(app, "pelvis");
+            app.Run("swipe btn_AdjustSelectedAlignedAxis 200 0");
+            float degrees = Math.Abs(Pose(app, "pelvis").rot[1] - p4.rot[1]);
+
+            // Pelvis (-2,-1,-3): horizontal moves along its left (world Z), aligned along its down (world Y),
+            // vertical along its back (world X).
+            Assert.Equal(new[] { 2 }, Changed(p1.pos, p2.pos));
+            Assert.Equal(new[] { 1 }, Changed(p2.pos, p3.pos));
+            Assert.Equal(new[] { 0 }, Changed(p3.pos, p4.pos));
+            Assert.InRange(Distance(p1.pos, p2.pos) * 200, degrees - 1.5f, degrees + 1.5f);
+            Assert.InRange(Distance(p2.pos, p3.pos) * 200, degrees - 1.5f, degrees + 1.5f);
+            Assert.InRange((p1.scale[0] - p0.scale[0]) * 2000, degrees - 10f, degrees + 10f);
+
+            var close = app.Run("press btn_AdjustSelectedAdvancedOptions");
+            Assert.Contains("btn_AdjustSelectedScale hidden", close);
+            Assert.Contains("showAdvancedLimbOptions\t0", File.ReadAllText(app.File("PlayerPrefs.txt")));
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
     }
 }
