@@ -388,5 +388,70 @@ namespace Tests
             Assert.Contains("showAdvancedLimbOptions\t0", File.ReadAllText(app.File("PlayerPrefs.txt")));
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
+
+        // ---- E8: undo and redo ----
+
+        /// <summary>Undo steps back through the edits and redo steps forward again, with "Undo: i / n" and the
+        /// buttons shown only while there is somewhere to go.</summary>
+        [Fact]
+        public void E8_UndoAndRedoWalkThroughTheEdits()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            var start = Pose(app, "jaw0");
+            Tap(app, "jaw0Collider");
+            app.Run("swipe btn_AdjustSelectedUniversal 0 40");
+            var lever = Pose(app, "jaw0");
+            app.Run("swipe btn_AdjustSelectedFree 40 0");
+            var free = Pose(app, "jaw0");
+
+            var back = app.Run("press btn_UndoBackwards");
+            Assert.Contains("lbl_selection_info: \"Undo: 2 / 3\"", back);
+            Assert.Contains("btn_UndoForwards shown", back);
+            Assert.Equal(lever.rot, Pose(app, "jaw0").rot);
+            back = app.Run("press btn_UndoBackwards");
+            Assert.Contains("lbl_selection_info: \"Undo: 1 / 3\"", back);
+            Assert.Contains("btn_UndoBackwards hidden", back);
+            Assert.Equal(start.rot, Pose(app, "jaw0").rot);
+
+            Assert.Contains("lbl_selection_info: \"Undo: 2 / 3\"", app.Run("press btn_UndoForwards"));
+            var forward = app.Run("press btn_UndoForwards");
+            Assert.Contains("lbl_selection_info: \"Undo: 3 / 3\"", forward);
+            Assert.Contains("btn_UndoForwards hidden", forward);
+            Assert.Equal(free.rot, Pose(app, "jaw0").rot);
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
+        /// <summary>The ring has 10 slots, two per edit: after six edits undo reaches back four of them (the
+        /// display counts five states) and redo comes all the way forward again.</summary>
+        [Fact]
+        public void E8_TheUndoRingKeepsTheLastFourEditsOfSix()
+        {
+            using var app = new App();
+            app.StartFreeMannequin();
+            Tap(app, "pelvisCollider");
+            var after = new float[7][];
+            after[0] = Pose(app, "pelvis").rot;
+            for (int i = 1; i <= 6; i++)
+            {
+                app.Run("swipe btn_AdjustSelectedAlignedAxis 20 0");
+                after[i] = Pose(app, "pelvis").rot;
+            }
+            for (int i = 4; i >= 1; i--)
+            {
+                var back = app.Run("press btn_UndoBackwards");
+                Assert.Contains("lbl_selection_info: \"Undo: " + i + " / 5\"", back);
+                Assert.Equal(i == 1, back.Contains("btn_UndoBackwards hidden"));
+                Assert.Equal(after[i + 1], Pose(app, "pelvis").rot);
+            }
+            for (int i = 2; i <= 5; i++)
+            {
+                var forward = app.Run("press btn_UndoForwards");
+                Assert.Contains("lbl_selection_info: \"Undo: " + i + " / 5\"", forward);
+                Assert.Equal(i == 5, forward.Contains("btn_UndoForwards hidden"));
+                Assert.Equal(after[i + 1], Pose(app, "pelvis").rot);
+            }
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
     }
 }
