@@ -453,5 +453,54 @@ namespace Tests
             }
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
+
+        // ---- E9: the whole body ----
+
+        /// <summary>With the body selected the swipes move it about and up, roll, tip and turn it and scale it,
+        /// Flip mirrors it; the swipes can be undone, the flip cannot.</summary>
+        [Fact]
+        public void E9_BodySwipesMoveTurnScaleAndFlipTheMannequin()
+        {
+            const string body = "model_compsognathusmu";
+            using var app = new App();
+            app.StartFreeMannequin();
+            var select = app.Run("press btn_ModelSelect");
+            Assert.Contains("lbl_selection_info: \"Selected: Body\"", select);
+            Assert.Contains("lbl_Adjust_Selected: \"Body\"", select);
+            Assert.Contains("btn_AdjustSelectedFlip shown", select);
+
+            var p0 = Pose(app, body);
+            Assert.Contains("\"Move Body Around\\nSwipe Button in any Direction.\"", app.Run("swipe btn_AdjustSelectedUniversal 40 0"));
+            var p1 = Pose(app, body);
+            Assert.Equal(new[] { 0, 2 }, Changed(p0.pos, p1.pos));
+            Assert.Contains("\"Body Height\\nSwipe Button Up or Down.\"", app.Run("swipe btn_AdjustSelectedMoveVertical 0 40"));
+            var p2 = Pose(app, body);
+            Assert.Equal(new[] { 1 }, Changed(p1.pos, p2.pos));
+            Assert.True(p2.pos[1] > p1.pos[1]);
+            Assert.Contains("\"Do a Barrel Roll\\nSwipe Button Left or Right.\"", app.Run("swipe btn_AdjustSelectedAlignedAxis 40 0"));
+            var p3 = Pose(app, body);
+            Assert.NotEmpty(Changed(p2.rot, p3.rot));
+            Assert.Contains("\"Roll Forwards or Backwards\\nSwipe Button Up or Down.\"", app.Run("swipe btn_AdjustSelectedHorizontalAxis 0 40"));
+            var p4 = Pose(app, body);
+            Assert.NotEmpty(Changed(p3.rot, p4.rot));
+            Assert.Contains("\"Turn Body On Platform\\nSwipe Button Left or Right.\"", app.Run("swipe btn_AdjustSelectedVerticalAxis 40 0"));
+            var p5 = Pose(app, body);
+            Assert.NotEmpty(Changed(p4.rot, p5.rot));
+            Assert.Contains("\"Scale Body Size\\nSwipe Button Left or Right.\"", app.Run("swipe btn_AdjustSelectedScale -40 0"));
+            var p6 = Pose(app, body);
+            Assert.True(p6.scale[0] < 1f && p6.scale[0] == p6.scale[1] && p6.scale[1] == p6.scale[2]);
+            Assert.Contains("\"Flip Mannequin\"", app.Run("press btn_AdjustSelectedFlip"));
+            var flipped = Pose(app, body);
+            Assert.Equal(-p6.scale[0], flipped.scale[0]);
+
+            // Undo takes back the scale swipe (the flip with it) and then the turn, not the flip alone.
+            app.Run("press btn_UndoBackwards");
+            Assert.Equal(p5.scale, Pose(app, body).scale);
+            app.Run("press btn_UndoBackwards");
+            var undone = Pose(app, body);
+            Assert.Equal(p4.rot, undone.rot);
+            Assert.Equal(p4.pos, undone.pos);
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
     }
 }
