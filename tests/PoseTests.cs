@@ -502,5 +502,36 @@ namespace Tests
             Assert.Equal(p4.pos, undone.pos);
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
+
+        // ---- the lock rule of this edition ----
+
+        /// <summary>Edition type 5 (per-mannequin full purchase, subscription, rewarded coins): a mannequin is
+        /// fully unlocked by its own full purchase, by the subscription, or by its free flag (Compsognathus);
+        /// otherwise (another mannequin's purchase included) only its first 2 skins and 5 animations are open.</summary>
+        [Theory]
+        [InlineData(0, null, 0, false)]
+        [InlineData(0, "MenuPurchase.PurchaseMenuMannequinFull", 0, true)]
+        [InlineData(0, "MenuPurchase.PurchaseMenuSubscribe", 0, true)]
+        [InlineData(0, "MenuPurchase.PurchaseMenuMannequinFull", 21, false)]
+        [InlineData(21, "MenuPurchase.PurchaseMenuMannequinFull", 21, true)]
+        [InlineData(7, null, 7, true)]
+        public void LockRule_FullUnlockComesFromTheOwnPurchaseTheSubscriptionOrTheFreeFlag(int buyFor, string product, int start, bool full)
+        {
+            using var app = new App();
+            app.Run("click MenuStart.Button_StartNew", "press btn_MannequinPackage_" + buyFor);
+            if (product != null)
+            {
+                app.Run("click MenuPackage.Button_Buy", "click " + product);
+                StandIn.StoreStandIn.ApproveNextPurchase();
+                app.Run("click MenuPurchase.PurchaseMenuBuy");
+            }
+            app.Run("press btn_MannequinPackage_" + start);
+            var go = app.Run("click MenuPackage.Button_Go");
+            Assert.Contains("img_skin1_lock_1 hidden", go);
+            Assert.Contains("img_animation_lock_4 hidden", go);
+            Assert.Equal(full, go.Contains("img_skin1_lock_2 hidden"));
+            Assert.Equal(full, go.Contains("img_animation_lock_5 hidden"));
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
     }
 }
