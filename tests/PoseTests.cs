@@ -29,7 +29,7 @@ namespace Tests
         }
 
         /// <summary>Indexes of the components that differ (beyond print rounding).</summary>
-        static int[] Changed(float[] a, float[] b) => Enumerable.Range(0, 3).Where(i => Math.Abs(a[i] - b[i]) > 0.015f).ToArray();
+        internal static int[] Changed(float[] a, float[] b) => Enumerable.Range(0, 3).Where(i => Math.Abs(a[i] - b[i]) > 0.015f).ToArray();
 
         static float Distance(float[] a, float[] b) => (float)Math.Sqrt(Enumerable.Range(0, 3).Sum(i => (a[i] - b[i]) * (a[i] - b[i])));
 
