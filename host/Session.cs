@@ -148,10 +148,13 @@ namespace Host
             var button = go.GetComponent<Button>();
             if (button != null && !button.interactable) throw new UserError(name + " can't be pressed now");
             PointerDown(go, ScreenCentre);
+            // The finger that presses is a touch too: the app's touch reader sees it go down before the click (on
+            // lift) and come up after it; the release clears the "a button took this touch" flag that the
+            // pointer-down handlers set.
+            bool tap = go.GetComponents<IPointerDownHandler>().Length > 0;
+            if (tap) { HostInput.QueueFrame(new Touch { phase = TouchPhase.Began, position = ScreenCentre }); Engine.Frame(); }
             button?.onClick.Invoke();
-            // The finger that pressed lifts: the app's touch reader sees the tap, and its release clears the
-            // "a button took this touch" flag that the pointer-down handlers set.
-            if (go.GetComponents<IPointerDownHandler>().Length > 0) Drag(ScreenCentre.x, ScreenCentre.y, ScreenCentre.x, ScreenCentre.y);
+            if (tap) HostInput.QueueFrame(new Touch { phase = TouchPhase.Ended, position = ScreenCentre });
         }
 
         void Swipe(string name, float dx, float dy)
