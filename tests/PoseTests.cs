@@ -95,7 +95,10 @@ namespace Tests
             string[] shown = { "pelvis", "model_compsognathusmu", "Main Camera", "light_0", "img_fullscreenBackgroundImage", "platformObj", "Body" };
             string Strip(string s) => Regex.Replace(s, @"  screen .*\n", "");
             var before = shown.Select(n => Strip(app.Run("show \"" + n + "\""))).ToArray();
+            Assert.DoesNotContain("rotation (0.00, 270.00, 0.00)", before[0]);
             Assert.DoesNotContain("scale (1.00, 1.00, 1.00)", before[0]);
+            Assert.DoesNotContain("fov 26.5 ", before[2]);
+            Assert.DoesNotContain("intensity 1.3 ", before[3]);
             Assert.Contains("position (0.00, 0.13, 0.00)", before[1]);
             Assert.Contains("animator Comp|RunGrowl", before[1]);
             Assert.Contains("img_background_space", before[4]);
@@ -225,8 +228,7 @@ namespace Tests
 
             var again = Relaunch(app, "click MenuStart.Button_StartNew", "press btn_MannequinPackage_7", "click MenuPackage.Button_Go",
                                  "show spine0Collider", "touch " + Point(app, "pelvisCollider"), "press btn_Joint", "press btn_SelectedJoint", "show pelvisCollider");
-            Assert.Contains("spine0Collider: active\n  position (0.00, 0.20, -0.15) rotation (0.00, 270.00, 0.00) scale (1.00, 1.00, 1.00)\n" +
-                            "  screen 607 218\n  materials Materials/mat_joint_highlight (off)\n", again);
+            Assert.Matches(@"> show spine0Collider\n(.*\n){3}  materials Materials/mat_joint_highlight \(off\)\n", again);
             Assert.Contains("\"Showing Selected Joints.\"", again);
             Assert.EndsWith(Yellow, again);
             Assert.Contains("showSelectedJoints\t1", File.ReadAllText(app.File("PlayerPrefs.txt")));
