@@ -148,10 +148,13 @@ namespace Host
             var button = go.GetComponent<Button>();
             if (button != null && !button.interactable) throw new UserError(name + " can't be pressed now");
             PointerDown(go, ScreenCentre);
+            // The finger that presses is a touch too: the app's touch reader sees it go down before the click (on
+            // lift) and come up after it; the release clears the "a button took this touch" flag that the
+            // pointer-down handlers set.
+            bool tap = go.GetComponents<IPointerDownHandler>().Length > 0;
+            if (tap) { HostInput.QueueFrame(new Touch { phase = TouchPhase.Began, position = ScreenCentre }); Engine.Frame(); }
             button?.onClick.Invoke();
-            // The finger that pressed lifts: the app's touch reader sees the tap, and its release clears the
-            // "a button took this touch" flag that the pointer-down handlers set.
-            if (go.GetComponents<IPointerDownHandler>().Length > 0) Drag(ScreenCentre.x, ScreenCentre.y, ScreenCentre.x, ScreenCentre.y);
+            if (tap) HostInput.QueueFrame(new Touch { phase = TouchPhase.Ended, position = ScreenCentre });
         }
 
         void Swipe(string name, float dx, float dy)
@@ -299,7 +302,7 @@ namespace Host
             if (Own<Light>(go) is Light l) output.WriteLine($"  light {l.color} intensity {l.intensity} {(l.enabled ? "" : "(off)")}");
             if (Own<Camera>(go) is Camera c) output.WriteLine($"  camera fov {c.fieldOfView} clear {c.clearFlags} {c.backgroundColor}");
             if (Own<Skybox>(go) is Skybox sky) output.WriteLine($"  skybox {(sky.material == null ? "none" : sky.material.Describe())} {(sky.enabled ? "" : "(off)")}");
-            if (Own<Animator>(go) is Animator an) output.WriteLine($"  animator {an.currentState ?? "none"} at {N(an.normalizedTime)} {(an.enabled ? "" : "(off)")}");
+            if (Own<Animator>(go) is Animator an) output.WriteLine($"  animator {an.currentState ?? "none"} at {an.normalizedTime.ToString("0.###", CultureInfo.InvariantCulture)} {(an.enabled ? "" : "(off)")}");
             if (Own<Slider>(go) is Slider sl) output.WriteLine($"  slider {sl.value}");
             if (Own<Button>(go) is Button b && !b.interactable) output.WriteLine("  (not interactable)");
             foreach (var mb in go.GetComponents<MonoBehaviour>())

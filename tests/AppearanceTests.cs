@@ -433,7 +433,7 @@ namespace Tests
             Assert.Contains("animator Comp|RunGrowl", app.Run("show model_compsognathusmu"));
             // Cancel puts back the clip and frame from before the menu opened.
             Assert.Contains("pnl_AnimationMenu hidden", app.Run("press btn_AnimationMenu_Cancel"));
-            Assert.Contains("animator Comp|IdleA at 0.03 (off)", app.Run("show model_compsognathusmu"));
+            Assert.Contains("animator Comp|IdleA at 0.031 (off)", app.Run("show model_compsognathusmu"));
 
             app.Run("press btn_Animate", "press btn_animation_3");
             var paused = app.Run("press btn_AnimationMenu_PlayPause");
