@@ -343,7 +343,7 @@ namespace Tests
             Assert.NotEqual(8f, scale);
             Assert.Contains("Grid Position", app.Run("swipe btn_ScreenMovePosition 40 40"));
             Assert.Contains("Reset to Screen Size", app.Run("press btn_ScreenMoveReset"));
-            Assert.Contains("materials matMediumGrid [_MainTex offset=(0.00, 0.00), _MainTex scale=(8.00, 8.00)] \n", app.Run("show objGrid"));
+            Assert.Contains("materials matMediumGrid (Instance) [_MainTex offset=(0.00, 0.00), _MainTex scale=(8.00, 8.00)] \n", app.Run("show objGrid"));
             var off = app.Run("press btn_ScreenMoveOff");
             Assert.Contains("btn_ScreenMoveScale hidden", off);
             Assert.Contains("(off)", app.Run("show objGrid"));
@@ -358,7 +358,7 @@ namespace Tests
             using var app = new App();
             app.StartFreeMannequin();
             app.Run("press btn_grid", "press btn_ScreenMoveReset");
-            Assert.Contains("matMediumGrid [_MainTex offset=(0.00, 0.00), _MainTex scale=(8.00, 8.00)]", app.Run("show objGrid"));
+            Assert.Contains("matMediumGrid (Instance) [_MainTex offset=(0.00, 0.00), _MainTex scale=(8.00, 8.00)]", app.Run("show objGrid"));
             var small = app.Run("swipe btn_ScreenMoveScale -100 0", "show objGrid");
             Assert.Contains("matSmallGrid", small);
             Assert.InRange(Num(small, @"_MainTex scale=\(([-\d.]+),"), 4.01f, 4.5f);

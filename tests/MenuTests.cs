@@ -85,11 +85,12 @@ namespace Tests
             var anims = app.Run("click InGamePurchaseMenu.Button_PurchaseMenu_ViewAnimations");
             Assert.Contains("ShowcaseAnimations shown", anims);
             Assert.Contains("lbl_selection_info: \"Playing Animation 1 / 17: Idle Breathing\"", anims);
-            Assert.Contains("\"Playing Animation 2 / 17: Idle Head Shake\"", app.Run("press btn_ShowcaseAnimations_Next"));
-            Assert.Contains("\"Playing Animation 1 / 17: Idle Breathing\"", app.Run("press btn_ShowcaseAnimations_Previous"));
+            // The showcase plays on: by the press the first clip has ended and the second is playing.
+            Assert.Contains("\"Playing Animation 3 / 17: Roar\"", app.Run("press btn_ShowcaseAnimations_Next"));
+            Assert.Contains("\"Playing Animation 2 / 17: Idle Head Shake\"", app.Run("press btn_ShowcaseAnimations_Previous"));
             var loop = app.Run("press btn_ShowcaseAnimations_LoopOnOff");
             Assert.Contains("img_ShowcaseAnimations_LoopOn shown", loop);
-            Assert.Contains("\"Looping Animation 1 / 17: Idle Breathing\"", loop);
+            Assert.Contains("\"Looping Animation 2 / 17: Idle Head Shake\"", loop);
             string camera = Line(app.Run("show \"Main Camera\""), "position");
             app.Run("drag 600 300 700 400");
             Assert.DoesNotContain(camera, app.Run("show \"Main Camera\""));
