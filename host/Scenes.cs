@@ -63,11 +63,23 @@ namespace Host
             Persistent();
             var cam = Make("Main Camera", typeof(Camera));
             cam.tag = "MainCamera";
-            Make("MainMenuManager", typeof(MainMenuManager));
+            var manager = Make("MainMenuManager", typeof(MainMenuManager));
             Make("MainMenuGUIManager", typeof(MainMenuGUIManager));
+            // The canvas fills the screen; the panels slide by its width or height.
+            var canvas = UI("Canvas");
+            ((RectTransform)canvas.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+            Set(C<MainMenuManager>(manager), "canvasRect", canvas.transform);
             UI("pnl_StartMenu", typeof(MenuStart), typeof(TransitionLRTB));
             var package = UI("pnl_PackageMenu", typeof(MenuPackage), typeof(TransitionLRTB));
-            UI("pnl_PurchaseMenu", typeof(MenuPurchase), typeof(TransitionLRTB));
+            var purchase = UI("pnl_PurchaseMenu", typeof(MenuPurchase), typeof(TransitionLRTB));
+            // The purchase menu's own sliding parts (product image, each product's info, Buy) sit in its panel.
+            foreach (var f in typeof(MenuPurchase).GetFields())
+                if (f.FieldType == typeof(TransitionLRTB) && f.Name != "transitionLRTB")
+                {
+                    var part = UI(f.Name, typeof(TransitionLRTB));
+                    part.transform.SetParent(purchase.transform, false);
+                    f.SetValue(C<MenuPurchase>(purchase), C<TransitionLRTB>(part));
+                }
             UI("pnl_SuccessMenu", typeof(MenuSuccess), typeof(TransitionLRTB));
             var loadSaved = UI("pnl_LoadSavedMenu", typeof(MenuLoadSaved), typeof(TransitionLRTB));
             UI("pnl_InfoMenu", typeof(MenuInfo), typeof(TransitionLRTB));

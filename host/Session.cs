@@ -23,11 +23,16 @@ namespace Host
 
         public Session(TextWriter output) { this.output = output; }
 
+        /// <summary>The session that prints the addresses that the app opens (Application.OpenURL).</summary>
+        static Session current;
+        static Session() => Application.URLOpened += url => current?.output.WriteLine("  open URL: " + url);
+
         public bool Ended => quit || Engine.QuitRequested;
 
         /// <summary>A fresh player: the engine and the project's static state as at launch, then MainMenu.</summary>
         public void Start()
         {
+            current = this;
             ProjectStatics.Restore();
             Engine.Reset();
             Scenes.Register();
@@ -134,6 +139,11 @@ namespace Host
             return go;
         }
 
+        /// <summary>An active button by the text it shows (buttons made from one prefab share its name).</summary>
+        static GameObject Labelled(string label) =>
+            Engine.AllObjects(false).FirstOrDefault(g => g.GetComponents<Button>().Length > 0 && g.activeInHierarchy
+                && g.GetComponentsInChildren<Text>().Any(t => t.text == label));
+
         static Vector2 ScreenCentre => new Vector2(Screen.width / 2f, Screen.height / 2f);
 
         static void PointerDown(GameObject go, Vector2 at)
@@ -144,7 +154,7 @@ namespace Host
 
         void Press(string name)
         {
-            var go = Find(name);
+            var go = GameObject.Find(name) ?? Labelled(name) ?? Find(name);
             var button = go.GetComponent<Button>();
             if (button != null && !button.interactable) throw new UserError(name + " can't be pressed now");
             PointerDown(go, ScreenCentre);
@@ -257,6 +267,29 @@ namespace Host
             }
             Engine.Changes.Clear();
             seen = 0;
+            PrintPanels();
+        }
+
+        /// <summary>Panels that slide (a TransitionLRTB moves their offsets) rather than being shown or hidden:
+        /// one is in view when it and each sliding panel that holds it are in place (offsets 0).</summary>
+        Dictionary<TransitionLRTB, bool> inView = new Dictionary<TransitionLRTB, bool>();
+        void PrintPanels()
+        {
+            var now = new Dictionary<TransitionLRTB, bool>();
+            foreach (var p in Engine.AllComponents(false).OfType<TransitionLRTB>())
+            {
+                now[p] = InView(p.transform);
+                inView.TryGetValue(p, out bool was);
+                if (now[p] != was) output.WriteLine("  " + Label(p.gameObject) + (now[p] ? " in view" : " out of view"));
+            }
+            inView = now;
+        }
+        static bool InView(Transform t)
+        {
+            for (; t != null; t = t.parent)
+                if (t is RectTransform r && t.GetComponents<TransitionLRTB>().Length > 0 && (r.offsetMin.magnitude > 0.5f || r.offsetMax.magnitude > 0.5f))
+                    return false;
+            return true;
         }
 
         static string N(float f) { var s = f.ToString("F2", CultureInfo.InvariantCulture); return s == "-0.00" ? "0.00" : s; }
@@ -281,18 +314,19 @@ namespace Host
             output.WriteLine($"{name}: {(go.activeInHierarchy ? "active" : "inactive")}");
             output.WriteLine($"  position {V(t.position)} rotation {V(t.eulerAngles)} scale {V(t.localScale)}");
             var cam = Camera.main;
-            if (cam != null && go.GetComponent<RectTransform>() == null)
+            if (cam != null && !(t is RectTransform))
             {
                 var sp = cam.WorldToScreenPoint(t.position);
                 if (sp.z > 0) output.WriteLine($"  screen {sp.x.ToString("F0", CultureInfo.InvariantCulture)} {sp.y.ToString("F0", CultureInfo.InvariantCulture)}");
             }
-            if (go.GetComponent<Text>() is Text text) output.WriteLine("  text " + Quote(text.text));
-            if (go.GetComponent<Image>() is Image img) output.WriteLine($"  image {(img.sprite == null ? "none" : img.sprite.name)} color {img.color} {(img.enabled ? "" : "(off)")}");
-            if (go.GetComponent<Renderer>() is Renderer r) output.WriteLine($"  materials {string.Join("; ", r.sharedMaterials.Where(m => m != null).Select(m => m.Describe()))} {(r.enabled ? "" : "(off)")}");
-            if (go.GetComponent<Light>() is Light l) output.WriteLine($"  light {l.color} intensity {l.intensity} {(l.enabled ? "" : "(off)")}");
-            if (go.GetComponent<Camera>() is Camera c) output.WriteLine($"  camera fov {c.fieldOfView} clear {c.clearFlags} {c.backgroundColor}");
-            if (go.GetComponent<Slider>() is Slider sl) output.WriteLine($"  slider {sl.value}");
-            if (go.GetComponent<Button>() is Button b && !b.interactable) output.WriteLine("  (not interactable)");
+            T Has<T>() where T : class => go.GetComponents<T>().FirstOrDefault();
+            if (Has<Text>() is Text text) output.WriteLine("  text " + Quote(text.text));
+            if (Has<Image>() is Image img) output.WriteLine($"  image {(img.sprite == null ? "none" : img.sprite.name)} color {img.color} {(img.enabled ? "" : "(off)")}");
+            if (Has<Renderer>() is Renderer r) output.WriteLine($"  materials {string.Join("; ", r.sharedMaterials.Where(m => m != null).Select(m => m.Describe()))} {(r.enabled ? "" : "(off)")}");
+            if (Has<Light>() is Light l) output.WriteLine($"  light {l.color} intensity {l.intensity} {(l.enabled ? "" : "(off)")}");
+            if (Has<Camera>() is Camera c) output.WriteLine($"  camera fov {c.fieldOfView} clear {c.clearFlags} {c.backgroundColor}");
+            if (Has<Slider>() is Slider sl) output.WriteLine($"  slider {sl.value}");
+            if (Has<Button>() is Button b && !b.interactable) output.WriteLine("  (not interactable)");
             foreach (var mb in go.GetComponents<MonoBehaviour>())
                 if (mb.GetType().Assembly == typeof(GameLoop).Assembly) output.WriteLine("  script " + mb.GetType().Name);
         }

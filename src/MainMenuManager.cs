@@ -578,6 +578,10 @@ public class MainMenuManager : MonoBehaviour
 			// recorded, so the package stays not downloaded.
 			if(request.error != null)
 			{
+                // The status refresh comes before the failure label, because it relabels the button.
+                modelPackage[packageID].SetIsDownloading(false);
+                modelPackage[packageID].UpdateMannequinPackageStatus();
+
                 if (_usedCoins)
                 {
                     Debug.Log("Download Failed. Give refund");
@@ -600,10 +604,10 @@ public class MainMenuManager : MonoBehaviour
 				PlayerPrefs.Save();
 
                 modelPackage[packageID].SetDownloadingProgress(100);
-            }
 
-            modelPackage[packageID].SetIsDownloading(false);
-            modelPackage[packageID].UpdateMannequinPackageStatus();
+                modelPackage[packageID].SetIsDownloading(false);
+                modelPackage[packageID].UpdateMannequinPackageStatus();
+            }
 		}
 		else
 		{
@@ -897,7 +901,7 @@ public class MainMenuManager : MonoBehaviour
         {
             if (modelPackage[firstSelectedMannequinID].GetIsReadyToGo())
             {
-                if (hasSecondSelection)
+                if (hasSecondSelection && usesSecondMannequin)
                 {
                     if (modelPackage[secondSelectedMannequinID].GetIsReadyToGo())
                     {
@@ -939,7 +943,7 @@ public class MainMenuManager : MonoBehaviour
                     selectedMannequinSlugs.Add(modelPackage[firstSelectedMannequinID].GetmannequinSlug());
                 }
 
-                if(hasSecondSelection)
+                if(hasSecondSelection && usesSecondMannequin)
                 {
                     selectedMannequinSlugs.Add(modelPackage[secondSelectedMannequinID].GetmannequinSlug());
                 }

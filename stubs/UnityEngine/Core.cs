@@ -37,7 +37,7 @@ namespace UnityEngine
         public static int targetFrameRate { get; set; } = -1;
         /// <summary>Addresses opened, for the host to print.</summary>
         public static event Action<string> URLOpened;
-        public static void OpenURL(string url) { Console.WriteLine("open URL: " + url); URLOpened?.Invoke(url); }
+        public static void OpenURL(string url) { if (URLOpened != null) URLOpened(url); else Console.WriteLine("open URL: " + url); }
         public static void Quit() { Engine.QuitRequested = true; }
     }
 

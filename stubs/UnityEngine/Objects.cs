@@ -157,12 +157,23 @@ namespace UnityEngine
 
         public bool CompareTag(string t) => tag == t;
 
+        /// <summary>An active object by name, or by path ("a/b/c": c, a child of b, a child of a).</summary>
         public static GameObject Find(string name)
         {
-            string leaf = name.Contains("/") ? name.Substring(name.LastIndexOf('/') + 1) : name;
+            var path = name.Split('/');
             foreach (var go in Engine.AllObjects(false))
-                if (go.name == leaf && go.activeInHierarchy) return go;
+                if (go.name == path[path.Length - 1] && go.activeInHierarchy && OnPath(go.transform, path)) return go;
             return null;
+        }
+        static bool OnPath(Transform t, string[] path)
+        {
+            for (int i = path.Length - 2; i >= 0; i--)
+            {
+                t = t.parentValue;
+                if (path[i] == "") return i == 0 && t == null;   // a leading "/": from a root
+                if (t == null || t.gameObject.name != path[i]) return false;
+            }
+            return true;
         }
         public static GameObject FindWithTag(string tag)
         {
