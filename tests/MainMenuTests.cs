@@ -46,7 +46,8 @@ namespace Tests
         const string Grid = "click MenuStart.Button_StartNew";
         const string Baryonyx = "press btn_MannequinPackage_4";   // a bundle package, not free
 
-        /// <summary>The same player launched again on its data folder; returns what was printed.</summary>
+        /// <summary>The same player launched again on its data folder; returns what was printed. The player is one
+        /// per process, so the app's later Run commands drive the relaunched player.</summary>
         static string Relaunch(App app, params string[] commands)
         {
             var output = new StringWriter();
