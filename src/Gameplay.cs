@@ -296,14 +296,17 @@ public class Gameplay : MonoBehaviour
     
     
     /// <summary>
-    /// Runs in both paths. For fresh scenes it applies each figure's own position and skins without
-    /// any saved data.
+    /// Runs in both paths. The skins are applied in both; each figure's own start offset only in fresh
+    /// scenes, because a saved transform already holds it.
     /// </summary>
     void ApplyLoadedModelPositionAndSkin()
      {
          for (int index = 0; index < Game.current.models.Count; index ++)
          {
-             model[index].ApplyModelPositionRotation();
+             if (!Game.current.hasBeenSaved)
+             {
+                 model[index].ApplyModelPositionRotation();
+             }
              
              model[index].modelSkins.LoadSkin1();
              model[index].modelSkins.LoadSkin2();

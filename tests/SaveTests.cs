@@ -214,6 +214,24 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
+        /// <summary>A mannequin placed by its own start offset (the Mosasaurus, downloaded before this launch) is loaded
+        /// where it was saved, not moved by the offset again.</summary>
+        [Fact]
+        public void ASavedSceneKeepsAnOffsetMannequinWhereItWas()
+        {
+            using var app = new App();
+            File.WriteAllText(app.File("PlayerPrefs.txt"), "mosasaurusmu_version\t2\n");
+            File.WriteAllText(app.File("mosasaurusmu_assetbundle"), "bundle");
+            app.Session.Start();
+            app.Run("click MenuStart.Button_StartNew", "press btn_MannequinPackage_12", "click MenuPackage.Button_Go");
+            string Position() => Regex.Match(app.Run("show model_mosasaurusmu"), @"position (\([^)]*\))").Groups[1].Value;
+            Assert.Equal("(-0.15, 0.64, 0.00)", Position());
+            app.Run("press btn_Options", "click OptionButtons.Clicked_SaveAndExit",
+                    "click MenuStart.Button_LoadSaved", "press btn_saved_scene_0", "click MenuLoadSaved.Button_LoadSaved");
+            Assert.Equal("(-0.15, 0.64, 0.00)", Position());
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
         /// <summary>Level1 lists only the saves with the scene's mannequins, the same count in the same order.</summary>
         [Fact]
         public void Level1ListsOnlySavesOfTheSameMannequinsInTheSameOrder()
