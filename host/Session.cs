@@ -20,6 +20,7 @@ namespace Host
         readonly TextWriter output;
         bool quit;
         int seen;
+        string scene;
 
         public Session(TextWriter output) { this.output = output; }
 
@@ -264,7 +265,7 @@ namespace Host
             seen = changes.Count;
             foreach (var t in order)
             {
-                if (t == null) continue;
+                if (t is null) continue;   // an object of a scene that has just closed still had its change seen
                 var go = t as GameObject ?? ((Component)t).gameObject;
                 if (last.TryGetValue((t, "active"), out var a) && a != first[(t, "active")])
                     output.WriteLine("  " + Label(go) + " " + a);
@@ -273,6 +274,7 @@ namespace Host
             }
             Engine.Changes.Clear();
             seen = 0;
+            if (Engine.ActiveSceneName != scene) output.WriteLine("  scene " + (scene = Engine.ActiveSceneName));
             PrintPanels();
         }
 
