@@ -62,7 +62,6 @@ namespace SA.Foundation.Templates
     {
         public SA_Error Error { get; }
         public bool IsSucceeded => Error == null;
-        public bool IsFailed => Error != null;
         public SA_Result() { }
         public SA_Result(SA_Error error) { Error = error; }
     }
@@ -85,7 +84,6 @@ namespace SA.CrossPlatform.Advertisement
     public class UM_PlatformAdIds
     {
         public string AppId { get; set; } = "";
-        public string BannerId { get; set; } = "";
         public string RewardedId { get; set; } = "";
     }
 

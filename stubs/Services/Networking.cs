@@ -9,7 +9,6 @@ namespace UnityEngine.Networking
     public class DownloadHandler
     {
         public byte[] data { get; internal set; }
-        public string text => data == null ? null : System.Text.Encoding.UTF8.GetString(data);
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
@@ -23,7 +22,6 @@ namespace UnityEngine.Networking
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
         public string url { get; set; }
-        public string method { get; set; } = "GET";
         public DownloadHandler downloadHandler { get; set; } = new DownloadHandler();
         public bool isDone { get; private set; }
         public float downloadProgress { get; private set; } = -1f;

@@ -35,7 +35,7 @@ namespace StandIn
         /// <summary>Forget everything: a fresh player (used by the host before it starts, and by tests).</summary>
         public static void Reset()
         {
-            roots.Clear(); destroyQueue.Clear(); coroutines.Clear(); later.Clear(); invokes.Clear(); scenes.Clear(); Changes.Clear(); ScriptExceptions.Clear();
+            roots.Clear(); destroyQueue.Clear(); coroutines.Clear(); later.Clear(); scenes.Clear(); Changes.Clear(); ScriptExceptions.Clear();
             pendingScene = null; ActiveSceneName = ""; ActiveSceneIndex = -1; QuitRequested = false; buildingScene = false; creatingAssets = false;
             Time.Reset(); Input.Reset(); Resources.Reset(); PlayerPrefs.Reset(); Application.Reset(); Placeholders.Reset();
             AssetBundle.Reset(); Camera.Reset();
@@ -238,7 +238,6 @@ namespace StandIn
                 if (!mb.started && Live(mb)) { mb.started = true; Send(mb, "Start"); }
             foreach (var mb in live)
                 if (Live(mb)) { if (!mb.started) { mb.started = true; Send(mb, "Start"); } Send(mb, "Update"); }
-            RunInvokes();
             ResumeCoroutines(Wait.NextFrame);
             foreach (var mb in LiveBehaviours())
                 if (mb.started && Live(mb)) Send(mb, "LateUpdate");
@@ -295,7 +294,7 @@ namespace StandIn
             c.destroyed = true;
         }
 
-        // ---- coroutines and Invoke ----
+        // ---- coroutines ----
 
         enum Wait { NextFrame, Seconds, EndOfFrame, Other }
         sealed class CoroutineState
@@ -315,12 +314,6 @@ namespace StandIn
             Step(st);
             if (!co.done) coroutines.Add(st);
             return co;
-        }
-        internal static void StopCoroutine(Coroutine c)
-        {
-            if (c == null) return;
-            c.done = true;
-            coroutines.RemoveAll(s => s.coroutine == c);
         }
         internal static void StopCoroutines(MonoBehaviour mb)
         {
@@ -381,28 +374,13 @@ namespace StandIn
             coroutines.RemoveAll(s => s.coroutine.done);
         }
 
-        sealed class Invocation { public MonoBehaviour target; public string method; public double time; }
-        static readonly List<Invocation> invokes = new List<Invocation>();
-        internal static void Invoke(MonoBehaviour mb, string method, float delay) =>
-            invokes.Add(new Invocation { target = mb, method = method, time = Time.timeDouble + delay });
-        internal static void CancelInvoke(MonoBehaviour mb) => invokes.RemoveAll(i => i.target == mb);
-        static void RunInvokes()
-        {
-            foreach (var i in invokes.ToArray())
-            {
-                if (i.target == null) { invokes.Remove(i); continue; }
-                if (Time.timeDouble + 1e-9 < i.time) continue;
-                invokes.Remove(i);
-                if (Live(i.target)) Send(i.target, i.method);
-            }
-        }
 
         /// <summary>True while some script waits on game time or on an operation, or a scene load is due.</summary>
         public static bool Busy
         {
             get
             {
-                if (pendingScene != null || invokes.Count > 0 || later.Count > 0) return true;
+                if (pendingScene != null || later.Count > 0) return true;
                 foreach (var c in coroutines) if (!c.coroutine.done) return true;
                 return false;
             }

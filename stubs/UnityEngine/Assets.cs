@@ -69,7 +69,6 @@ namespace UnityEngine
             return id;
         }
         internal static string NameOf(int id) => names[id - 1];
-        public static Shader Find(string name) => new Shader { name = name };
     }
 
     public class Material : Object
@@ -89,12 +88,9 @@ namespace UnityEngine
         }
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
-        public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
-        public Vector2 mainTextureScale { get => GetTextureScale("_MainTex"); set => SetTextureScale("_MainTex", value); }
         public void SetColor(string n, Color c) => colors[n] = c;
         public void SetColor(int id, Color c) => colors[Shader.NameOf(id)] = c;
         public Color GetColor(string n) => colors.TryGetValue(n, out var c) ? c : Color.white;
-        public Color GetColor(int id) => GetColor(Shader.NameOf(id));
         public void SetTexture(string n, Texture t) => textures[n] = t;
         public Texture GetTexture(string n) => textures.TryGetValue(n, out var t) ? t : null;
         public void SetTextureOffset(string n, Vector2 v) => offsets[n] = v;
@@ -142,11 +138,8 @@ namespace UnityEngine
             if (x < 0 || y < 0 || x >= width || y >= height) return;
             Pixels[y * width + x] = c;
         }
-        public Color[] GetPixels() => (Color[])Pixels.Clone();
-        public void SetPixels(Color[] colors) { if (colors.Length == width * height) pixels = (Color[])colors.Clone(); }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
-        public bool Resize(int w, int h) { width = w; height = h; pixels = null; return true; }
 
         /// <summary>Reads from the frame: the frame is blank, in the main camera's clear colour.</summary>
         public void ReadPixels(Rect source, int destX, int destY) => ReadPixels(source, destX, destY, true);
@@ -210,7 +203,6 @@ namespace UnityEngine
     public static class ImageConversion
     {
         public static bool LoadImage(Texture2D tex, byte[] data) => tex.LoadImage(data);
-        public static bool LoadImage(Texture2D tex, byte[] data, bool markNonReadable) => tex.LoadImage(data);
     }
 
     public class Sprite : Object

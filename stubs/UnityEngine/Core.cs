@@ -46,7 +46,6 @@ namespace UnityEngine
         internal static double timeDouble;
         public static float time => (float)timeDouble;
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime => deltaTime;
         public static int frameCount { get; private set; }
         internal static void Reset() { timeDouble = 0; deltaTime = 0; frameCount = 0; }
         internal static void BeginFrame()
@@ -93,7 +92,6 @@ namespace UnityEngine
         public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) => Values.TryGetValue(key, out int v) ? v : defaultValue;
         public static void SetInt(string key, int value) => Values[key] = value;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void Save()
         {
             var lines = new List<string>();
@@ -155,7 +153,6 @@ namespace UnityEngine
         internal static void EndFrame() { keysDown.Clear(); keysHeld.Clear(); }
         public static int touchCount => touches.Length;
         public static Touch GetTouch(int index) => touches[index];
-        public static bool touchSupported => true;
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
         public static bool GetKey(KeyCode key) => keysHeld.Contains(key);
         public static Vector3 mousePosition => mouse;

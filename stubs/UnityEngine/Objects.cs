@@ -28,7 +28,6 @@ namespace UnityEngine
         public override bool Equals(object o) => o is Object other ? this == other : (o == null && destroyed);
         public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         public override string ToString() => $"{name} ({GetType().Name})";
-        public int GetInstanceID() => GetHashCode();
 
         public static T Instantiate<T>(T original) where T : Object => Cloner.Instantiate(original, null, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
@@ -50,12 +49,6 @@ namespace UnityEngine
         {
             foreach (var c in Engine.AllComponents(false)) if (c is T t) return t;
             return null;
-        }
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            var list = new List<T>();
-            foreach (var c in Engine.AllComponents(false)) if (c is T t) list.Add(t);
-            return list.ToArray();
         }
     }
 
@@ -98,7 +91,6 @@ namespace UnityEngine
                 return true;
             }
         }
-        public bool isStatic { get; set; }
 
         public void SetActive(bool value)
         {
@@ -129,7 +121,6 @@ namespace UnityEngine
             foreach (var c in components) if (c is T t && !c.destroyed) list.Add(t);
             return list.ToArray();
         }
-        public T GetComponentInChildren<T>() { var a = GetComponentsInChildren<T>(false); return a.Length > 0 ? a[0] : default; }
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
@@ -155,7 +146,6 @@ namespace UnityEngine
             return c;
         }
 
-        public bool CompareTag(string t) => tag == t;
 
         /// <summary>An active object by name, or by path ("a/b/c": c, a child of b, a child of a).</summary>
         public static GameObject Find(string name)
@@ -175,13 +165,6 @@ namespace UnityEngine
             }
             return true;
         }
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (var go in Engine.AllObjects(false))
-                if (go.tag == tag && go.activeInHierarchy) return go;
-            return null;
-        }
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
     }
 
     public class Component : Object
@@ -195,10 +178,8 @@ namespace UnityEngine
         public T GetComponent<T>() => owner.GetComponent<T>();
         public Component GetComponent(Type t) => owner.GetComponent(t);
         public T[] GetComponents<T>() => owner.GetComponents<T>();
-        public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() => owner.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => owner.GetComponentsInChildren<T>(includeInactive);
-        public bool CompareTag(string t) => owner.tag == t;
     }
 
     public class Behaviour : Component
@@ -214,7 +195,6 @@ namespace UnityEngine
                 if (owner != null && owner.activeInHierarchy) Engine.EnabledChanged(this, value);
             }
         }
-        public bool isActiveAndEnabled => enabledValue && owner != null && owner.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -222,11 +202,6 @@ namespace UnityEngine
         [NonSerialized] internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-        public void StopCoroutine(Coroutine c) => Engine.StopCoroutine(c);
-        public void StopAllCoroutines() => Engine.StopCoroutines(this);
-        public void Invoke(string method, float time) => Engine.Invoke(this, method, time);
-        public void CancelInvoke() => Engine.CancelInvoke(this);
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class ScriptableObject : Object { }
@@ -245,13 +220,6 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public class CustomYieldInstruction : IEnumerator
-    {
-        public virtual bool keepWaiting => false;
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public void Reset() { }
-    }
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
@@ -259,12 +227,7 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 
     public class UnityException : Exception { public UnityException(string message) : base(message) { } }
 }

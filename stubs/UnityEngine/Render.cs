@@ -20,11 +20,8 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public bool orthographic;
         public float orthographicSize = 5f;
-        public float nearClipPlane = 0.3f, farClipPlane = 1000f;
-        public float depth;
         public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
         public Color backgroundColor = new Color(0.192f, 0.302f, 0.475f, 0f);
-        public int cullingMask = -1;
 
         public static Camera main
         {
@@ -47,8 +44,6 @@ namespace UnityEngine
             return col;
         }
 
-        public int pixelWidth => Screen.width;
-        public int pixelHeight => Screen.height;
         public float aspect => (float)Screen.width / Screen.height;
 
         public Ray ScreenPointToRay(Vector3 p)
@@ -88,7 +83,6 @@ namespace UnityEngine
         /// <summary>As in Unity, a negative intensity is stored as 0.</summary>
         public float intensity { get => intensityValue; set => intensityValue = Math.Max(0f, value); }
         public LightType type = LightType.Directional;
-        public float range = 10f;
     }
 
     public class Renderer : Component
@@ -122,7 +116,6 @@ namespace UnityEngine
     {
         readonly Dictionary<int, float> weights = new Dictionary<int, float>();
         public void SetBlendShapeWeight(int index, float value) => weights[index] = value;
-        public float GetBlendShapeWeight(int index) => weights.TryGetValue(index, out var v) ? v : 0f;
     }
     public class SpriteRenderer : Renderer
     {
@@ -220,7 +213,6 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        public float speed = 1f;
         /// <summary>The state last played and its normalized time (the clip itself is art and is not here).</summary>
         public string currentState { get; private set; }
         public float normalizedTime { get; private set; }
@@ -229,7 +221,6 @@ namespace UnityEngine
             currentState = stateName;
             this.normalizedTime = normalizedTime;
         }
-        public void Play(string stateName) => Play(stateName, -1, 0f);
     }
 
     public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }

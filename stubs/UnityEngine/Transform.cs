@@ -23,7 +23,6 @@ namespace UnityEngine
         public Vector3 localPosition { get => localPositionValue; set => localPositionValue = value; }
         public Quaternion localRotation { get => localRotationValue; set => localRotationValue = value.normalized; }
         public Vector3 localScale { get => localScaleValue; set => localScaleValue = value; }
-        public Vector3 localEulerAngles { get => localRotationValue.eulerAngles; set => localRotationValue = Quaternion.Euler(value); }
 
         public Transform parent { get => parentValue; set => SetParent(value, true); }
         public Transform root { get { var t = this; while (t.parentValue != null) t = t.parentValue; return t; } }
@@ -42,9 +41,9 @@ namespace UnityEngine
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => parentValue == null ? localScaleValue : Vector3.Scale(parentValue.lossyScale, localScaleValue);
 
-        public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.LookRotation(Vector3.Cross(value, up), up) * Quaternion.Euler(0, 90, 0); }
+        public Vector3 right => rotation * Vector3.right;
         public Vector3 up => rotation * Vector3.up;
-        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
+        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -59,7 +58,6 @@ namespace UnityEngine
         }
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
         {
@@ -83,13 +81,10 @@ namespace UnityEngine
         {
             position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
         }
-        public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
-        public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+        public void LookAt(Vector3 worldPosition)
         {
             var d = worldPosition - position;
-            if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, worldUp);
+            if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, Vector3.up);
         }
 
         // A placeholder's missing layout: GetChild(i) makes blank children as needed.
@@ -104,11 +99,6 @@ namespace UnityEngine
             ChildCountFor(index + 1);
             if (index < 0 || index >= childrenList.Count) throw new UnityException("Transform child out of bounds");
             return childrenList[index];
-        }
-        public Transform Find(string n)
-        {
-            foreach (var c in childrenList) if (c.name == n) return c;
-            return null;
         }
 
         public void SetParent(Transform p) => SetParent(p, true);
@@ -135,7 +125,6 @@ namespace UnityEngine
             bool isActive = owner.activeInHierarchy;
             if (wasActive != isActive) Engine.HierarchyActiveChanged(owner, isActive);
         }
-        public int GetSiblingIndex() => parentValue == null ? 0 : parentValue.childrenList.IndexOf(this);
         public void SetSiblingIndex(int index)
         {
             if (parentValue == null) return;
@@ -143,16 +132,13 @@ namespace UnityEngine
             l.Remove(this);
             l.Insert(Math.Max(0, Math.Min(index, l.Count)), this);
         }
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentValue) if (t == p) return true; return false; }
         public IEnumerator GetEnumerator() => new List<Transform>(childrenList).GetEnumerator();
     }
 
     public class RectTransform : Transform
     {
         public Vector2 offsetMin, offsetMax;
-        public Vector2 anchorMin, anchorMax = new Vector2(0, 0), anchoredPosition, pivot = new Vector2(0.5f, 0.5f);
+        public Vector2 anchorMin, anchorMax = new Vector2(0, 0), pivot = new Vector2(0.5f, 0.5f);
         public Vector2 sizeDelta
         {
             get => offsetMax - offsetMin;

@@ -33,9 +33,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveListener(UnityAction call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
-        public int ListenerCount => listeners.Count;
         public void Invoke()
         {
             InvokePersistent(null);
@@ -48,8 +45,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
         public void Invoke(T0 arg)
         {
             InvokePersistent(new object[] { arg });
@@ -79,7 +74,7 @@ namespace UnityEngine.EventSystems
     }
     public class UIBehaviour : MonoBehaviour
     {
-        public virtual bool IsActive() => isActiveAndEnabled;
+        public virtual bool IsActive() => enabled && gameObject.activeInHierarchy;
     }
 }
 
@@ -103,13 +98,11 @@ namespace UnityEngine.UI
             set { value ??= ""; if (value != this.value) Engine.NoteText(this, value, this.value); this.value = value; }
         }
         public FontStyle fontStyle { get; set; }
-        public int fontSize { get; set; } = 14;
     }
 
     public class Image : MaskableGraphic
     {
         public Sprite sprite { get; set; }
-        public float fillAmount { get; set; } = 1f;
     }
 
     public struct ColorBlock
@@ -141,14 +134,12 @@ namespace UnityEngine.UI
         public SliderEvent onValueChanged = new SliderEvent();
         float v;
         public float minValue = 0f, maxValue = 1f;
-        public bool wholeNumbers;
         public float value
         {
             get => v;
             set
             {
                 float n = Mathf.Clamp(value, minValue, maxValue);
-                if (wholeNumbers) n = Mathf.Round(n);
                 if (n == v) return;
                 v = n;
                 onValueChanged.Invoke(n);
@@ -159,7 +150,6 @@ namespace UnityEngine.UI
     public class ScrollRect : UIBehaviour
     {
         public float verticalNormalizedPosition { get; set; } = 1f;
-        public float horizontalNormalizedPosition { get; set; }
     }
 
     public class AspectRatioFitter : UIBehaviour
