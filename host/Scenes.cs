@@ -144,7 +144,7 @@ namespace Host
 
             var loop = Make("GameLoop", typeof(GameLoop));
             var play = Make("Gameplay", typeof(Gameplay));
-            Make("GUIManager", typeof(GUIManager));
+            var guiManager = Make("GUIManager", typeof(GUIManager)).GetComponent<GUIManager>();
             Make("Tutorial", typeof(Tutorial));
             Make("GridControl", typeof(GridControl));
 
@@ -188,8 +188,6 @@ namespace Host
                 UI(n, typeof(Image), typeof(Button), typeof(ButtonCredit));
 
             // The prefabs that the code instantiates, with the project components it looks up on them.
-            var gui = Engine.AllObjects(true);
-            var guiManager = GameObject.Find("GUIManager").GetComponent<GUIManager>();
             Set(guiManager, "prefabSkinButton", Prefab("prefabSkinButton", typeof(Button), typeof(SelectSkin)));
             Set(guiManager, "prefabAnimationButton", Prefab("prefabAnimationButton", typeof(Button), typeof(SelectAnimation)));
             Set(guiManager, "prefabAdjustableFeatureButton", Prefab("prefabAdjustableFeatureButton", typeof(Button), typeof(BtnAdjFeaturesController)));

@@ -183,13 +183,8 @@ namespace Host
             var to = new Vector2(x1, y1);
             HostInput.QueueFrame(new Touch { phase = TouchPhase.Began, position = from });
             int steps = (int)Math.Ceiling((to - from).magnitude / 10f);
-            var last = from;
             for (int i = 1; i <= steps; i++)
-            {
-                var p = from + (to - from) * (i / (float)steps);
-                HostInput.QueueFrame(new Touch { phase = TouchPhase.Moved, position = p, deltaPosition = p - last });
-                last = p;
-            }
+                HostInput.QueueFrame(new Touch { phase = TouchPhase.Moved, position = from + (to - from) * (i / (float)steps) });
             HostInput.QueueFrame(new Touch { phase = TouchPhase.Ended, position = to });
         }
 
@@ -197,15 +192,15 @@ namespace Host
         static void Pinch(float gap, float dx)
         {
             var c = ScreenCentre;
-            Touch T(int id, float x, TouchPhase ph) => new Touch { fingerId = id, phase = ph, position = new Vector2(x, c.y) };
-            HostInput.QueueFrame(T(0, c.x - gap, TouchPhase.Began), T(1, c.x + gap, TouchPhase.Began));
+            Touch T(float x, TouchPhase ph) => new Touch { phase = ph, position = new Vector2(x, c.y) };
+            HostInput.QueueFrame(T(c.x - gap, TouchPhase.Began), T(c.x + gap, TouchPhase.Began));
             int steps = Math.Max(1, (int)Math.Ceiling(Math.Abs(dx) / 10f));
             for (int i = 1; i <= steps; i++)
             {
                 float d = dx * i / steps / 2f;
-                HostInput.QueueFrame(T(0, c.x - gap - d, TouchPhase.Moved), T(1, c.x + gap + d, TouchPhase.Moved));
+                HostInput.QueueFrame(T(c.x - gap - d, TouchPhase.Moved), T(c.x + gap + d, TouchPhase.Moved));
             }
-            HostInput.QueueFrame(T(0, c.x - gap - dx / 2, TouchPhase.Ended), T(1, c.x + gap + dx / 2, TouchPhase.Ended));
+            HostInput.QueueFrame(T(c.x - gap - dx / 2, TouchPhase.Ended), T(c.x + gap + dx / 2, TouchPhase.Ended));
         }
 
         static void Slide(string name, float value)
