@@ -168,7 +168,7 @@ namespace Host
 
             foreach (var t in new[] { typeof(OptionButtons), typeof(InGamePurchaseMenu), typeof(RewardedAdsMenu), typeof(UseCoinsMenu),
                                       typeof(CoinsDepletedMenu), typeof(PurchaseNoAdsMenu), typeof(ShowcaseSkins), typeof(ShowcaseAnimations),
-                                      typeof(BtnShowcase) })
+                                      typeof(BtnShowcase), typeof(CreditLinks) })
                 UI(t.Name, t);
 
             foreach (var n in namedButtons) UI(n, typeof(Image), typeof(Button), typeof(PlaySceneButtonCtrl));

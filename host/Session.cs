@@ -30,12 +30,14 @@ namespace Host
 
         public bool Ended => quit || Engine.QuitRequested;
 
-        /// <summary>A fresh player: the engine and the project's static state as at launch, then MainMenu.</summary>
+        /// <summary>A fresh player: the engine and the project's static state as at launch, a 1280 x 720 screen, then
+        /// MainMenu.</summary>
         public void Start()
         {
             current = this;
             ProjectStatics.Restore();
             Engine.Reset();
+            HostInput.SetScreen(1280, 720);
             Scenes.Register();
             Engine.LoadSceneNow("MainMenu");
             Settle();
@@ -91,12 +93,13 @@ namespace Host
                 case "drag": Need(a, 4, "drag X0 Y0 X1 Y1"); Drag(F(a[0]), F(a[1]), F(a[2]), F(a[3])); return true;
                 case "pinch": Need(a, 2, "pinch GAP DX"); Pinch(F(a[0]), F(a[1])); return true;
                 case "slide": Need(a, 2, "slide NAME VALUE"); Slide(a[0], F(a[1])); return true;
+                case "screen": Need(a, 2, "screen W H"); Resize((int)F(a[0]), (int)F(a[1])); return true;
                 case "key": Need(a, 1, "key NAME"); Key(a[0]); return true;
                 case "pick": Need(a, 1, "pick PATH"); GalleryStandIn.NextPick = Path.GetFullPath(a[0]); return true;
                 case "frames": Need(a, 1, "frames N"); Frames((int)F(a[0])); return false;
                 case "show": Need(a, 1, "show NAME"); Show(a[0]); return false;
                 case "quit": quit = true; return false;
-                default: throw new UserError("unknown command: " + cmd + " (click, press, swipe, touch, drag, pinch, slide, key, pick, frames, show, quit)");
+                default: throw new UserError("unknown command: " + cmd + " (click, press, swipe, touch, drag, pinch, slide, screen, key, pick, frames, show, quit)");
             }
         }
 
@@ -109,19 +112,29 @@ namespace Host
 
         // ---- commands ----
 
+        /// <summary>The panel and button scripts that the scenes place, whose public methods their buttons are wired
+        /// to: click reaches only the methods that these declare.</summary>
+        static readonly Type[] buttonScripts =
+        {
+            typeof(MenuStart), typeof(MenuPackage), typeof(MenuPurchase), typeof(MenuSuccess), typeof(MenuLoadSaved),
+            typeof(MenuInfo), typeof(MenuCoinDownload), typeof(MenuRewardedAds), typeof(MenuGDPRConsent),
+            typeof(MenuConfirmDelete), typeof(OptionButtons), typeof(InGamePurchaseMenu), typeof(RewardedAdsMenu),
+            typeof(UseCoinsMenu), typeof(CoinsDepletedMenu), typeof(PurchaseNoAdsMenu), typeof(ScreenshotTaker),
+            typeof(PlaySceneButtonCtrl), typeof(CreditLinks),
+        };
+
         void Click(string target, string arg)
         {
             int dot = target.LastIndexOf('.');
             if (dot < 0) throw new UserError("usage: click Type.Method [arg]");
             string typeName = target.Substring(0, dot), method = target.Substring(dot + 1);
-            var type = typeof(GameLoop).Assembly.GetType(typeName);
-            if (type == null) throw new UserError("no script named " + typeName);
+            var type = buttonScripts.FirstOrDefault(t => t.Name == typeName);
+            var m = type?.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)
+                        .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+            if (m == null) throw new UserError("no button is wired to " + typeName + "." + method + (arg == null ? "()" : "(arg)"));
             var instance = Engine.AllComponents(false).FirstOrDefault(c => type.IsInstanceOfType(c))
                         ?? Engine.AllComponents(true).FirstOrDefault(c => type.IsInstanceOfType(c));
             if (instance == null) throw new UserError("no " + typeName + " in the scene");
-            var m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
-                        .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
-            if (m == null) throw new UserError(typeName + " has no button method " + method + (arg == null ? "()" : "(arg)"));
             object[] args = null;
             if (arg != null)
             {
@@ -210,6 +223,19 @@ namespace Host
             slider.value = value;
         }
 
+        /// <summary>The UI rects when the screen last changed, to print the ones that are then relaid.</summary>
+        Dictionary<RectTransform, string> resizedFrom;
+        static IEnumerable<RectTransform> Panels() => Engine.AllComponents(false).OfType<RectTransform>();
+
+        /// <summary>The window resized or the phone turned: the screen and the main menu's canvas, which fills it.</summary>
+        void Resize(int width, int height)
+        {
+            resizedFrom = Panels().ToDictionary(r => r, Rect);
+            HostInput.SetScreen(width, height);
+            var canvas = GameObject.Find("Canvas");
+            if (canvas != null) ((RectTransform)canvas.transform).sizeDelta = new Vector2(width, height);
+        }
+
         static void Key(string name)
         {
             if (!Enum.TryParse<KeyCode>(name, true, out var key)) throw new UserError("no key named " + name);
@@ -267,6 +293,10 @@ namespace Host
                 if (last.TryGetValue((t, "text"), out var s) && s != first[(t, "text")] && go.activeInHierarchy)
                     output.WriteLine("  " + Label(go) + ": " + Quote(s));
             }
+            if (resizedFrom != null)
+                foreach (var r in Panels())
+                    if (resizedFrom.TryGetValue(r, out var was) && Rect(r) != was) output.WriteLine("  " + Label(r.gameObject) + " relaid: " + Rect(r));
+            resizedFrom = null;
             Engine.Changes.Clear();
             seen = 0;
             if (Engine.ActiveSceneName != scene) output.WriteLine("  scene " + (scene = Engine.ActiveSceneName));
@@ -298,6 +328,9 @@ namespace Host
         static string N(float f) { var s = f.ToString("F2", CultureInfo.InvariantCulture); return s == "-0.00" ? "0.00" : s; }
         static string V(Vector3 v) => $"({N(v.x)}, {N(v.y)}, {N(v.z)})";
 
+        static string Rect(RectTransform r) =>
+            $"{N(r.rect.width)} x {N(r.rect.height)} offsetMin ({N(r.offsetMin.x)}, {N(r.offsetMin.y)}) offsetMax ({N(r.offsetMax.x)}, {N(r.offsetMax.y)})";
+
         static string Quote(string s) => "\"" + s.Replace("\n", "\\n") + "\"";
 
         /// <summary>An object's name; a made-up child of a placeholder is named through its parent.</summary>
@@ -319,7 +352,7 @@ namespace Host
             var t = go.transform;
             output.WriteLine($"{name}: {(go.activeInHierarchy ? "active" : "inactive")}");
             output.WriteLine($"  position {V(t.position)} rotation {V(t.eulerAngles)} scale {V(t.localScale)}");
-            if (t is RectTransform rt) output.WriteLine($"  rect {N(rt.rect.width)} x {N(rt.rect.height)} offsetMin ({N(rt.offsetMin.x)}, {N(rt.offsetMin.y)}) offsetMax ({N(rt.offsetMax.x)}, {N(rt.offsetMax.y)})");
+            if (t is RectTransform rt) output.WriteLine("  rect " + Rect(rt));
             var cam = Camera.main;
             if (cam != null && !(t is RectTransform))
             {

@@ -3056,7 +3056,7 @@ public class GameLoop : MonoBehaviour
 		ChangeCurrentGameState(STATE_ADJUSTING_MODEL);
 		modelData[selectedMannequin].modelAnim.SetAnimationIsRunning(false);
 		modelData[selectedMannequin].modelAnim.SetAnimatorIsEnabled(false);
-
+		modelData[selectedMannequin].ClearOriginalPosition();
 	}
 	
 	public void clicked_animation_cancel()

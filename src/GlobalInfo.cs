@@ -99,9 +99,9 @@ public class GlobalInfo
 
 	public static string save_location_sdcard = "/sdcard";
 
-	public static string save_location_mydocuments = System.Environment.GetFolderPath (System.Environment.SpecialFolder.MyDocuments);
+	public static string save_location_mydocuments = System.Environment.GetFolderPath (System.Environment.SpecialFolder.MyDocuments, System.Environment.SpecialFolderOption.DoNotVerify) + "/";
 
-	public static string save_location_mypictures = System.Environment.GetFolderPath (System.Environment.SpecialFolder.MyPictures);
+	public static string save_location_mypictures = System.Environment.GetFolderPath (System.Environment.SpecialFolder.MyPictures, System.Environment.SpecialFolderOption.DoNotVerify) + "/";
 
 	public static string app_purchase_product = "";
 
@@ -379,7 +379,13 @@ public class GlobalInfo
 	/// </summary>
 	public static void GetPlatformSpecificData ()
 	{
-		currentPlatform = Application.platform == RuntimePlatform.Android ? PLATFORM_ANDROID : Application.platform == RuntimePlatform.IPhonePlayer ? PLATFORM_IOS : PLATFORM_PC;
+		if (Application.platform == RuntimePlatform.Android) {
+			currentPlatform = PLATFORM_ANDROID;
+		} else if (Application.platform == RuntimePlatform.IPhonePlayer) {
+			currentPlatform = PLATFORM_IOS;
+		} else {
+			currentPlatform = PLATFORM_PC;
+		}
 		appRate = "http://play.google.com/store/apps/details?id=" + Application.identifier;
 		app_website_collection = "http://figure-app.example/collection/";
 	}

@@ -551,8 +551,8 @@ public class ModelData : MonoBehaviour
 
     public void SaveOriginalPosition()
     {
-        // Only the first save is kept. Later calls do nothing until LoadOriginalPosition clears
-        // the flag.
+        // Only the first save is kept. Later calls do nothing until LoadOriginalPosition or
+        // ClearOriginalPosition clears the flag.
         if (!savedOriginalPosition)
         {
             //save original pos and rot
@@ -599,6 +599,12 @@ public class ModelData : MonoBehaviour
             savedOriginalPosition = false;
         }
         
+    }
+
+    // Ends the save without restoring it, so the next SaveOriginalPosition stores the pose of that moment.
+    public void ClearOriginalPosition()
+    {
+        savedOriginalPosition = false;
     }
 
     public void SetPositionRotationToShowcase()

@@ -12,9 +12,10 @@ public static class SaveLoad
     public static List<Game> savedGames = new List<Game>();
     public static Game recentGame;
 
-    // The save file itself is written right away, with the current scene appended.
+    // The saves on disk are read first, so the current scene is added to them and the file written right away.
     public static void Save()
     {
+        LoadSavedStates();
         savedGames.Add(Game.current);
         SaveAfterDelete();
     }

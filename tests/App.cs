@@ -17,6 +17,16 @@ namespace Tests
         public readonly string Data;
         int mark;
 
+        /// <summary>The user's home, where GlobalInfo finds the Documents and Pictures folders at the first launch: a
+        /// temporary folder of this test run.</summary>
+        public static readonly string Home = Path.Combine(Path.GetTempPath(), "mannequins-test-home-" + Guid.NewGuid().ToString("N"));
+
+        static App()
+        {
+            Environment.SetEnvironmentVariable("HOME", Home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+        }
+
         public App()
         {
             Data = Path.Combine(Path.GetTempPath(), "mannequins-test-" + Guid.NewGuid().ToString("N"));

@@ -460,6 +460,14 @@ namespace Tests
             var ok = app.Run("press btn_Animate");
             Assert.Contains("lbl_Animate: \"Animate\"", ok);
             Assert.Contains(Regex.Match(kept, @"animator \S+ at [\d.]+").Value + " (off)", app.Run("show model_compsognathusmu"));
+
+            // After OK, the next opening saves the pose of that moment: Cancel returns to the posed joint.
+            app.Run("touch " + Regex.Match(app.Run("show pelvisCollider"), @"screen (\d+ \d+)").Groups[1].Value,
+                    "swipe btn_AdjustSelectedUniversal 40 0");
+            var posed = Regex.Match(app.Run("show pelvis"), @"rotation \([^)]*\)").Value;
+            app.Run("press btn_Animate", "press btn_animation_1", "press btn_AnimationMenu_Cancel");
+            Assert.Contains(posed, app.Run("show pelvis"));
+            Assert.Contains(Regex.Match(kept, @"animator \S+ at [\d.]+").Value + " (off)", app.Run("show model_compsognathusmu"));
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 

@@ -92,9 +92,8 @@ namespace Tests
         public void ScreenshotPCSavesAPngInTheChosenLocation()
         {
             using var app = new App();
-            // The user's Pictures folder (read once from the environment by GlobalInfo), here inside the test's folder.
-            var pictures = Directory.CreateDirectory(app.File("Pictures")).FullName;
-            GlobalInfo.save_location_mypictures = pictures + "/";
+            // The user's Pictures folder, which GlobalInfo reads from the environment (the test run's home).
+            var pictures = Directory.CreateDirectory(Path.Combine(App.Home, "Pictures")).FullName;
             app.StartFreeMannequin();
             app.Run("press btn_DrawEdit");
             var panel = app.Run("press btn_SaveScreenshot");
@@ -108,9 +107,8 @@ namespace Tests
             Assert.Contains("lbl_information_notification: \"Screenshot Saved!\"", saved);
             Assert.Contains("btn_SaveScreenshot shown", saved);
 
-            var file = Assert.Single(Pngs(app));
-            Assert.Equal(pictures, Path.GetDirectoryName(file));
-            var png = Png(file);
+            var png = Png(Assert.Single(Directory.GetFiles(pictures, "*.png")));
+            Directory.Delete(App.Home, true);
             Assert.Equal((2560, 1440), (png.Width, png.Height));
             Assert.Equal(0, png.Data[3]);   // the blank frame is all background: transparent
             Assert.Contains("ss_save_location\t5", File.ReadAllText(app.File("PlayerPrefs.txt")));
@@ -163,17 +161,17 @@ namespace Tests
         /// <summary>The Android and iOS helpers, each on its own platform: Android saves the PNG to the chosen
         /// location ("/Local"); iOS reports "Screenshot Saved!" but its code writes no file.</summary>
         [Theory]
-        [InlineData(RuntimePlatform.Android, GlobalInfo.PLATFORM_ANDROID, "pnl_ssAndroid shown", 1)]
-        [InlineData(RuntimePlatform.IPhonePlayer, GlobalInfo.PLATFORM_IOS, "pnl_ssIOS shown", 0)]
-        public void PhoneHelpersRunOnTheirPlatform(RuntimePlatform device, int platform, string panel, int files)
+        [InlineData("Android", "pnl_ssAndroid shown", 1)]
+        [InlineData("IPhonePlayer", "pnl_ssIOS shown", 0)]
+        public void PhoneHelpersRunOnTheirPlatform(string device, string panel, int files)
         {
+            Environment.SetEnvironmentVariable("PLATFORM", device);
             using var app = new App();
-            StandIn.HostInput.SetPlatform(device);
-            GlobalInfo.currentPlatform = platform;
+            Environment.SetEnvironmentVariable("PLATFORM", null);
             app.StartFreeMannequin();
             app.Run("press btn_DrawEdit");
             Assert.Contains(panel, app.Run("press btn_SaveScreenshot"));
-            if (device == RuntimePlatform.Android) app.Run("press btn_savelocation_6");
+            if (device == "Android") app.Run("press btn_savelocation_6");
             Assert.Contains("lbl_information_notification: \"Screenshot Saved!\"", app.Run("click ScreenshotTaker.ButtonScreenshotConfirm"));
             Assert.Equal(files, Pngs(app).Length);
             if (files == 1) Assert.Equal((1280, 720), (Png(Pngs(app)[0]).Width, Png(Pngs(app)[0]).Height));

@@ -372,6 +372,17 @@ namespace Tests
             Assert.Empty(Engine.ScriptExceptions);
         }
 
+        /// <summary>The start reaches only what a scene's buttons are wired to: the purchase method behind the
+        /// store's answer is refused and grants nothing.</summary>
+        [Fact]
+        public void ClickReachesOnlyTheMethodsThatTheButtonsAreWiredTo()
+        {
+            using var app = new App();
+            Assert.Contains("no button is wired to AppData.UserPurchased_Subscription()", app.Run("click AppData.UserPurchased_Subscription"));
+            Assert.Contains("lbl_PackageMenu_Buy: \"Buy or Subscribe\"", app.Run(Grid, Baryonyx));
+            Assert.Empty(Engine.ScriptExceptions);
+        }
+
         // ---- M11, M12 ----
 
         [Fact]

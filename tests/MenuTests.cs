@@ -235,14 +235,16 @@ namespace Tests
             {
                 app.Run("press btn_CreditLink");
                 Assert.Contains("OptionButtons shown", app.Run("key Escape"));
-                app.Run("click OptionButtons.Clicked_Newsletter", "click OptionButtons.Clicked_PrivacyPolicy", "click OptionButtons.Clicked_RateApp");
+                app.Run("click OptionButtons.Clicked_Newsletter", "click OptionButtons.Clicked_PrivacyPolicy", "click OptionButtons.Clicked_RateApp",
+                        "click CreditLinks.credit_unity");
             }
             finally { UnityEngine.Application.URLOpened -= open; }
-            Assert.Equal(4, opened.Count);
+            Assert.Equal(5, opened.Count);
             Assert.StartsWith("https://assetstore.unity.com/packages/3d/characters/animals/jp-compsognathus-45319", opened[0]);
             Assert.Equal("http://figure-app.example/newsletter/", opened[1]);
             Assert.Equal("http://figure-app.example/privacy-policy/", opened[2]);
             Assert.StartsWith("http://play.google.com/store/apps/details?id=", opened[3]);
+            Assert.Equal("https://store.unity.com/?aid=AFFILIATE_ID", opened[4]);
 
             Assert.Contains("pnl_GDPRConsentMenu shown", app.Run("click OptionButtons.Clicked_GDPRConsent"));
             Assert.Contains("img_RelevantAdsOffCheckmark shown", app.Run("click OptionButtons.Clicked_GDPRMenu_Random"));
@@ -283,15 +285,10 @@ namespace Tests
             using var app = new App();
             app.StartFreeMannequin();
             Assert.Contains("scale (17.78, 10.00, 1.00)", app.Run("show wooden_desk"));
-            try
-            {
-                StandIn.HostInput.SetScreen(720, 1280);
-                app.Run("frames 1");
-                Assert.Contains("scale (5.62, 10.00, 1.00)", app.Run("show wooden_desk"));
-                Assert.Contains("scale (17.78, 17.78, 1.00)", app.Run("show objGrid"));   // the grid covers the longer side
-            }
-            finally { StandIn.HostInput.SetScreen(1280, 720); }
-            app.Run("frames 1");
+            app.Run("screen 720 1280");
+            Assert.Contains("scale (5.62, 10.00, 1.00)", app.Run("show wooden_desk"));
+            Assert.Contains("scale (17.78, 17.78, 1.00)", app.Run("show objGrid"));   // the grid covers the longer side
+            app.Run("screen 1280 720");
             Assert.Contains("scale (17.78, 10.00, 1.00)", app.Run("show wooden_desk"));
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }

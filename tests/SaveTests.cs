@@ -160,6 +160,23 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
+        /// <summary>A save in a new launch adds to the saves on disk, though no saved list was opened first.</summary>
+        [Fact]
+        public void ASaveInANewLaunchKeepsTheEarlierSaves()
+        {
+            using var app = PosedApp();
+            app.Run("press btn_Options", "click OptionButtons.Clicked_SaveState", "click OptionButtons.Clicked_SaveAndExit");
+            var earlier = Stamps(app);
+            app.Session.Start();
+            app.StartFreeMannequin();
+            app.Run("press btn_Options", "click OptionButtons.Clicked_SaveAndExit");
+            Assert.Equal(earlier, Stamps(app).Take(2));
+            Assert.Equal(3, Stamps(app).Length);
+            app.Run("click MenuStart.Button_LoadSaved");
+            Assert.Equal(3, Listed(app).Count);
+            Assert.Empty(StandIn.Engine.ScriptExceptions);
+        }
+
         /// <summary>M15: Delete in the main menu's Load Saved removes the chosen save and its thumbnail.</summary>
         [Fact]
         public void DeleteSavedFromTheMainMenu()
@@ -297,19 +314,15 @@ namespace Tests
         public void ThumbnailIsThe128SquareOfTheFrame(int width, int height)
         {
             using var app = new App();
-            StandIn.HostInput.SetScreen(width, height);
-            try
-            {
-                app.StartFreeMannequin();
-                app.Run("press btn_Options", "click OptionButtons.Clicked_SaveState");
-                var img = Jpg(Thumb(app, Assert.Single(Stamps(app))));
-                Assert.Equal((128, 128), (img.Width, img.Height));
-                // The frame is blank in the main camera's clear colour, (0.192, 0.302, 0.475).
-                Assert.InRange(img.Data[0], 45, 53);
-                Assert.InRange(img.Data[1], 73, 81);
-                Assert.InRange(img.Data[2], 117, 125);
-            }
-            finally { StandIn.HostInput.SetScreen(1280, 720); }
+            app.Run($"screen {width} {height}");
+            app.StartFreeMannequin();
+            app.Run("press btn_Options", "click OptionButtons.Clicked_SaveState");
+            var img = Jpg(Thumb(app, Assert.Single(Stamps(app))));
+            Assert.Equal((128, 128), (img.Width, img.Height));
+            // The frame is blank in the main camera's clear colour, (0.192, 0.302, 0.475).
+            Assert.InRange(img.Data[0], 45, 53);
+            Assert.InRange(img.Data[1], 73, 81);
+            Assert.InRange(img.Data[2], 117, 125);
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
     }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's player services: Application (persistentDataPath from the setting
-// PERSISTENT_DATA_PATH, a desktop platform unless a test sets another, OpenURL prints the address, Quit ends the host), Time (game
-// time, a frame lasts 1 / targetFrameRate), Screen (a fixed 1280 x 720), QualitySettings, PlayerPrefs
+// PERSISTENT_DATA_PATH, the device from the setting PLATFORM, OpenURL prints the address, Quit ends the host), Time (game
+// time, a frame lasts 1 / targetFrameRate), Screen (1280 x 720 until the host resizes it), QualitySettings, PlayerPrefs
 // (real values, kept in a file in persistentDataPath by Save), Debug (to the console's error stream)
 // and Input (touches, mouse and keys, fed frame by frame by the host through StandIn.HostInput).
 using System;
@@ -11,12 +11,19 @@ using StandIn;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+    public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
     public static class Application
     {
         static string dataPath;
-        internal static void Reset() { dataPath = null; targetFrameRate = -1; platform = RuntimePlatform.LinuxPlayer; }
+        /// <summary>A fresh player: the device from the setting PLATFORM (e.g. Android, IPhonePlayer), else the desktop.</summary>
+        internal static void Reset()
+        {
+            dataPath = null;
+            targetFrameRate = -1;
+            var set = Environment.GetEnvironmentVariable("PLATFORM");
+            platform = Enum.TryParse(set, true, out RuntimePlatform device) ? device : RuntimePlatform.LinuxPlayer;
+        }
         public static string persistentDataPath
         {
             get
@@ -32,7 +39,7 @@ namespace UnityEngine
                 return dataPath;
             }
         }
-        public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.LinuxPlayer;
+        public static RuntimePlatform platform { get; private set; }
         public static string identifier => "com.example.mannequins";
         public static int targetFrameRate { get; set; } = -1;
         /// <summary>Addresses opened, for the host to print.</summary>
@@ -169,8 +176,10 @@ namespace StandIn
         public static void QueueFrame(params Touch[] touches) => Input.touchFrames.Enqueue(touches);
         public static void QueueKey(KeyCode key) => Input.keyQueue.Enqueue(key);
         public static bool Pending => Input.touchFrames.Count > 0 || Input.keyQueue.Count > 0;
-        public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
-        /// <summary>The device the player runs on (a desktop player until a test says otherwise; a fresh player resets it).</summary>
-        public static void SetPlatform(RuntimePlatform platform) { Application.platform = platform; }
+        public static void SetScreen(int width, int height)
+        {
+            Screen.width = width;
+            Screen.height = height;
+        }
     }
 }
