@@ -47,8 +47,9 @@ namespace Host
             var move = scratch.GetComponent<ModelMove>();
             move.SetReferences(scratch.GetComponent<ModelData>());
             model.GetType().GetMethod("SetAllReferences").Invoke(model, new object[] { scratch });
-            model.GetType().GetMethod("LoadBones", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(model, null);
-            var slugs = new List<string>((List<string>)typeof(ModelMove).GetField("boneSlug", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(move));
+            const BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            model.GetType().GetMethod("LoadBones", any).Invoke(model, null);
+            var slugs = new List<string>((List<string>)typeof(ModelMove).GetField("boneSlug", any).GetValue(move));
             Object.DestroyImmediate(scratch);
             return slugs;
         }
@@ -76,7 +77,8 @@ namespace Host
                 string slug = boneSlugs != null ? boneSlugs[i] : "bone" + i;
                 var bone = new GameObject(slug);
                 bone.transform.SetParent(root.transform, false);
-                bone.transform.localPosition = new Vector3((i % columns - (columns - 1) / 2f) * Spacing, 0.2f + (i / columns) * Spacing, 0f);
+                float x = (i % columns - (columns - 1) / 2f) * Spacing;
+                bone.transform.localPosition = new Vector3(x, 0.2f + (i / columns) * Spacing, 0f);
                 var collider = new GameObject(slug + "Collider") { layer = GameLoop.COLLIDER_LAYER };
                 collider.transform.SetParent(bone.transform, false);
                 collider.AddComponent<SphereCollider>().radius = Radius;

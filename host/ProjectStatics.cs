@@ -20,7 +20,8 @@ namespace Host
                 foreach (var t in typeof(GameLoop).Assembly.GetTypes())
                 {
                     if (t.IsGenericTypeDefinition) continue;
-                    foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    var own = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+                    foreach (var f in t.GetFields(own))
                         if (!f.IsLiteral && !f.IsInitOnly) snapshot.Add((f, Copy(f.GetValue(null))));
                 }
                 return;

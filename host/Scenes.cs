@@ -1,6 +1,6 @@
 // The host's part of the two scenes (MainMenu, build index 0; Level1, build index 1): each builder makes the
-// objects that the scene holds, with the project's components on them, named and tagged as the code expects
-// (JOBS.md section 4). Everything else that a scene would wire is wired by the stand-in's blank placeholders.
+// objects that the scene holds, with the project's components on them, named and tagged as the code expects.
+// Everything else that a scene would wire is wired by the stand-in's blank placeholders.
 using System;
 using System.Reflection;
 using StandIn;
@@ -92,8 +92,10 @@ namespace Host
             var mannequin = Prefab("prefab_mannequin_select", typeof(PackageTemplate), typeof(Button));
             Wiring.AddPersistentListener(C<Button>(mannequin).onClick, C<PackageTemplate>(mannequin), "ButtonSelect");
             Set(C<MenuPackage>(package), "prefab_mannequin_select", mannequin);
-            Set(C<MenuPackage>(package), "prefab_SortButton", Prefab("prefab_SortButton", typeof(Button), typeof(ButtonSelectable), typeof(SortButtons)));
-            Set(C<MenuLoadSaved>(loadSaved), "prefab_LoadSavedButton", Prefab("prefab_LoadSavedButton", typeof(Button), typeof(ButtonMainLoadSaved)));
+            var sort = Prefab("prefab_SortButton", typeof(Button), typeof(ButtonSelectable), typeof(SortButtons));
+            Set(C<MenuPackage>(package), "prefab_SortButton", sort);
+            var saved = Prefab("prefab_LoadSavedButton", typeof(Button), typeof(ButtonMainLoadSaved));
+            Set(C<MenuLoadSaved>(loadSaved), "prefab_LoadSavedButton", saved);
         }
 
         // ---- Level1 ----
@@ -125,7 +127,8 @@ namespace Host
 
         static void BuildLevel1()
         {
-            var cam = Make("Main Camera", typeof(Camera), typeof(Skybox), typeof(PlatformControl), typeof(BackgroundControl), typeof(CamControl));
+            var cam = Make("Main Camera", typeof(Camera), typeof(Skybox), typeof(PlatformControl), typeof(BackgroundControl),
+                           typeof(CamControl));
             cam.tag = "MainCamera";
 
             // The full-screen background picture: one object behind both of BackgroundControl's fields for it,
@@ -148,8 +151,10 @@ namespace Host
             Make("Tutorial", typeof(Tutorial));
             Make("GridControl", typeof(GridControl));
 
-            var shot = Make("SaveScreenshot", typeof(ScreenshotTaker), typeof(ScreenshotAndroid), typeof(ScreenshotIOS), typeof(ScreenshotPC));
-            Set(C<ScreenshotTaker>(shot), "prefabSaveLocationButton", Prefab("prefabSaveLocationButton", typeof(Button), typeof(SelectLocation), typeof(LayoutElement)));
+            var shot = Make("SaveScreenshot", typeof(ScreenshotTaker), typeof(ScreenshotAndroid), typeof(ScreenshotIOS),
+                            typeof(ScreenshotPC));
+            var location = Prefab("prefabSaveLocationButton", typeof(Button), typeof(SelectLocation), typeof(LayoutElement));
+            Set(C<ScreenshotTaker>(shot), "prefabSaveLocationButton", location);
 
             // Two directional lights and two lamps, each with its own Light.
             var d0 = Make("light_0", typeof(Light), typeof(LightControl));
@@ -166,9 +171,9 @@ namespace Host
             Set(C<Gameplay>(play), "pointLight0", C<LightPointControl>(p0));
             Set(C<Gameplay>(play), "pointLight1", C<LightPointControl>(p1));
 
-            foreach (var t in new[] { typeof(OptionButtons), typeof(InGamePurchaseMenu), typeof(RewardedAdsMenu), typeof(UseCoinsMenu),
-                                      typeof(CoinsDepletedMenu), typeof(PurchaseNoAdsMenu), typeof(ShowcaseSkins), typeof(ShowcaseAnimations),
-                                      typeof(BtnShowcase), typeof(CreditLinks) })
+            foreach (var t in new[] { typeof(OptionButtons), typeof(InGamePurchaseMenu), typeof(RewardedAdsMenu),
+                                      typeof(UseCoinsMenu), typeof(CoinsDepletedMenu), typeof(PurchaseNoAdsMenu),
+                                      typeof(ShowcaseSkins), typeof(ShowcaseAnimations), typeof(BtnShowcase), typeof(CreditLinks) })
                 UI(t.Name, t);
 
             foreach (var n in namedButtons) UI(n, typeof(Image), typeof(Button), typeof(PlaySceneButtonCtrl));
@@ -183,14 +188,17 @@ namespace Host
                                       "sli_background_saturation_slider", "sli_background_value_slider" })
                 UI(n, typeof(Slider), typeof(ColorSlider));
             foreach (var n in new[] { "sli_touching_fps_slider", "sli_notouching_fps_slider" }) UI(n, typeof(Slider), typeof(FPSSlider));
-            foreach (var n in new[] { "btn_BatterySaver_OK", "btn_BatterySaver_Back" }) UI(n, typeof(Image), typeof(Button), typeof(BtnBatterySaver));
-            foreach (var n in new[] { "btn_CreditButton_CreditUnity", "btn_CreditButton_CreditProducedBy", "btn_CreditButton_Rate", "btn_CreditButton_Contact" })
+            foreach (var n in new[] { "btn_BatterySaver_OK", "btn_BatterySaver_Back" })
+                UI(n, typeof(Image), typeof(Button), typeof(BtnBatterySaver));
+            foreach (var n in new[] { "btn_CreditButton_CreditUnity", "btn_CreditButton_CreditProducedBy", "btn_CreditButton_Rate",
+                                      "btn_CreditButton_Contact" })
                 UI(n, typeof(Image), typeof(Button), typeof(ButtonCredit));
 
             // The prefabs that the code instantiates, with the project components it looks up on them.
             Set(guiManager, "prefabSkinButton", Prefab("prefabSkinButton", typeof(Button), typeof(SelectSkin)));
             Set(guiManager, "prefabAnimationButton", Prefab("prefabAnimationButton", typeof(Button), typeof(SelectAnimation)));
-            Set(guiManager, "prefabAdjustableFeatureButton", Prefab("prefabAdjustableFeatureButton", typeof(Button), typeof(BtnAdjFeaturesController)));
+            var feature = Prefab("prefabAdjustableFeatureButton", typeof(Button), typeof(BtnAdjFeaturesController));
+            Set(guiManager, "prefabAdjustableFeatureButton", feature);
             Set(guiManager, "prefabLoadState", Prefab("prefabLoadState", typeof(Button), typeof(ButtonLoadState)));
             Set(guiManager, "prefabPlatformButton", Prefab("prefabPlatformButton", typeof(Button), typeof(SelectPlatform)));
             Set(guiManager, "prefabBackgroundButton", Prefab("prefabBackgroundButton", typeof(Button), typeof(SelectBackground)));

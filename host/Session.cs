@@ -66,7 +66,11 @@ namespace Host
             int i = 0;
             while (i < line.Length)
             {
-                if (char.IsWhiteSpace(line[i])) { i++; continue; }
+                if (char.IsWhiteSpace(line[i]))
+                {
+                    i++;
+                    continue;
+                }
                 if (line[i] == '"')
                 {
                     int end = line.IndexOf('"', i + 1);
@@ -86,24 +90,72 @@ namespace Host
         {
             switch (cmd)
             {
-                case "click": Need(a, 1, "click Type.Method [arg]"); Click(a[0], a.Length > 1 ? a[1] : null); return true;
-                case "press": Need(a, 1, "press NAME"); Press(a[0]); return true;
-                case "swipe": Need(a, 3, "swipe NAME DX DY"); Swipe(a[0], F(a[1]), F(a[2])); return true;
-                case "touch": Need(a, 2, "touch X Y [TAPS]"); for (int i = 0; i < (a.Length > 2 ? (int)F(a[2]) : 1); i++) Drag(F(a[0]), F(a[1]), F(a[0]), F(a[1])); return true;
-                case "drag": Need(a, 4, "drag X0 Y0 X1 Y1"); Drag(F(a[0]), F(a[1]), F(a[2]), F(a[3])); return true;
-                case "pinch": Need(a, 2, "pinch GAP DX"); Pinch(F(a[0]), F(a[1])); return true;
-                case "slide": Need(a, 2, "slide NAME VALUE"); Slide(a[0], F(a[1])); return true;
-                case "screen": Need(a, 2, "screen W H"); Resize((int)F(a[0]), (int)F(a[1])); return true;
-                case "key": Need(a, 1, "key NAME"); Key(a[0]); return true;
-                case "pick": Need(a, 1, "pick PATH"); GalleryStandIn.NextPick = Path.GetFullPath(a[0]); return true;
-                case "frames": Need(a, 1, "frames N"); Frames((int)F(a[0])); return false;
-                case "show": Need(a, 1, "show NAME"); Show(a[0]); return false;
-                case "quit": quit = true; return false;
-                default: throw new UserError("unknown command: " + cmd + " (click, press, swipe, touch, drag, pinch, slide, screen, key, pick, frames, show, quit)");
+                case "click":
+                    Need(a, 1, "click Type.Method [arg]");
+                    Click(a[0], a.Length > 1 ? a[1] : null);
+                    return true;
+                case "press":
+                    Need(a, 1, "press NAME");
+                    Press(a[0]);
+                    return true;
+                case "swipe":
+                    Need(a, 3, "swipe NAME DX DY");
+                    Swipe(a[0], F(a[1]), F(a[2]));
+                    return true;
+                case "touch":
+                    Need(a, 2, "touch X Y [TAPS]");
+                    int taps = a.Length > 2 ? (int)F(a[2]) : 1;
+                    for (int i = 0; i < taps; i++)
+                    {
+                        Drag(F(a[0]), F(a[1]), F(a[0]), F(a[1]));
+                    }
+                    return true;
+                case "drag":
+                    Need(a, 4, "drag X0 Y0 X1 Y1");
+                    Drag(F(a[0]), F(a[1]), F(a[2]), F(a[3]));
+                    return true;
+                case "pinch":
+                    Need(a, 2, "pinch GAP DX");
+                    Pinch(F(a[0]), F(a[1]));
+                    return true;
+                case "slide":
+                    Need(a, 2, "slide NAME VALUE");
+                    Slide(a[0], F(a[1]));
+                    return true;
+                case "screen":
+                    Need(a, 2, "screen W H");
+                    Resize((int)F(a[0]), (int)F(a[1]));
+                    return true;
+                case "key":
+                    Need(a, 1, "key NAME");
+                    Key(a[0]);
+                    return true;
+                case "pick":
+                    Need(a, 1, "pick PATH");
+                    GalleryStandIn.NextPick = Path.GetFullPath(a[0]);
+                    return true;
+                case "frames":
+                    Need(a, 1, "frames N");
+                    Frames((int)F(a[0]));
+                    return false;
+                case "show":
+                    Need(a, 1, "show NAME");
+                    Show(a[0]);
+                    return false;
+                case "quit":
+                    quit = true;
+                    return false;
+                default:
+                    throw new UserError("unknown command: " + cmd
+                        + " (click, press, swipe, touch, drag, pinch, slide, screen, key, pick, frames, show, quit)");
             }
         }
 
-        static void Need(string[] a, int n, string usage) { if (a.Length < n) throw new UserError("usage: " + usage); }
+        static void Need(string[] a, int n, string usage)
+        {
+            if (a.Length < n) throw new UserError("usage: " + usage);
+        }
+
         static float F(string s)
         {
             if (!float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out var f)) throw new UserError("not a number: " + s);
@@ -163,7 +215,14 @@ namespace Host
         static void PointerDown(GameObject go, Vector2 at)
         {
             foreach (var h in go.GetComponents<IPointerDownHandler>())
-                try { h.OnPointerDown(new PointerEventData { position = at }); } catch (Exception e) { Engine.LogException(e); }
+                try
+                {
+                    h.OnPointerDown(new PointerEventData { position = at });
+                }
+                catch (Exception e)
+                {
+                    Engine.LogException(e);
+                }
         }
 
         void Press(string name)
@@ -176,7 +235,11 @@ namespace Host
             // lift) and come up after it; the release clears the "a button took this touch" flag that the
             // pointer-down handlers set.
             bool tap = go.GetComponents<IPointerDownHandler>().Length > 0;
-            if (tap) { HostInput.QueueFrame(new Touch { phase = TouchPhase.Began, position = ScreenCentre }); Engine.Frame(); }
+            if (tap)
+            {
+                HostInput.QueueFrame(new Touch { phase = TouchPhase.Began, position = ScreenCentre });
+                Engine.Frame();
+            }
             button?.onClick.Invoke();
             if (tap) HostInput.QueueFrame(new Touch { phase = TouchPhase.Ended, position = ScreenCentre });
         }
@@ -259,9 +322,17 @@ namespace Host
             do
             {
                 Engine.Frame();
-                if (Engine.Changes.Count != count) { count = Engine.Changes.Count; quietSince = Time.time; }
+                if (Engine.Changes.Count != count)
+                {
+                    count = Engine.Changes.Count;
+                    quietSince = Time.time;
+                }
                 double now = Time.time;
-                if (HostInput.Pending || Engine.SceneLoadPending) { quietSince = now; continue; }
+                if (HostInput.Pending || Engine.SceneLoadPending)
+                {
+                    quietSince = now;
+                    continue;
+                }
                 if (now - quietSince >= 1.0 && (!Engine.Busy || now - start >= 10)) break;
                 if (now - start >= 30) break;
             } while (!Engine.QuitRequested);
@@ -280,7 +351,11 @@ namespace Host
                 string k = kind == "text" ? "text" : "active";
                 string v = kind == "text" ? value : kind;
                 string o = kind == "text" ? old : (kind == "shown" ? "hidden" : "shown");
-                if (!first.ContainsKey((target, k))) { first[(target, k)] = o; if (!order.Contains(target)) order.Add(target); }
+                if (!first.ContainsKey((target, k)))
+                {
+                    first[(target, k)] = o;
+                    if (!order.Contains(target)) order.Add(target);
+                }
                 last[(target, k)] = v;
             }
             seen = changes.Count;
@@ -295,7 +370,8 @@ namespace Host
             }
             if (resizedFrom != null)
                 foreach (var r in Panels())
-                    if (resizedFrom.TryGetValue(r, out var was) && Rect(r) != was) output.WriteLine("  " + Label(r.gameObject) + " relaid: " + Rect(r));
+                    if (resizedFrom.TryGetValue(r, out var was) && Rect(r) != was)
+                        output.WriteLine("  " + Label(r.gameObject) + " relaid: " + Rect(r));
             resizedFrom = null;
             Engine.Changes.Clear();
             seen = 0;
@@ -320,16 +396,21 @@ namespace Host
         static bool InView(Transform t)
         {
             for (; t != null; t = t.parent)
-                if (t is RectTransform r && t.GetComponents<TransitionLRTB>().Length > 0 && (r.offsetMin.magnitude > 0.5f || r.offsetMax.magnitude > 0.5f))
+                if (t is RectTransform r && t.GetComponents<TransitionLRTB>().Length > 0
+                    && (r.offsetMin.magnitude > 0.5f || r.offsetMax.magnitude > 0.5f))
                     return false;
             return true;
         }
 
-        static string N(float f) { var s = f.ToString("F2", CultureInfo.InvariantCulture); return s == "-0.00" ? "0.00" : s; }
+        static string N(float f)
+        {
+            var s = f.ToString("F2", CultureInfo.InvariantCulture);
+            return s == "-0.00" ? "0.00" : s;
+        }
         static string V(Vector3 v) => $"({N(v.x)}, {N(v.y)}, {N(v.z)})";
 
-        static string Rect(RectTransform r) =>
-            $"{N(r.rect.width)} x {N(r.rect.height)} offsetMin ({N(r.offsetMin.x)}, {N(r.offsetMin.y)}) offsetMax ({N(r.offsetMax.x)}, {N(r.offsetMax.y)})";
+        static string Rect(RectTransform r) => $"{N(r.rect.width)} x {N(r.rect.height)} offsetMin ({N(r.offsetMin.x)}, {N(r.offsetMin.y)})"
+            + $" offsetMax ({N(r.offsetMax.x)}, {N(r.offsetMax.y)})";
 
         static string Quote(string s) => "\"" + s.Replace("\n", "\\n") + "\"";
 
@@ -342,13 +423,19 @@ namespace Host
             return go.name;
         }
 
+        static string Off(bool enabled) => enabled ? "" : "(off)";
+
         /// <summary>A component the object has (GetComponent would make one up on a blank placeholder).</summary>
         static T Own<T>(GameObject go) where T : Component => go.GetComponents<T>().FirstOrDefault();
 
         void Show(string name)
         {
             var go = GameObject.Find(name) ?? Engine.AllObjects(true).FirstOrDefault(g => g.name == name);
-            if (go == null) { output.WriteLine("no object named " + name); return; }
+            if (go == null)
+            {
+                output.WriteLine("no object named " + name);
+                return;
+            }
             var t = go.transform;
             output.WriteLine($"{name}: {(go.activeInHierarchy ? "active" : "inactive")}");
             output.WriteLine($"  position {V(t.position)} rotation {V(t.eulerAngles)} scale {V(t.localScale)}");
@@ -357,15 +444,26 @@ namespace Host
             if (cam != null && !(t is RectTransform))
             {
                 var sp = cam.WorldToScreenPoint(t.position);
-                if (sp.z > 0) output.WriteLine($"  screen {sp.x.ToString("F0", CultureInfo.InvariantCulture)} {sp.y.ToString("F0", CultureInfo.InvariantCulture)}");
+                var inv = CultureInfo.InvariantCulture;
+                if (sp.z > 0) output.WriteLine($"  screen {sp.x.ToString("F0", inv)} {sp.y.ToString("F0", inv)}");
             }
             if (Own<Text>(go) is Text text) output.WriteLine("  text " + Quote(text.text));
-            if (Own<Image>(go) is Image img) output.WriteLine($"  image {(img.sprite == null ? "none" : img.sprite.name)} color {img.color} {(img.enabled ? "" : "(off)")}");
-            if (Own<Renderer>(go) is Renderer r) output.WriteLine($"  materials {string.Join("; ", r.sharedMaterials.Where(m => m != null).Select(m => m.Describe()))} {(r.enabled ? "" : "(off)")}");
-            if (Own<Light>(go) is Light l) output.WriteLine($"  light {l.color} intensity {l.intensity} {(l.enabled ? "" : "(off)")}");
+            if (Own<Image>(go) is Image img)
+                output.WriteLine($"  image {(img.sprite == null ? "none" : img.sprite.name)} color {img.color} {Off(img.enabled)}");
+            if (Own<Renderer>(go) is Renderer r)
+            {
+                var materials = r.sharedMaterials.Where(m => m != null).Select(m => m.Describe());
+                output.WriteLine($"  materials {string.Join("; ", materials)} {Off(r.enabled)}");
+            }
+            if (Own<Light>(go) is Light l) output.WriteLine($"  light {l.color} intensity {l.intensity} {Off(l.enabled)}");
             if (Own<Camera>(go) is Camera c) output.WriteLine($"  camera fov {c.fieldOfView} clear {c.clearFlags} {c.backgroundColor}");
-            if (Own<Skybox>(go) is Skybox sky) output.WriteLine($"  skybox {(sky.material == null ? "none" : sky.material.Describe())} {(sky.enabled ? "" : "(off)")}");
-            if (Own<Animator>(go) is Animator an) output.WriteLine($"  animator {an.currentState ?? "none"} at {an.normalizedTime.ToString("0.###", CultureInfo.InvariantCulture)} {(an.enabled ? "" : "(off)")}");
+            if (Own<Skybox>(go) is Skybox sky)
+                output.WriteLine($"  skybox {(sky.material == null ? "none" : sky.material.Describe())} {Off(sky.enabled)}");
+            if (Own<Animator>(go) is Animator an)
+            {
+                var time = an.normalizedTime.ToString("0.###", CultureInfo.InvariantCulture);
+                output.WriteLine($"  animator {an.currentState ?? "none"} at {time} {Off(an.enabled)}");
+            }
             if (Own<Slider>(go) is Slider sl) output.WriteLine($"  slider {sl.value}");
             if (Own<Button>(go) is Button b && !b.interactable) output.WriteLine("  (not interactable)");
             foreach (var mb in go.GetComponents<MonoBehaviour>())

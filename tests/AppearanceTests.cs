@@ -1,4 +1,4 @@
-// The Level1 appearance jobs (JOBS.md E11-E21): lights, background (colours, skyboxes, pictures, a picture
+// The Level1 appearance jobs: lights, background (colours, skyboxes, pictures, a picture
 // from the gallery, its size and turn), platform and water, grid, skins, animations, adjustable features;
 // and the rules they rest on. Each test drives the app with the commands a user types.
 using System;
@@ -50,7 +50,7 @@ namespace Tests
             return path;
         }
 
-        // ---- E11 ----
+        // ---- lights ----
 
         [Fact]
         public void LightsTakeIntensityAngleLampPositionAndColour()
@@ -126,7 +126,7 @@ namespace Tests
             Assert.Contains("light " + colour, app.Run("show light_0"));
         }
 
-        // ---- E12, E13 ----
+        // ---- background and its colours ----
 
         [Fact]
         public void BackgroundTakesSolidColoursSkyboxesSkyAndGroundAndPictures()
@@ -186,7 +186,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        // ---- E14, E15 ----
+        // ---- a picture from the gallery and its layout ----
 
         [Fact]
         public void GalleryPictureIsDecodedFittedToItsShapeAndItsPathSaved()
@@ -265,7 +265,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        // ---- E16, E17 ----
+        // ---- platform and water ----
 
         [Fact]
         public void PlatformChoosesAGroundHidesItOnASecondTapAndTogglesWater()
@@ -328,7 +328,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        // ---- E18 ----
+        // ---- grid ----
 
         [Fact]
         public void GridTurnsOnTilesMovesResetsAndTurnsOff()
@@ -371,7 +371,7 @@ namespace Tests
             Assert.InRange(Num(big, @"_MainTex scale=\(([-\d.]+),"), 0f, 7.99f);
         }
 
-        // ---- E19 ----
+        // ---- skins ----
 
         [Fact]
         public void SkinsListWithThumbnailsChangesTheBodyAndALockedSkinAsksForCoins()
@@ -419,7 +419,7 @@ namespace Tests
             Assert.Equal((animations, freeAnimations), Locks(app, "img_animation_lock_"));
         }
 
-        // ---- E20 ----
+        // ---- animations ----
 
         [Fact]
         public void AnimationsPlayPauseStepLoopChangeSpeedAndFrameAndCancelOrKeep()
@@ -471,7 +471,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        // ---- E21 ----
+        // ---- adjustable features ----
 
         /// <summary>No dinosaur adds adjustable features, so their button is never shown and its handler returns
         /// at once.</summary>

@@ -1,4 +1,4 @@
-// Level1 camera (E10): the swipe buttons, a drag on empty space, a two-finger pinch, and the momentum that
+// Level1 camera: the swipe buttons, a drag on empty space, a two-finger pinch, and the momentum that
 // keeps the last camera move going after the finger lifts.
 using System;
 using System.Text.RegularExpressions;

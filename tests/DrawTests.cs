@@ -1,4 +1,4 @@
-// Draw mode and screenshots (E29, E30): the frozen frame with pan, zoom and hidden buttons, and the screenshot
+// Draw mode and screenshots: the frozen frame with pan, zoom and hidden buttons, and the screenshot
 // panel of this desktop platform (ScreenshotPC), plus the Android and iOS helpers once each.
 using System;
 using System.Globalization;
@@ -35,7 +35,7 @@ namespace Tests
         /// <summary>The screenshots in the data folder (the capture's folder and the "/Local" location).</summary>
         static string[] Pngs(App app) => Directory.GetFiles(app.Data, "*.png", SearchOption.AllDirectories);
 
-        /// <summary>E29: Draw freezes the frame on the screenshot quad; a drag pans it, a pinch and the camera-zoom
+        /// <summary>Draw freezes the frame on the screenshot quad; a drag pans it, a pinch and the camera-zoom
         /// swipe zoom it; Hide Buttons hides them until the next touch; Edit goes back.</summary>
         [Fact]
         public void DrawModeFreezesTheFramePansZoomsAndHidesButtons()
@@ -86,7 +86,7 @@ namespace Tests
             Assert.Equal(Vector3.one, Scale(app, "drawscreen_scaler"));
         }
 
-        /// <summary>E30: in draw mode, Save Screenshot opens this desktop's panel; size x2, transparency on and the
+        /// <summary>In draw mode, Save Screenshot opens this desktop's panel; size x2, transparency on and the
         /// "/MyPictures" location give a transparent PNG twice the screen's size in that folder.</summary>
         [Fact]
         public void ScreenshotPCSavesAPngInTheChosenLocation()

@@ -1,4 +1,4 @@
-// The main menu's jobs (JOBS.md M1-M13, M17), driven through the host's MainMenu scene as a user would.
+// The main menu's jobs, driven through the host's MainMenu scene as a user would.
 // Panels slide rather than show or hide: the host prints "NAME in view" / "NAME out of view" for them.
 using System;
 using System.IO;
@@ -74,7 +74,7 @@ namespace Tests
             app.Run("click MenuPurchase.PurchaseMenuBuy", "click MenuSuccess.ButtonOK", "key Escape");
         }
 
-        // ---- M1 ----
+        // ---- launch ----
 
         [Fact]
         public void LaunchShowsTheTitleAndEnablesLoadOnlyWithSaves()
@@ -98,7 +98,7 @@ namespace Tests
             Assert.Empty(Engine.ScriptExceptions);
         }
 
-        // ---- M2 ----
+        // ---- the package grid ----
 
         [Fact]
         public void GridListsThirtyPackagesWithMarksAndLoadsThumbnailsWhenShown()
@@ -122,7 +122,7 @@ namespace Tests
             Assert.Contains("image App/DinosaurMannequins/MannequinThumbs/img_baryonyxmu_full", app.Run(thumb));
         }
 
-        // ---- M3, M10 ----
+        // ---- selecting packages and starting Level1 ----
 
         [Fact]
         public void SelectingPackagesRelabelsTheButtonsAndStartLoadsBoth()
@@ -170,7 +170,7 @@ namespace Tests
             Assert.Contains("no object named model_baryonyxmu", app.Run("show model_baryonyxmu"));
         }
 
-        // ---- M4 ----
+        // ---- sorting by tag ----
 
         [Fact]
         public void SortingByTagShowsOnlyTheMatchingPackages()
@@ -186,7 +186,7 @@ namespace Tests
             Assert.Equal(29, Regex.Matches(app.Run("press \"Show All\""), @"btn_MannequinPackage_\d+ shown").Count);
         }
 
-        // ---- M5 ----
+        // ---- downloads ----
 
         [Fact]
         public void DownloadingAPackageFromTheStorageServerMakesItReadyToStart()
@@ -251,7 +251,7 @@ namespace Tests
             Assert.Single(Regex.Matches(downloaded, " shown"));
         }
 
-        // ---- M6 ----
+        // ---- download coins ----
 
         [Fact]
         public void EnoughDownloadCoinsPayForTheDownload()
@@ -289,7 +289,7 @@ namespace Tests
             Assert.Contains("DownloadCoins\t7", Prefs(app));
         }
 
-        // ---- M7 ----
+        // ---- deleting a package ----
 
         [Fact]
         public void DeletingADownloadedPackageAsksFirstThenRemovesTheFile()
@@ -312,7 +312,7 @@ namespace Tests
             Assert.False(Pressable(app, "btn_PackageMenu_Delete"));
         }
 
-        // ---- M8 ----
+        // ---- the purchase menu ----
 
         [Fact]
         public void PurchaseMenuOpensOnTheRecommendedProductAndSwitchesOptions()
@@ -344,7 +344,7 @@ namespace Tests
             Assert.Contains("lrtb_PurchaseMenu_InfoSubscription in view", free);
         }
 
-        // ---- M9 (and M1: purchases read back at launch) ----
+        // ---- buying (and purchases read back at launch) ----
 
         [Fact]
         public void BuyingGrantsNothingUntilTheStoreApprovesThenOpensTheSuccessMenu()
@@ -383,7 +383,7 @@ namespace Tests
             Assert.Empty(Engine.ScriptExceptions);
         }
 
-        // ---- M11, M12 ----
+        // ---- rewarded ads and consent ----
 
         [Fact]
         public void WatchingARewardedAdGivesCoinsThenCountsDownToTheNext()
@@ -437,7 +437,7 @@ namespace Tests
             Assert.Equal(1, AdsStandIn.Shown);
         }
 
-        // ---- M13 ----
+        // ---- info and links ----
 
         [Fact]
         public void InfoAndLinksOpenTheirAddresses()
@@ -450,7 +450,7 @@ namespace Tests
             Assert.Contains("open URL: http://figure-app.example/privacy-policy/", app.Run("click MenuStart.Button_PrivacyPolicy"));
         }
 
-        // ---- M17 ----
+        // ---- back and quit ----
 
         [Fact]
         public void EscapeGoesBackPanelByPanelAndQuitsOnTheStartPanel()

@@ -36,7 +36,7 @@ namespace Tests
         static void StartAllosaurus(App app) =>
             app.Run("click MenuStart.Button_StartNew", "press btn_MannequinPackage_0", "click MenuPackage.Button_Go");
 
-        // ---- E1: load the mannequins ----
+        // ---- load the mannequins ----
 
         /// <summary>Two mannequins (the free Compsognathus and the built-in Allosaurus) stand side by side in
         /// their start pose with the scene's defaults; each carries its own locks, and tapping a joint makes
@@ -115,7 +115,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        // ---- E2: select joints ----
+        // ---- select joints ----
 
         /// <summary>Tap selects a joint, a second joint is added, a tap on a selected one removes it, the label
         /// names the joint or counts them, and Deselect clears the selection.</summary>
@@ -182,7 +182,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        // ---- E3: joint markers ----
+        // ---- joint markers ----
 
         /// <summary>The same player's data folder started again: a fresh launch that reads the saved choices.</summary>
         static string Relaunch(App app, params string[] commands)
@@ -235,7 +235,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        // ---- E4-E7: adjust modes on the selection ----
+        // ---- adjust modes on the selection ----
 
         /// <summary>The universal swipe adjusts by joint type: a free joint turns ("Angle"), a lever joint turns
         /// ("Lever"), a distance joint slides ("Distance"); the button's icon follows the type.</summary>
@@ -391,7 +391,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        // ---- E8: undo and redo ----
+        // ---- undo and redo ----
 
         /// <summary>Undo steps back through the edits and redo steps forward again, with "Undo: i / n" and the
         /// buttons shown only while there is somewhere to go.</summary>
@@ -456,7 +456,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        // ---- E9: the whole body ----
+        // ---- the whole body ----
 
         /// <summary>With the body selected the swipes move it about and up, roll, tip and turn it and scale it,
         /// Flip mirrors it; the swipes can be undone, the flip cannot.</summary>

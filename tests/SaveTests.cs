@@ -1,4 +1,4 @@
-// Saving and loading scenes (E26-E28, M14-M16): the save file SavedGames.gd, the recent scene SaveRecent.gd
+// Saving and loading scenes: the save file SavedGames.gd, the recent scene SaveRecent.gd
 // and the thumbnails that Level1 writes, read back in Level1 and in the main menu.
 using System;
 using System.Collections.Generic;
@@ -57,7 +57,7 @@ namespace Tests
 
         // ---- the jobs ----
 
-        /// <summary>E26: Options -> Save writes the scene (pose, camera, lights, background, platform, grid) and a
+        /// <summary>Options -> Save writes the scene (pose, camera, lights, background, platform, grid) and a
         /// 128x128 thumbnail, and shows the success menu.</summary>
         [Fact]
         public void SaveStateWritesTheSceneAndItsThumbnail()
@@ -95,7 +95,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        /// <summary>E27: Save and Exit stores a save and the recent scene; Exit to Main Menu stores only the recent
+        /// <summary>Save and Exit stores a save and the recent scene; Exit to Main Menu stores only the recent
         /// scene. Both come back to the main menu with Load Recent enabled.</summary>
         [Fact]
         public void SaveAndExitAndExitToMainMenuStoreTheRecentScene()
@@ -119,7 +119,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        /// <summary>E28: in Level1, Options -> load saved state lists the saves, loads the chosen one (the pose comes
+        /// <summary>In Level1, Options -> load saved state lists the saves, loads the chosen one (the pose comes
         /// back) and deletes one (its entry and thumbnail go).</summary>
         [Fact]
         public void LoadSavedStateInLevel1BringsThePoseBackAndDeletes()
@@ -146,7 +146,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        /// <summary>M14: Load Saved in the main menu lists the save that Level1 wrote, with its thumbnail, and loads
+        /// <summary>Load Saved in the main menu lists the save that Level1 wrote, with its thumbnail, and loads
         /// it: the pose comes back.</summary>
         [Fact]
         public void LoadSavedFromTheMainMenuBringsThePoseBack()
@@ -177,7 +177,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        /// <summary>M15: Delete in the main menu's Load Saved removes the chosen save and its thumbnail.</summary>
+        /// <summary>Delete in the main menu's Load Saved removes the chosen save and its thumbnail.</summary>
         [Fact]
         public void DeleteSavedFromTheMainMenu()
         {
@@ -191,7 +191,7 @@ namespace Tests
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
 
-        /// <summary>M16: Load Recent brings back the scene that Exit to Main Menu left.</summary>
+        /// <summary>Load Recent brings back the scene that Exit to Main Menu left.</summary>
         [Fact]
         public void LoadRecentBringsTheLastSceneBack()
         {
