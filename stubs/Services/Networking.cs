@@ -56,7 +56,6 @@ namespace UnityEngine.Networking
             }
             downloadProgress = 1f;
             isDone = op.isDone = true;
-            op.progress = 1f;
             return op;
         }
 

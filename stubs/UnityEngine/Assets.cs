@@ -24,7 +24,7 @@ namespace UnityEngine
             cache[(path, type)] = o;
             return o;
         }
-        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true, progress = 1 };
+        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true };
     }
 
     public class AssetBundle : Object

@@ -32,23 +32,14 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object => Cloner.Instantiate(original, null, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
             Cloner.Instantiate(original, position, rotation, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
-            Cloner.Instantiate(original, position, rotation, parent);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => Cloner.Instantiate(original, null, null, parent);
 
         public static void Destroy(Object obj) => Engine.Destroy(obj, false);
-        public static void Destroy(Object obj, float t) => Engine.Destroy(obj, false);
         public static void DestroyImmediate(Object obj) => Engine.Destroy(obj, true);
         public static void DontDestroyOnLoad(Object target)
         {
             var go = target as GameObject ?? (target as Component)?.gameObject;
             if (go == null) return;
             go.transform.root.gameObject.keep = true;
-        }
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            foreach (var c in Engine.AllComponents(false)) if (c is T t) return t;
-            return null;
         }
     }
 
@@ -176,10 +167,8 @@ namespace UnityEngine
         public override string name { get => owner != null ? owner.name : base.name; set { if (owner != null) owner.name = value; else base.name = value; } }
         public string tag { get => owner.tag; set => owner.tag = value; }
         public T GetComponent<T>() => owner.GetComponent<T>();
-        public Component GetComponent(Type t) => owner.GetComponent(t);
         public T[] GetComponents<T>() => owner.GetComponents<T>();
         public T[] GetComponentsInChildren<T>() => owner.GetComponentsInChildren<T>();
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => owner.GetComponentsInChildren<T>(includeInactive);
     }
 
     public class Behaviour : Component
@@ -223,7 +212,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress { get; internal set; }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
