@@ -1,8 +1,8 @@
 // Stand-in for Unity's scene components with no renderer behind them: Camera (main by the MainCamera tag,
 // field of view, clear flags and colour, orthographic size, real perspective math for ScreenPointToRay and
 // WorldToScreenPoint), Light (intensity not below 0), Renderer / MeshRenderer / SkinnedMeshRenderer (materials, blend shape
-// weights) / SpriteRenderer, Skybox; Physics.Raycast against the active colliders' simple shapes (sphere,
-// box) in world space; Animator (Play keeps the state and normalized time; the clips are art, so no pose
+// weights) / SpriteRenderer, Skybox; Physics.Raycast against the active sphere colliders in world
+// space; Animator (Play keeps the state and normalized time; the clips are art, so no pose
 // changes by playing).
 using System;
 using System.Collections.Generic;
@@ -136,8 +136,6 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
         public Collider collider { get; internal set; }
         public Transform transform => collider?.transform;
     }
@@ -169,33 +167,10 @@ namespace UnityEngine
         }
     }
 
-    public class BoxCollider : Collider
-    {
-        public Vector3 center;
-        public Vector3 size = Vector3.one;
-        internal override bool Hit(Ray r, out float distance)
-        {
-            var o = transform.InverseTransformPoint(r.origin);
-            var p = transform.InverseTransformPoint(r.origin + r.direction);
-            var d = p - o;
-            float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-            for (int i = 0; i < 3; i++)
-            {
-                float lo = center[i] - size[i] / 2, hi = center[i] + size[i] / 2;
-                if (Math.Abs(d[i]) < 1e-9f) { if (o[i] < lo || o[i] > hi) { distance = 0; return false; } continue; }
-                float t1 = (lo - o[i]) / d[i], t2 = (hi - o[i]) / d[i];
-                tmin = Math.Max(tmin, Math.Min(t1, t2)); tmax = Math.Min(tmax, Math.Max(t1, t2));
-            }
-            distance = tmin >= 0 ? tmin : tmax;
-            return tmax >= tmin && distance >= 0;
-        }
-    }
-
     public static class Physics
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo) => Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) => Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default;
@@ -205,7 +180,7 @@ namespace UnityEngine
                 if (c is Collider col && col.enabled && (layerMask & (1 << col.gameObject.layer)) != 0 && col.Hit(ray, out float d) && d <= best)
                 {
                     best = d; found = true;
-                    hitInfo = new RaycastHit { collider = col, distance = d, point = ray.GetPoint(d) };
+                    hitInfo = new RaycastHit { collider = col };
                 }
             return found;
         }
