@@ -43,7 +43,6 @@ namespace UnityEngine
             return new AssetBundle { file = full, name = Path.GetFileName(full) };
         }
         public T LoadAsset<T>(string name) where T : Object => LoadAsset(name, typeof(T)) as T;
-        public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
         public Object LoadAsset(string name, Type type)
         {
             if (destroyed) return null;
@@ -79,7 +78,6 @@ namespace UnityEngine
         public Shader shader;
         internal Renderer owner;
         public Material() { }
-        public Material(Shader shader) { this.shader = shader; }
         public Material(Material source)
         {
             name = source.name; shader = source.shader;
@@ -94,9 +92,7 @@ namespace UnityEngine
         public void SetTexture(string n, Texture t) => textures[n] = t;
         public Texture GetTexture(string n) => textures.TryGetValue(n, out var t) ? t : null;
         public void SetTextureOffset(string n, Vector2 v) => offsets[n] = v;
-        public Vector2 GetTextureOffset(string n) => offsets.TryGetValue(n, out var v) ? v : Vector2.zero;
         public void SetTextureScale(string n, Vector2 v) => scales[n] = v;
-        public Vector2 GetTextureScale(string n) => scales.TryGetValue(n, out var v) ? v : Vector2.one;
         /// <summary>For the host's show: the colours and texture transforms set on this material.</summary>
         public string Describe()
         {
@@ -207,13 +203,7 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        Texture2D tex;
-        public Texture2D texture => tex ??= new Texture2D(256, 256) { name = name };
-        public Rect rect { get; private set; } = new Rect(0, 0, 256, 256);
-        public Vector2 pivot { get; private set; }
-        public float pixelsPerUnit { get; private set; } = 100;
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) =>
-            new Sprite { tex = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture.name };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => new Sprite { name = texture.name };
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100);
     }
 
