@@ -11,12 +11,9 @@ namespace UnityEngine.Networking
         public byte[] data { get; internal set; }
     }
 
-    public class UnityWebRequestAsyncOperation : AsyncOperation
-    {
-        public UnityWebRequest webRequest { get; internal set; }
-    }
+    public class UnityWebRequestAsyncOperation : AsyncOperation { }
 
-    public class UnityWebRequest : IDisposable
+    public class UnityWebRequest
     {
         public const string StorageHost = "firebasestorage.googleapis.com";
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
@@ -26,7 +23,6 @@ namespace UnityEngine.Networking
         public bool isDone { get; private set; }
         public float downloadProgress { get; private set; } = -1f;
         public string error { get; private set; }
-        public long responseCode { get; private set; }
 
         public static UnityWebRequest Get(string uri) => new UnityWebRequest { url = uri };
 
@@ -40,15 +36,14 @@ namespace UnityEngine.Networking
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
-            var op = new UnityWebRequestAsyncOperation { webRequest = this };
+            var op = new UnityWebRequestAsyncOperation();
             downloadProgress = 0f;
             try
             {
                 using var response = http.GetAsync(Resolve(url)).GetAwaiter().GetResult();
-                responseCode = (long)response.StatusCode;
                 var bytes = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
                 if (response.IsSuccessStatusCode) downloadHandler.data = bytes;
-                else error = "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase;
+                else error = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase;
             }
             catch (Exception e) when (e is HttpRequestException || e is System.Threading.Tasks.TaskCanceledException || e is UriFormatException || e is InvalidOperationException)
             {
@@ -58,7 +53,5 @@ namespace UnityEngine.Networking
             isDone = op.isDone = true;
             return op;
         }
-
-        public void Dispose() { }
     }
 }
