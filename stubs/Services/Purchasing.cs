@@ -31,8 +31,8 @@ namespace UnityEngine.Purchasing
 {
     public enum ProductType { Consumable, NonConsumable, Subscription }
     public enum PurchaseProcessingResult { Complete, Pending }
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-    public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
+    public enum InitializationFailureReason { }
+    public enum PurchaseFailureReason { PaymentDeclined = 5 }
 
     public class StandardPurchasingModule : IPurchasingModule
     {
@@ -63,7 +63,6 @@ namespace UnityEngine.Purchasing
         public ProductDefinition definition { get; }
         public bool availableToPurchase => true;
         public bool hasReceipt { get; internal set; }
-        public string receipt { get; internal set; }
         internal Product(ProductDefinition d) { definition = d; }
     }
 
@@ -72,7 +71,6 @@ namespace UnityEngine.Purchasing
         readonly List<Product> list = new List<Product>();
         internal ProductCollection(IEnumerable<ProductDefinition> defs) { foreach (var d in defs) list.Add(new Product(d)); }
         public Product WithID(string id) => list.Find(p => p.definition.id == id);
-        public Product[] all => list.ToArray();
     }
 
     public class PurchaseEventArgs
@@ -85,7 +83,6 @@ namespace UnityEngine.Purchasing
     {
         ProductCollection products { get; }
         void InitiatePurchase(Product product);
-        void InitiatePurchase(string productId);
     }
 
     public interface IExtensionProvider
@@ -119,7 +116,6 @@ namespace UnityEngine.Purchasing
             readonly IStoreListener listener;
             public ProductCollection products { get; }
             public Store(IStoreListener listener, List<ProductDefinition> defs) { this.listener = listener; products = new ProductCollection(defs); }
-            public void InitiatePurchase(string productId) => InitiatePurchase(products.WithID(productId));
             public void InitiatePurchase(Product product)
             {
                 if (product == null) return;
@@ -127,7 +123,6 @@ namespace UnityEngine.Purchasing
                 if (!StoreStandIn.approveNext) { Engine.NextFrame(() => listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined)); return; }
                 StoreStandIn.approveNext = false;
                 product.hasReceipt = true;
-                product.receipt = "{\"Store\":\"StandIn\",\"TransactionID\":\"" + Guid.NewGuid() + "\"}";
                 Engine.NextFrame(() => listener.ProcessPurchase(new PurchaseEventArgs(product)));
             }
             public T GetExtension<T>() where T : IStoreExtension => this is T t ? t : default;
