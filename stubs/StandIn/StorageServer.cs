@@ -18,9 +18,6 @@ namespace StandIn
         Thread thread;
         string root;
 
-        /// <summary>The base URL while it runs (e.g. http://127.0.0.1:8081), else null.</summary>
-        public string BaseUrl { get; private set; }
-
         /// <summary>Serves the folder ROOT on 127.0.0.1:PORT (0 = a free port); returns the base URL.</summary>
         public string Start(string rootFolder, int port = 0)
         {
@@ -28,20 +25,19 @@ namespace StandIn
             root = Path.GetFullPath(rootFolder);
             if (!Directory.Exists(root)) throw new DirectoryNotFoundException(root);
             if (port == 0) port = FreePort();
-            BaseUrl = "http://127.0.0.1:" + port;
+            string baseUrl = "http://127.0.0.1:" + port;
             listener = new HttpListener();
-            listener.Prefixes.Add(BaseUrl + "/");
+            listener.Prefixes.Add(baseUrl + "/");
             listener.Start();
             thread = new Thread(Serve) { IsBackground = true, Name = "StorageServer" };
             thread.Start();
-            return BaseUrl;
+            return baseUrl;
         }
 
         public void Stop()
         {
             var l = listener;
             listener = null;
-            BaseUrl = null;
             if (l == null) return;
             try { l.Stop(); l.Close(); } catch (ObjectDisposedException) { }
             thread?.Join(2000);
@@ -76,7 +72,7 @@ namespace StandIn
         {
             var req = ctx.Request;
             var res = ctx.Response;
-            if (req.HttpMethod != "GET" && req.HttpMethod != "HEAD") { res.StatusCode = 405; return; }
+            if (req.HttpMethod != "GET") { res.StatusCode = 405; return; }
             string file = FileFor(req.RawUrl, out bool media);
             if (file == null || !File.Exists(file)) { res.StatusCode = 404; return; }
             if (!media) { res.StatusCode = 400; return; }   // only the object's bytes are served, not its metadata
@@ -84,7 +80,7 @@ namespace StandIn
             res.StatusCode = 200;
             res.ContentType = "application/octet-stream";
             res.ContentLength64 = bytes.Length;
-            if (req.HttpMethod == "GET") res.OutputStream.Write(bytes, 0, bytes.Length);
+            res.OutputStream.Write(bytes, 0, bytes.Length);
         }
 
         /// <summary>The file that /v0/b/BUCKET/o/OBJECT names under the root, or null (not that form, or outside the root).</summary>
