@@ -78,7 +78,7 @@ namespace SA.Foundation.Patterns
 
 namespace SA.CrossPlatform.Advertisement
 {
-    public enum UM_AdPlatform { Google, AdMob = 0, Unity, Chartboost }
+    public enum UM_AdPlatform { Google, AdMob = 0, Unity }
     public enum UM_RewardedAdsResult { WatchCompleted, Skip, Fail }
 
     public class UM_PlatformAdIds
