@@ -18,7 +18,13 @@ namespace StandIn
         public static AdOutcome NextResult = AdOutcome.Completed;
         /// <summary>How many ads have been shown (none is really displayed).</summary>
         public static int Shown;
-        internal static AdOutcome Take() { var r = NextResult; NextResult = AdOutcome.Completed; Shown++; return r; }
+        internal static AdOutcome Take()
+        {
+            var r = NextResult;
+            NextResult = AdOutcome.Completed;
+            Shown++;
+            return r;
+        }
         static AdsStandIn() => Engine.ResetActions.Add(() => { NextResult = AdOutcome.Completed; Shown = 0; });
     }
 }
@@ -148,7 +154,8 @@ namespace SA.CrossPlatform.Advertisement
             {
                 IsReady = false;
                 var r = AdsStandIn.Take();
-                var result = r == AdOutcome.Completed ? UM_RewardedAdsResult.WatchCompleted : r == AdOutcome.Skipped ? UM_RewardedAdsResult.Skip : UM_RewardedAdsResult.Fail;
+                var result = r == AdOutcome.Completed ? UM_RewardedAdsResult.WatchCompleted
+                    : r == AdOutcome.Skipped ? UM_RewardedAdsResult.Skip : UM_RewardedAdsResult.Fail;
                 Engine.NextFrame(() => callback(result));
             }
         }

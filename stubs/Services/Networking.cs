@@ -45,7 +45,8 @@ namespace UnityEngine.Networking
                 if (response.IsSuccessStatusCode) downloadHandler.data = bytes;
                 else error = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase;
             }
-            catch (Exception e) when (e is HttpRequestException || e is System.Threading.Tasks.TaskCanceledException || e is UriFormatException || e is InvalidOperationException)
+            catch (Exception e) when (e is HttpRequestException || e is System.Threading.Tasks.TaskCanceledException
+                || e is UriFormatException || e is InvalidOperationException)
             {
                 error = "Cannot resolve destination host";
             }

@@ -55,7 +55,12 @@ namespace UnityEngine.Purchasing
         public string id { get; }
         public string storeSpecificId { get; }
         public ProductType type { get; }
-        public ProductDefinition(string id, string storeSpecificId, ProductType type) { this.id = id; this.storeSpecificId = storeSpecificId; this.type = type; }
+        public ProductDefinition(string id, string storeSpecificId, ProductType type)
+        {
+            this.id = id;
+            this.storeSpecificId = storeSpecificId;
+            this.type = type;
+        }
     }
 
     public class Product
@@ -115,12 +120,20 @@ namespace UnityEngine.Purchasing
         {
             readonly IStoreListener listener;
             public ProductCollection products { get; }
-            public Store(IStoreListener listener, List<ProductDefinition> defs) { this.listener = listener; products = new ProductCollection(defs); }
+            public Store(IStoreListener listener, List<ProductDefinition> defs)
+            {
+                this.listener = listener;
+                products = new ProductCollection(defs);
+            }
             public void InitiatePurchase(Product product)
             {
                 if (product == null) return;
                 StoreStandIn.Requested.Add(product.definition.id);
-                if (!StoreStandIn.approveNext) { Engine.NextFrame(() => listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined)); return; }
+                if (!StoreStandIn.approveNext)
+                {
+                    Engine.NextFrame(() => listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined));
+                    return;
+                }
                 StoreStandIn.approveNext = false;
                 product.hasReceipt = true;
                 Engine.NextFrame(() => listener.ProcessPurchase(new PurchaseEventArgs(product)));

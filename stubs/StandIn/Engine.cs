@@ -19,7 +19,8 @@ namespace StandIn
         static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<Object> destroyQueue = new List<Object>();
         static readonly List<CoroutineState> coroutines = new List<CoroutineState>();
-        static readonly Dictionary<string, (int index, Action build)> scenes = new Dictionary<string, (int, Action)>(StringComparer.OrdinalIgnoreCase);
+        static readonly Dictionary<string, (int index, Action build)> scenes =
+            new Dictionary<string, (int, Action)>(StringComparer.OrdinalIgnoreCase);
         static string pendingScene;
         static readonly Dictionary<(Type, string), MethodInfo> methodCache = new Dictionary<(Type, string), MethodInfo>();
 
@@ -30,15 +31,33 @@ namespace StandIn
         /// <summary>Exceptions thrown by scripts, logged and swallowed as Unity does.</summary>
         public static readonly List<Exception> ScriptExceptions = new List<Exception>();
         /// <summary>Screen changes (texts set, objects shown or hidden) since the host last took them.</summary>
-        public static readonly List<(string kind, Object target, string value, string old)> Changes = new List<(string, Object, string, string)>();
+        public static readonly List<(string kind, Object target, string value, string old)> Changes =
+            new List<(string, Object, string, string)>();
 
         /// <summary>Forget everything: a fresh player (used by the host before it starts, and by tests).</summary>
         public static void Reset()
         {
-            roots.Clear(); destroyQueue.Clear(); coroutines.Clear(); later.Clear(); scenes.Clear(); Changes.Clear(); ScriptExceptions.Clear();
-            pendingScene = null; ActiveSceneName = ""; ActiveSceneIndex = -1; QuitRequested = false; buildingScene = false; creatingAssets = false;
-            Time.Reset(); Input.Reset(); Resources.Reset(); PlayerPrefs.Reset(); Application.Reset(); Placeholders.Reset();
-            AssetBundle.Reset(); Camera.Reset();
+            roots.Clear();
+            destroyQueue.Clear();
+            coroutines.Clear();
+            later.Clear();
+            scenes.Clear();
+            Changes.Clear();
+            ScriptExceptions.Clear();
+            pendingScene = null;
+            ActiveSceneName = "";
+            ActiveSceneIndex = -1;
+            QuitRequested = false;
+            buildingScene = false;
+            creatingAssets = false;
+            Time.Reset();
+            Input.Reset();
+            Resources.Reset();
+            PlayerPrefs.Reset();
+            Application.Reset();
+            Placeholders.Reset();
+            AssetBundle.Reset();
+            Camera.Reset();
             foreach (var a in ResetActions) a();
         }
         /// <summary>Static state of other stand-ins that a fresh player clears.</summary>
@@ -59,7 +78,11 @@ namespace StandIn
 
         public static void LoadScene(string name)
         {
-            if (!scenes.ContainsKey(name)) { Debug.LogError($"Scene '{name}' couldn't be loaded because it has not been added to the build settings"); return; }
+            if (!scenes.ContainsKey(name))
+            {
+                Debug.LogError($"Scene '{name}' couldn't be loaded because it has not been added to the build settings");
+                return;
+            }
             pendingScene = name;
         }
 
@@ -84,7 +107,12 @@ namespace StandIn
             Placeholders.WireScene(created);
             foreach (var go in created) AwakeTree(go.transform);
         }
-        static string FindSceneName(string name) { foreach (var k in scenes.Keys) if (string.Equals(k, name, StringComparison.OrdinalIgnoreCase)) return k; return name; }
+        static string FindSceneName(string name)
+        {
+            foreach (var k in scenes.Keys)
+                if (string.Equals(k, name, StringComparison.OrdinalIgnoreCase)) return k;
+            return name;
+        }
 
         internal static void AddRoot(GameObject go) { if (!go.isAsset && !roots.Contains(go)) roots.Add(go); }
         internal static void RemoveRoot(GameObject go) => roots.Remove(go);
@@ -176,14 +204,18 @@ namespace StandIn
         {
             if (!go.isAsset) Changes.Add((value ? "shown" : "hidden", go, null, null));
         }
-        internal static void NoteText(Object target, string value, string old) { if (target is Component c && c.gameObject != null && !c.gameObject.isAsset) Changes.Add(("text", target, value, old)); }
+        internal static void NoteText(Object target, string value, string old)
+        {
+            if (target is Component c && c.gameObject != null && !c.gameObject.isAsset) Changes.Add(("text", target, value, old));
+        }
 
         static MethodInfo FindMethod(Type t, string name)
         {
             if (methodCache.TryGetValue((t, name), out var m)) return m;
             for (var x = t; x != null && x != typeof(MonoBehaviour); x = x.BaseType)
             {
-                m = x.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                m = x.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly,
+                    null, Type.EmptyTypes, null);
                 if (m != null) break;
             }
             methodCache[(t, name)] = m;
@@ -206,7 +238,8 @@ namespace StandIn
         public static void LogException(Exception ex, string where = null)
         {
             ScriptExceptions.Add(ex);
-            Console.Error.WriteLine((where == null ? "" : "[" + where + "] ") + ex.GetType().Name + ": " + ex.Message + "\n" + ex.StackTrace);
+            Console.Error.WriteLine((where == null ? "" : "[" + where + "] ") + ex.GetType().Name + ": " + ex.Message
+                + "\n" + ex.StackTrace);
         }
 
         // ---- the frame ----
@@ -235,9 +268,21 @@ namespace StandIn
                 try { a(); } catch (Exception e) { LogException(e); }
             var live = LiveBehaviours();
             foreach (var mb in live)
-                if (!mb.started && Live(mb)) { mb.started = true; Send(mb, "Start"); }
+                if (!mb.started && Live(mb))
+                {
+                    mb.started = true;
+                    Send(mb, "Start");
+                }
             foreach (var mb in live)
-                if (Live(mb)) { if (!mb.started) { mb.started = true; Send(mb, "Start"); } Send(mb, "Update"); }
+                if (Live(mb))
+                {
+                    if (!mb.started)
+                    {
+                        mb.started = true;
+                        Send(mb, "Start");
+                    }
+                    Send(mb, "Update");
+                }
             ResumeCoroutines(Wait.NextFrame);
             foreach (var mb in LiveBehaviours())
                 if (mb.started && Live(mb)) Send(mb, "LateUpdate");
@@ -327,18 +372,32 @@ namespace StandIn
             {
                 var e = st.stack.Peek();
                 bool more;
-                try { more = e.MoveNext(); }
-                catch (Exception ex) { LogException(ex); st.coroutine.done = true; return; }
+                try
+                {
+                    more = e.MoveNext();
+                }
+                catch (Exception ex)
+                {
+                    LogException(ex);
+                    st.coroutine.done = true;
+                    return;
+                }
                 if (!more) { st.stack.Pop(); continue; }
                 var y = e.Current;
                 st.waitingOn = null;
                 switch (y)
                 {
                     case null: st.wait = Wait.NextFrame; return;
-                    case WaitForSeconds w: st.wait = Wait.Seconds; st.wakeTime = Time.timeDouble + w.seconds; return;
+                    case WaitForSeconds w:
+                        st.wait = Wait.Seconds;
+                        st.wakeTime = Time.timeDouble + w.seconds;
+                        return;
                     case WaitForEndOfFrame _: st.wait = Wait.EndOfFrame; return;
                     case IEnumerator nested: st.stack.Push(nested); continue;
-                    default: st.wait = Wait.Other; st.waitingOn = y; return;
+                    default:
+                        st.wait = Wait.Other;
+                        st.waitingOn = y;
+                        return;
                 }
             }
             st.coroutine.done = true;

@@ -35,7 +35,11 @@ namespace StandIn
 
         internal static void BlankChild(Transform parent, string name)
         {
-            var go = new GameObject(name, parent is RectTransform ? typeof(RectTransform) : typeof(Transform)) { lenient = true, isAsset = parent.gameObject.isAsset };
+            var go = new GameObject(name, parent is RectTransform ? typeof(RectTransform) : typeof(Transform))
+            {
+                lenient = true,
+                isAsset = parent.gameObject.isAsset
+            };
             Engine.RemoveRoot(go);
             go.transform.parentValue = parent;
             parent.childrenList.Add(go.transform);
@@ -47,7 +51,9 @@ namespace StandIn
             var old = go.transformValue;
             var t = (Transform)Activator.CreateInstance(type, true);
             t.Attach(go);
-            t.localPositionValue = old.localPositionValue; t.localRotationValue = old.localRotationValue; t.localScaleValue = old.localScaleValue;
+            t.localPositionValue = old.localPositionValue;
+            t.localRotationValue = old.localRotationValue;
+            t.localScaleValue = old.localScaleValue;
             t.parentValue = old.parentValue;
             t.childrenList = old.childrenList;
             foreach (var c in t.childrenList) c.parentValue = t;
@@ -60,7 +66,13 @@ namespace StandIn
         /// <summary>Wires the null serialized fields of the scene's new objects (see the file's header).</summary>
         static List<Component> sceneComponents = new List<Component>();
         static Dictionary<string, GameObject> parts = new Dictionary<string, GameObject>();
-        static int CountInScene(Type t) { int n = 0; foreach (var x in sceneComponents) if (x.GetType() == t) n++; return n; }
+        static int CountInScene(Type t)
+        {
+            int n = 0;
+            foreach (var x in sceneComponents)
+                if (x.GetType() == t) n++;
+            return n;
+        }
 
         internal static void WireScene(List<GameObject> created)
         {
@@ -103,7 +115,8 @@ namespace StandIn
         static void WireFields(Component c)
         {
             for (var t = c.GetType(); t != null && IsProjectType(t); t = t.BaseType)
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic
+                    | BindingFlags.DeclaredOnly))
                 {
                     if (!Serialized(f)) continue;
                     var v = f.GetValue(c);
@@ -125,12 +138,18 @@ namespace StandIn
                 if (own != null) return own;
                 var found = sceneComponents.FindAll(ft.IsInstanceOfType);
                 if (found.Count == 0)
-                    foreach (var x in Engine.AllComponents(true)) if (ft.IsInstanceOfType(x) && x.transform.root.gameObject.keep) found.Add(x);
+                    foreach (var x in Engine.AllComponents(true))
+                        if (ft.IsInstanceOfType(x) && x.transform.root.gameObject.keep) found.Add(x);
                 if (found.Count == 1) return found[0];
                 // None, or several in the scene: this field names a part of its own.
                 if (!c.gameObject.isAsset && parts.TryGetValue(field, out var shared) && shared.GetComponent(ft) is Component p) return p;
                 var part = new GameObject(field, typeof(RectTransform)) { lenient = true };
-                if (c.gameObject.isAsset) { part.isAsset = true; Engine.RemoveRoot(part); part.transform.SetParent(c.transform, false); }
+                if (c.gameObject.isAsset)
+                {
+                    part.isAsset = true;
+                    Engine.RemoveRoot(part);
+                    part.transform.SetParent(c.transform, false);
+                }
                 else parts[field] = part;
                 var made = part.AddComponent(ft);
                 WireObject(part);
@@ -155,7 +174,12 @@ namespace StandIn
             }
             else if (c.gameObject.isAsset || field.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0)
             {
-                if (c.gameObject.isAsset) { go = null; foreach (Transform ch in c.transform) if (ch.name == field) go = ch.gameObject; }
+                if (c.gameObject.isAsset)
+                {
+                    go = null;
+                    foreach (Transform ch in c.transform)
+                        if (ch.name == field) go = ch.gameObject;
+                }
                 else go = null;
                 if (go == null)
                 {
@@ -185,9 +209,11 @@ namespace StandIn
             var srcGo = original as GameObject ?? (original as Component)?.gameObject;
             if (srcGo == null)
             {
-                var copy = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
+                var copy = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(original, null);
                 copy.name = original.name + "(Clone)";
-                copy.destroyed = false; copy.destroyPending = false;
+                copy.destroyed = false;
+                copy.destroyPending = false;
                 return (T)copy;
             }
             var map = new Dictionary<Object, Object>();
@@ -208,7 +234,11 @@ namespace StandIn
                 if (parent.gameObject.isAsset) Engine.SetAsset(clone, true);
             }
             else Engine.AddRoot(clone);
-            if (position.HasValue) { clone.transform.position = position.Value; clone.transform.rotation = rotation.Value; }
+            if (position.HasValue)
+            {
+                clone.transform.position = position.Value;
+                clone.transform.rotation = rotation.Value;
+            }
             if (!clone.isAsset && clone.activeInHierarchy) Engine.AwakeTree(clone.transform);
             return original is GameObject ? (T)(Object)clone : (T)map[original];
         }
@@ -243,7 +273,8 @@ namespace StandIn
             for (var t = src.GetType(); t != null && t != typeof(Object); t = t.BaseType)
             {
                 bool project = Placeholders.IsProjectType(t);
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic
+                    | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsNotSerialized || f.IsInitOnly) continue;
                     if (project && !Placeholders.Serialized(f)) continue;

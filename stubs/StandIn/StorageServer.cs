@@ -61,7 +61,10 @@ namespace StandIn
             {
                 HttpListenerContext ctx;
                 try { ctx = l.GetContext(); }
-                catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException || e is InvalidOperationException) { return; }
+                catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException || e is InvalidOperationException)
+                {
+                    return;
+                }
                 try { Answer(ctx); }
                 catch (Exception e) when (e is IOException || e is HttpListenerException) { }
                 finally { try { ctx.Response.Close(); } catch (Exception) { } }

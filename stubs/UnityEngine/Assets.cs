@@ -37,8 +37,17 @@ namespace UnityEngine
         public static AssetBundle LoadFromFile(string path)
         {
             string full = Path.GetFullPath(path);
-            if (!File.Exists(full)) { Debug.LogError("Unable to open archive file: " + path); return null; }
-            if (loaded.Contains(full)) { Debug.LogError("The AssetBundle '" + path + "' can't be loaded because another AssetBundle with the same files is already loaded."); return null; }
+            if (!File.Exists(full))
+            {
+                Debug.LogError("Unable to open archive file: " + path);
+                return null;
+            }
+            if (loaded.Contains(full))
+            {
+                Debug.LogError("The AssetBundle '" + path
+                    + "' can't be loaded because another AssetBundle with the same files is already loaded.");
+                return null;
+            }
             loaded.Add(full);
             return new AssetBundle { file = full, name = Path.GetFileName(full) };
         }
@@ -64,7 +73,12 @@ namespace UnityEngine
         static readonly List<string> names = new List<string>();
         public static int PropertyToID(string name)
         {
-            if (!ids.TryGetValue(name, out int id)) { id = names.Count + 1; ids[name] = id; names.Add(name); }
+            if (!ids.TryGetValue(name, out int id))
+            {
+                id = names.Count + 1;
+                ids[name] = id;
+                names.Add(name);
+            }
             return id;
         }
         internal static string NameOf(int id) => names[id - 1];
@@ -80,9 +94,12 @@ namespace UnityEngine
         public Material() { }
         public Material(Material source)
         {
-            name = source.name; shader = source.shader;
-            colors = new Dictionary<string, Color>(source.colors); offsets = new Dictionary<string, Vector2>(source.offsets);
-            scales = new Dictionary<string, Vector2>(source.scales); textures = new Dictionary<string, Texture>(source.textures);
+            name = source.name;
+            shader = source.shader;
+            colors = new Dictionary<string, Color>(source.colors);
+            offsets = new Dictionary<string, Vector2>(source.offsets);
+            scales = new Dictionary<string, Vector2>(source.scales);
+            textures = new Dictionary<string, Texture>(source.textures);
         }
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
@@ -122,11 +139,17 @@ namespace UnityEngine
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
         internal Texture2D() { }
         Color[] Pixels => pixels ??= Fill(width * height, new Color(0.804f, 0.804f, 0.804f, 0.804f));
-        static Color[] Fill(int n, Color c) { var a = new Color[n]; Array.Fill(a, c); return a; }
+        static Color[] Fill(int n, Color c)
+        {
+            var a = new Color[n];
+            Array.Fill(a, c);
+            return a;
+        }
 
         public Color GetPixel(int x, int y)
         {
-            x = Math.Clamp(x, 0, width - 1); y = Math.Clamp(y, 0, height - 1);
+            x = Math.Clamp(x, 0, width - 1);
+            y = Math.Clamp(y, 0, height - 1);
             return Pixels[y * width + x];
         }
         public void SetPixel(int x, int y, Color c)
@@ -154,13 +177,15 @@ namespace UnityEngine
             try { img = StbImageSharp.ImageResult.FromMemory(data, StbImageSharp.ColorComponents.RedGreenBlueAlpha); }
             catch (Exception) { return false; }
             if (img == null) return false;
-            width = img.Width; height = img.Height;
+            width = img.Width;
+            height = img.Height;
             var p = new Color[width * height];
             for (int y = 0; y < height; y++)
                 for (int x = 0; x < width; x++)
                 {
                     int i = ((height - 1 - y) * width + x) * 4;
-                    p[y * width + x] = new Color(img.Data[i] / 255f, img.Data[i + 1] / 255f, img.Data[i + 2] / 255f, img.Data[i + 3] / 255f);
+                    p[y * width + x] = new Color(img.Data[i] / 255f, img.Data[i + 1] / 255f,
+                        img.Data[i + 2] / 255f, img.Data[i + 3] / 255f);
                 }
             pixels = p;
             return true;
@@ -175,7 +200,10 @@ namespace UnityEngine
                 {
                     var c = p[y * width + x];
                     int i = ((height - 1 - y) * width + x) * 4;
-                    b[i] = Byte(c.r); b[i + 1] = Byte(c.g); b[i + 2] = Byte(c.b); b[i + 3] = Byte(c.a);
+                    b[i] = Byte(c.r);
+                    b[i + 1] = Byte(c.g);
+                    b[i + 2] = Byte(c.b);
+                    b[i + 3] = Byte(c.a);
                 }
             return b;
         }
@@ -191,7 +219,8 @@ namespace UnityEngine
         public byte[] EncodeToJPG(int quality)
         {
             using var ms = new MemoryStream();
-            new StbImageWriteSharp.ImageWriter().WriteJpg(Rgba(), width, height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, ms, quality);
+            new StbImageWriteSharp.ImageWriter().WriteJpg(Rgba(), width, height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha,
+                ms, quality);
             return ms.ToArray();
         }
     }
@@ -203,7 +232,8 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => new Sprite { name = texture.name };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) =>
+            new Sprite { name = texture.name };
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100);
     }
 

@@ -7,7 +7,11 @@ namespace UnityEngine
     public struct Vector2
     {
         public float x, y;
-        public Vector2(float x, float y) { this.x = x; this.y = y; }
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
         public static Vector2 zero => new Vector2(0, 0);
         public static Vector2 one => new Vector2(1, 1);
         public float magnitude => (float)Math.Sqrt(x * x + y * y);
@@ -29,7 +33,12 @@ namespace UnityEngine
     public struct Vector3
     {
         public float x, y, z;
-        public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 up => new Vector3(0, 1, 0);
@@ -39,7 +48,13 @@ namespace UnityEngine
         public float this[int i]
         {
             get => i == 0 ? x : i == 1 ? y : i == 2 ? z : throw new IndexOutOfRangeException();
-            set { if (i == 0) x = value; else if (i == 1) y = value; else if (i == 2) z = value; else throw new IndexOutOfRangeException(); }
+            set
+            {
+                if (i == 0) x = value;
+                else if (i == 1) y = value;
+                else if (i == 2) z = value;
+                else throw new IndexOutOfRangeException();
+            }
         }
         public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
         public float sqrMagnitude => x * x + y * y + z * z;
@@ -71,7 +86,13 @@ namespace UnityEngine
     public struct Quaternion
     {
         public float x, y, z, w;
-        public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+        public Quaternion(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
@@ -173,9 +194,24 @@ namespace UnityEngine
                 double m01 = 2 * (q.x * q.y - q.w * q.z);
                 double ex, ey, ez;
                 double sx = -m12;
-                if (sx > 0.999999) { ex = Math.PI / 2; ey = Math.Atan2(m01, m00); ez = 0; }
-                else if (sx < -0.999999) { ex = -Math.PI / 2; ey = Math.Atan2(-m01, m00); ez = 0; }
-                else { ex = Math.Asin(sx); ey = Math.Atan2(m02, m22); ez = Math.Atan2(m10, m11); }
+                if (sx > 0.999999)
+                {
+                    ex = Math.PI / 2;
+                    ey = Math.Atan2(m01, m00);
+                    ez = 0;
+                }
+                else if (sx < -0.999999)
+                {
+                    ex = -Math.PI / 2;
+                    ey = Math.Atan2(-m01, m00);
+                    ez = 0;
+                }
+                else
+                {
+                    ex = Math.Asin(sx);
+                    ey = Math.Atan2(m02, m22);
+                    ez = Math.Atan2(m10, m11);
+                }
                 return new Vector3(Wrap(ex), Wrap(ey), Wrap(ez));
             }
             set { this = Euler(value); }
@@ -216,7 +252,13 @@ namespace UnityEngine
     public struct Color
     {
         public float r, g, b, a;
-        public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        public Color(float r, float g, float b, float a)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
         public static Color white => new Color(1, 1, 1, 1);
         public static Color black => new Color(0, 0, 0, 1);
@@ -275,7 +317,13 @@ namespace UnityEngine
     public struct Rect
     {
         public float x, y, width, height;
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public Rect(float x, float y, float width, float height)
+        {
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
+        }
         public Vector2 size => new Vector2(width, height);
         public override string ToString() => $"(x:{x:F2}, y:{y:F2}, width:{width:F2}, height:{height:F2})";
     }
@@ -284,6 +332,12 @@ namespace UnityEngine
     {
         public int left, right, top, bottom;
         public RectOffset() { }
-        public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
+        public RectOffset(int left, int right, int top, int bottom)
+        {
+            this.left = left;
+            this.right = right;
+            this.top = top;
+            this.bottom = bottom;
+        }
     }
 }

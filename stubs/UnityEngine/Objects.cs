@@ -129,7 +129,8 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {
-            if (typeof(Transform).IsAssignableFrom(type)) return type.IsInstanceOfType(transformValue) ? transformValue : Placeholders.ConvertTransform(this, type);
+            if (typeof(Transform).IsAssignableFrom(type))
+                return type.IsInstanceOfType(transformValue) ? transformValue : Placeholders.ConvertTransform(this, type);
             var c = (Component)Activator.CreateInstance(type, true);
             c.Attach(this);
             components.Add(c);
@@ -164,7 +165,15 @@ namespace UnityEngine
         internal virtual void Attach(GameObject go) { owner = go; }
         public GameObject gameObject => owner;
         public Transform transform => owner?.transformValue;
-        public override string name { get => owner != null ? owner.name : base.name; set { if (owner != null) owner.name = value; else base.name = value; } }
+        public override string name
+        {
+            get => owner != null ? owner.name : base.name;
+            set
+            {
+                if (owner != null) owner.name = value;
+                else base.name = value;
+            }
+        }
         public string tag { get => owner.tag; set => owner.tag = value; }
         public T GetComponent<T>() => owner.GetComponent<T>();
         public T[] GetComponents<T>() => owner.GetComponents<T>();
@@ -215,7 +224,11 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class HeaderAttribute : Attribute
+    {
+        public HeaderAttribute(string header) { }
+    }
 
     public class UnityException : Exception { public UnityException(string message) : base(message) { } }
 }

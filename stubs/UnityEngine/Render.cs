@@ -29,7 +29,9 @@ namespace UnityEngine
             {
                 all.RemoveAll(c => c.destroyed);
                 foreach (var c in all)
-                    if (c.enabledValue && c.gameObject != null && !c.gameObject.isAsset && c.gameObject.tag == "MainCamera" && c.gameObject.activeInHierarchy) return c;
+                    if (c.enabledValue && c.gameObject != null && !c.gameObject.isAsset && c.gameObject.tag == "MainCamera"
+                        && c.gameObject.activeInHierarchy)
+                        return c;
                 return null;
             }
         }
@@ -90,7 +92,15 @@ namespace UnityEngine
         Material[] mats = new Material[1];
         public bool enabled = true;
         public bool receiveShadows = true;
-        public Material sharedMaterial { get => mats.Length > 0 ? mats[0] : null; set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; } }
+        public Material sharedMaterial
+        {
+            get => mats.Length > 0 ? mats[0] : null;
+            set
+            {
+                if (mats.Length == 0) mats = new Material[1];
+                mats[0] = value;
+            }
+        }
         public Material[] sharedMaterials { get => (Material[])mats.Clone(); set => mats = (Material[])value.Clone(); }
         /// <summary>As in Unity, access gives this renderer its own copies of the materials: a material that this
         /// renderer did not make (an asset, or one assigned to several renderers) is copied on access.</summary>
@@ -108,7 +118,9 @@ namespace UnityEngine
         {
             for (int i = 0; i < mats.Length; i++)
                 if (mats[i] == null || mats[i].owner != this)
-                    mats[i] = mats[i] == null ? new Material { name = name + " (Instance)", owner = this } : new Material(mats[i]) { name = mats[i].name + " (Instance)", owner = this };
+                    mats[i] = mats[i] == null
+                        ? new Material { name = name + " (Instance)", owner = this }
+                        : new Material(mats[i]) { name = mats[i].name + " (Instance)", owner = this };
         }
     }
     public class MeshRenderer : Renderer { }
@@ -170,16 +182,19 @@ namespace UnityEngine
     public static class Physics
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) => Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) =>
+            Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default;
             float best = maxDistance;
             bool found = false;
             foreach (var c in StandIn.Engine.AllComponents(false))
-                if (c is Collider col && col.enabled && (layerMask & (1 << col.gameObject.layer)) != 0 && col.Hit(ray, out float d) && d <= best)
+                if (c is Collider col && col.enabled && (layerMask & (1 << col.gameObject.layer)) != 0
+                    && col.Hit(ray, out float d) && d <= best)
                 {
-                    best = d; found = true;
+                    best = d;
+                    found = true;
                     hitInfo = new RaycastHit { collider = col };
                 }
             return found;

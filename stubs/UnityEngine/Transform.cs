@@ -25,7 +25,15 @@ namespace UnityEngine
         public Vector3 localScale { get => localScaleValue; set => localScaleValue = value; }
 
         public Transform parent { get => parentValue; set => SetParent(value, true); }
-        public Transform root { get { var t = this; while (t.parentValue != null) t = t.parentValue; return t; } }
+        public Transform root
+        {
+            get
+            {
+                var t = this;
+                while (t.parentValue != null) t = t.parentValue;
+                return t;
+            }
+        }
         public int childCount => ChildCountFor(0);
 
         public Vector3 position
@@ -105,7 +113,9 @@ namespace UnityEngine
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == parentValue) return;
-            Vector3 wp = position; Quaternion wr = rotation; Vector3 ws = lossyScale;
+            Vector3 wp = position;
+            Quaternion wr = rotation;
+            Vector3 ws = lossyScale;
             bool wasActive = owner.activeInHierarchy;
             if (parentValue != null) parentValue.childrenList.Remove(this);
             else Engine.RemoveRoot(owner);
@@ -118,7 +128,8 @@ namespace UnityEngine
             else Engine.AddRoot(owner);
             if (worldPositionStays)
             {
-                position = wp; rotation = wr;
+                position = wp;
+                rotation = wr;
                 var ps = p == null ? Vector3.one : p.lossyScale;
                 localScaleValue = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
             }
@@ -145,7 +156,8 @@ namespace UnityEngine
             set
             {
                 var c = (offsetMin + offsetMax) * 0.5f;
-                offsetMin = c - value * 0.5f; offsetMax = c + value * 0.5f;
+                offsetMin = c - value * 0.5f;
+                offsetMax = c + value * 0.5f;
             }
         }
         /// <summary>The anchors' share of the parent's rect (a root is a canvas the size of the screen) plus sizeDelta.</summary>

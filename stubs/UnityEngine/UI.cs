@@ -22,7 +22,8 @@ namespace UnityEngine.Events
             foreach (var (target, method) in persistent.ToArray())
             {
                 if (target == null) continue;
-                var m = target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                var m = target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance
+                    | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
                 try { m.Invoke(target, m.GetParameters().Length == 0 ? null : args); }
                 catch (System.Reflection.TargetInvocationException e) { Engine.LogException(e.InnerException ?? e); }
             }
@@ -59,7 +60,8 @@ namespace StandIn
     /// <summary>The scene's own wiring of an event to a method, as a scene or prefab holds it.</summary>
     public static class Wiring
     {
-        public static void AddPersistentListener(UnityEngine.Events.UnityEventBase e, UnityEngine.Object target, string method) => e.persistent.Add((target, method));
+        public static void AddPersistentListener(UnityEngine.Events.UnityEventBase e, UnityEngine.Object target, string method) =>
+            e.persistent.Add((target, method));
     }
 }
 
@@ -95,7 +97,12 @@ namespace UnityEngine.UI
         public string text
         {
             get => value;
-            set { value ??= ""; if (value != this.value) Engine.NoteText(this, value, this.value); this.value = value; }
+            set
+            {
+                value ??= "";
+                if (value != this.value) Engine.NoteText(this, value, this.value);
+                this.value = value;
+            }
         }
         public FontStyle fontStyle { get; set; }
     }
