@@ -97,7 +97,7 @@ namespace StandIn
             foreach (var go in roots.ToArray())
                 if (!go.keep) DestroyNow(go);
             coroutines.RemoveAll(c => c.coroutine.owner == null || c.coroutine.owner.destroyed);
-            ActiveSceneName = scenes.TryGetValue(name, out _) ? FindSceneName(name) : name;
+            ActiveSceneName = FindSceneName(name);
             ActiveSceneIndex = index;
             var before = new HashSet<GameObject>(roots);
             buildingScene = true;
