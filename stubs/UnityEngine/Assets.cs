@@ -24,7 +24,7 @@ namespace UnityEngine
             cache[(path, type)] = o;
             return o;
         }
-        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true, progress = 1 };
+        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true };
     }
 
     public class AssetBundle : Object
@@ -37,13 +37,21 @@ namespace UnityEngine
         public static AssetBundle LoadFromFile(string path)
         {
             string full = Path.GetFullPath(path);
-            if (!File.Exists(full)) { Debug.LogError("Unable to open archive file: " + path); return null; }
-            if (loaded.Contains(full)) { Debug.LogError("The AssetBundle '" + path + "' can't be loaded because another AssetBundle with the same files is already loaded."); return null; }
+            if (!File.Exists(full))
+            {
+                Debug.LogError("Unable to open archive file: " + path);
+                return null;
+            }
+            if (loaded.Contains(full))
+            {
+                Debug.LogError("The AssetBundle '" + path
+                    + "' can't be loaded because another AssetBundle with the same files is already loaded.");
+                return null;
+            }
             loaded.Add(full);
             return new AssetBundle { file = full, name = Path.GetFileName(full) };
         }
         public T LoadAsset<T>(string name) where T : Object => LoadAsset(name, typeof(T)) as T;
-        public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
         public Object LoadAsset(string name, Type type)
         {
             if (destroyed) return null;
@@ -65,7 +73,12 @@ namespace UnityEngine
         static readonly List<string> names = new List<string>();
         public static int PropertyToID(string name)
         {
-            if (!ids.TryGetValue(name, out int id)) { id = names.Count + 1; ids[name] = id; names.Add(name); }
+            if (!ids.TryGetValue(name, out int id))
+            {
+                id = names.Count + 1;
+                ids[name] = id;
+                names.Add(name);
+            }
             return id;
         }
         internal static string NameOf(int id) => names[id - 1];
@@ -79,12 +92,14 @@ namespace UnityEngine
         public Shader shader;
         internal Renderer owner;
         public Material() { }
-        public Material(Shader shader) { this.shader = shader; }
         public Material(Material source)
         {
-            name = source.name; shader = source.shader;
-            colors = new Dictionary<string, Color>(source.colors); offsets = new Dictionary<string, Vector2>(source.offsets);
-            scales = new Dictionary<string, Vector2>(source.scales); textures = new Dictionary<string, Texture>(source.textures);
+            name = source.name;
+            shader = source.shader;
+            colors = new Dictionary<string, Color>(source.colors);
+            offsets = new Dictionary<string, Vector2>(source.offsets);
+            scales = new Dictionary<string, Vector2>(source.scales);
+            textures = new Dictionary<string, Texture>(source.textures);
         }
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
@@ -94,9 +109,7 @@ namespace UnityEngine
         public void SetTexture(string n, Texture t) => textures[n] = t;
         public Texture GetTexture(string n) => textures.TryGetValue(n, out var t) ? t : null;
         public void SetTextureOffset(string n, Vector2 v) => offsets[n] = v;
-        public Vector2 GetTextureOffset(string n) => offsets.TryGetValue(n, out var v) ? v : Vector2.zero;
         public void SetTextureScale(string n, Vector2 v) => scales[n] = v;
-        public Vector2 GetTextureScale(string n) => scales.TryGetValue(n, out var v) ? v : Vector2.one;
         /// <summary>For the host's show: the colours and texture transforms set on this material.</summary>
         public string Describe()
         {
@@ -110,7 +123,7 @@ namespace UnityEngine
     }
 
     public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGB24 = 3 }
 
     public class Texture : Object
     {
@@ -126,11 +139,17 @@ namespace UnityEngine
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
         internal Texture2D() { }
         Color[] Pixels => pixels ??= Fill(width * height, new Color(0.804f, 0.804f, 0.804f, 0.804f));
-        static Color[] Fill(int n, Color c) { var a = new Color[n]; Array.Fill(a, c); return a; }
+        static Color[] Fill(int n, Color c)
+        {
+            var a = new Color[n];
+            Array.Fill(a, c);
+            return a;
+        }
 
         public Color GetPixel(int x, int y)
         {
-            x = Math.Clamp(x, 0, width - 1); y = Math.Clamp(y, 0, height - 1);
+            x = Math.Clamp(x, 0, width - 1);
+            y = Math.Clamp(y, 0, height - 1);
             return Pixels[y * width + x];
         }
         public void SetPixel(int x, int y, Color c)
@@ -158,13 +177,15 @@ namespace UnityEngine
             try { img = StbImageSharp.ImageResult.FromMemory(data, StbImageSharp.ColorComponents.RedGreenBlueAlpha); }
             catch (Exception) { return false; }
             if (img == null) return false;
-            width = img.Width; height = img.Height;
+            width = img.Width;
+            height = img.Height;
             var p = new Color[width * height];
             for (int y = 0; y < height; y++)
                 for (int x = 0; x < width; x++)
                 {
                     int i = ((height - 1 - y) * width + x) * 4;
-                    p[y * width + x] = new Color(img.Data[i] / 255f, img.Data[i + 1] / 255f, img.Data[i + 2] / 255f, img.Data[i + 3] / 255f);
+                    p[y * width + x] = new Color(img.Data[i] / 255f, img.Data[i + 1] / 255f,
+                        img.Data[i + 2] / 255f, img.Data[i + 3] / 255f);
                 }
             pixels = p;
             return true;
@@ -179,7 +200,10 @@ namespace UnityEngine
                 {
                     var c = p[y * width + x];
                     int i = ((height - 1 - y) * width + x) * 4;
-                    b[i] = Byte(c.r); b[i + 1] = Byte(c.g); b[i + 2] = Byte(c.b); b[i + 3] = Byte(c.a);
+                    b[i] = Byte(c.r);
+                    b[i + 1] = Byte(c.g);
+                    b[i + 2] = Byte(c.b);
+                    b[i + 3] = Byte(c.a);
                 }
             return b;
         }
@@ -195,7 +219,8 @@ namespace UnityEngine
         public byte[] EncodeToJPG(int quality)
         {
             using var ms = new MemoryStream();
-            new StbImageWriteSharp.ImageWriter().WriteJpg(Rgba(), width, height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, ms, quality);
+            new StbImageWriteSharp.ImageWriter().WriteJpg(Rgba(), width, height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha,
+                ms, quality);
             return ms.ToArray();
         }
     }
@@ -207,13 +232,8 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        Texture2D tex;
-        public Texture2D texture => tex ??= new Texture2D(256, 256) { name = name };
-        public Rect rect { get; private set; } = new Rect(0, 0, 256, 256);
-        public Vector2 pivot { get; private set; }
-        public float pixelsPerUnit { get; private set; } = 100;
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) =>
-            new Sprite { tex = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture.name };
+            new Sprite { name = texture.name };
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100);
     }
 

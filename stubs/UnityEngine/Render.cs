@@ -1,15 +1,15 @@
 // Stand-in for Unity's scene components with no renderer behind them: Camera (main by the MainCamera tag,
 // field of view, clear flags and colour, orthographic size, real perspective math for ScreenPointToRay and
 // WorldToScreenPoint), Light (intensity not below 0), Renderer / MeshRenderer / SkinnedMeshRenderer (materials, blend shape
-// weights) / SpriteRenderer, Skybox; Physics.Raycast against the active colliders' simple shapes (sphere,
-// box) in world space; Animator (Play keeps the state and normalized time; the clips are art, so no pose
+// weights) / SpriteRenderer, Skybox; Physics.Raycast against the active sphere colliders in world
+// space; Animator (Play keeps the state and normalized time; the clips are art, so no pose
 // changes by playing).
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3 }
 
     public class Camera : Behaviour
     {
@@ -29,7 +29,9 @@ namespace UnityEngine
             {
                 all.RemoveAll(c => c.destroyed);
                 foreach (var c in all)
-                    if (c.enabledValue && c.gameObject != null && !c.gameObject.isAsset && c.gameObject.tag == "MainCamera" && c.gameObject.activeInHierarchy) return c;
+                    if (c.enabledValue && c.gameObject != null && !c.gameObject.isAsset && c.gameObject.tag == "MainCamera"
+                        && c.gameObject.activeInHierarchy)
+                        return c;
                 return null;
             }
         }
@@ -74,7 +76,7 @@ namespace UnityEngine
         }
     }
 
-    public enum LightType { Spot, Directional, Point, Area }
+    public enum LightType { Directional = 1, Point = 2 }
 
     public class Light : Behaviour
     {
@@ -90,7 +92,15 @@ namespace UnityEngine
         Material[] mats = new Material[1];
         public bool enabled = true;
         public bool receiveShadows = true;
-        public Material sharedMaterial { get => mats.Length > 0 ? mats[0] : null; set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; } }
+        public Material sharedMaterial
+        {
+            get => mats.Length > 0 ? mats[0] : null;
+            set
+            {
+                if (mats.Length == 0) mats = new Material[1];
+                mats[0] = value;
+            }
+        }
         public Material[] sharedMaterials { get => (Material[])mats.Clone(); set => mats = (Material[])value.Clone(); }
         /// <summary>As in Unity, access gives this renderer its own copies of the materials: a material that this
         /// renderer did not make (an asset, or one assigned to several renderers) is copied on access.</summary>
@@ -108,7 +118,9 @@ namespace UnityEngine
         {
             for (int i = 0; i < mats.Length; i++)
                 if (mats[i] == null || mats[i].owner != this)
-                    mats[i] = mats[i] == null ? new Material { name = name + " (Instance)", owner = this } : new Material(mats[i]) { name = mats[i].name + " (Instance)", owner = this };
+                    mats[i] = mats[i] == null
+                        ? new Material { name = name + " (Instance)", owner = this }
+                        : new Material(mats[i]) { name = mats[i].name + " (Instance)", owner = this };
         }
     }
     public class MeshRenderer : Renderer { }
@@ -136,8 +148,6 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
         public Collider collider { get; internal set; }
         public Transform transform => collider?.transform;
     }
@@ -169,43 +179,23 @@ namespace UnityEngine
         }
     }
 
-    public class BoxCollider : Collider
-    {
-        public Vector3 center;
-        public Vector3 size = Vector3.one;
-        internal override bool Hit(Ray r, out float distance)
-        {
-            var o = transform.InverseTransformPoint(r.origin);
-            var p = transform.InverseTransformPoint(r.origin + r.direction);
-            var d = p - o;
-            float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-            for (int i = 0; i < 3; i++)
-            {
-                float lo = center[i] - size[i] / 2, hi = center[i] + size[i] / 2;
-                if (Math.Abs(d[i]) < 1e-9f) { if (o[i] < lo || o[i] > hi) { distance = 0; return false; } continue; }
-                float t1 = (lo - o[i]) / d[i], t2 = (hi - o[i]) / d[i];
-                tmin = Math.Max(tmin, Math.Min(t1, t2)); tmax = Math.Min(tmax, Math.Max(t1, t2));
-            }
-            distance = tmin >= 0 ? tmin : tmax;
-            return tmax >= tmin && distance >= 0;
-        }
-    }
-
     public static class Physics
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) => Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) => Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers);
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) =>
+            Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default;
             float best = maxDistance;
             bool found = false;
             foreach (var c in StandIn.Engine.AllComponents(false))
-                if (c is Collider col && col.enabled && (layerMask & (1 << col.gameObject.layer)) != 0 && col.Hit(ray, out float d) && d <= best)
+                if (c is Collider col && col.enabled && (layerMask & (1 << col.gameObject.layer)) != 0
+                    && col.Hit(ray, out float d) && d <= best)
                 {
-                    best = d; found = true;
-                    hitInfo = new RaycastHit { collider = col, distance = d, point = ray.GetPoint(d) };
+                    best = d;
+                    found = true;
+                    hitInfo = new RaycastHit { collider = col };
                 }
             return found;
         }
