@@ -84,7 +84,7 @@ namespace SA.Foundation.Patterns
 
 namespace SA.CrossPlatform.Advertisement
 {
-    public enum UM_AdPlatform { Google, AdMob = 0, Unity }
+    public enum UM_AdPlatform { AdMob }
     public enum UM_RewardedAdsResult { WatchCompleted, Skip, Fail }
 
     public class UM_PlatformAdIds

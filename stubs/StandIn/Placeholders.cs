@@ -203,7 +203,7 @@ namespace StandIn
     /// <summary>Instantiate: a clone of a whole hierarchy with its components; references inside it remapped.</summary>
     static class Cloner
     {
-        internal static T Instantiate<T>(T original, Vector3? position, Quaternion? rotation, Transform parent) where T : Object
+        internal static T Instantiate<T>(T original, Vector3? position, Quaternion? rotation) where T : Object
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             var srcGo = original as GameObject ?? (original as Component)?.gameObject;
@@ -226,14 +226,7 @@ namespace StandIn
             foreach (var kv in map)
                 if (kv.Key is Component sc) CopyFields(sc, (Component)kv.Value, map);
             Engine.SetAsset(clone, wasAsset);
-            if (parent != null)
-            {
-                Engine.RemoveRoot(clone);
-                clone.transform.parentValue = parent;
-                parent.childrenList.Add(clone.transform);
-                if (parent.gameObject.isAsset) Engine.SetAsset(clone, true);
-            }
-            else Engine.AddRoot(clone);
+            Engine.AddRoot(clone);
             if (position.HasValue)
             {
                 clone.transform.position = position.Value;

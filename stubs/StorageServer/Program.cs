@@ -22,7 +22,8 @@ namespace StorageServerCommand
             using var server = new StandIn.StorageServer();
             string url = server.Start(args[0], args.Length == 2 ? int.Parse(args[1]) : 0);
             Console.WriteLine(url);
-            Console.Error.WriteLine("serving " + Path.GetFullPath(args[0]) + "; set BUNDLE_SERVER=" + url + " for the app; Ctrl+C stops");
+            Console.Error.WriteLine("serving " + Path.GetFullPath(args[0]) + "; set BUNDLE_SERVER=" + url
+                + " for the app; Ctrl+C stops");
             var done = new ManualResetEventSlim();
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; done.Set(); };
             using var term = PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => { c.Cancel = true; done.Set(); });

@@ -54,7 +54,12 @@ namespace UnityEngine
         public static float time => (float)timeDouble;
         public static float deltaTime { get; private set; }
         public static int frameCount { get; private set; }
-        internal static void Reset() { timeDouble = 0; deltaTime = 0; frameCount = 0; }
+        internal static void Reset()
+        {
+            timeDouble = 0;
+            deltaTime = 0;
+            frameCount = 0;
+        }
         internal static void BeginFrame()
         {
             int rate = Application.targetFrameRate > 0 ? Application.targetFrameRate : 60;
@@ -140,7 +145,15 @@ namespace UnityEngine
         internal static readonly Queue<KeyCode> keyQueue = new Queue<KeyCode>();
         internal static Vector3 mouse;
         internal static bool mouseHeld, mouseDown;
-        internal static void Reset() { touches = new Touch[0]; touchFrames.Clear(); keysDown.Clear(); keysHeld.Clear(); keyQueue.Clear(); mouseHeld = mouseDown = false; }
+        internal static void Reset()
+        {
+            touches = new Touch[0];
+            touchFrames.Clear();
+            keysDown.Clear();
+            keysHeld.Clear();
+            keyQueue.Clear();
+            mouseHeld = mouseDown = false;
+        }
         internal static void BeginFrame()
         {
             touches = touchFrames.Count > 0 ? touchFrames.Dequeue() : new Touch[0];
@@ -152,7 +165,12 @@ namespace UnityEngine
                 mouseHeld = touches[0].phase != TouchPhase.Ended && touches[0].phase != TouchPhase.Canceled;
             }
             else mouseHeld = false;
-            if (keyQueue.Count > 0) { var k = keyQueue.Dequeue(); keysDown.Add(k); keysHeld.Add(k); }
+            if (keyQueue.Count > 0)
+            {
+                var k = keyQueue.Dequeue();
+                keysDown.Add(k);
+                keysHeld.Add(k);
+            }
         }
         internal static void EndFrame() { keysDown.Clear(); keysHeld.Clear(); }
         public static int touchCount => touches.Length;

@@ -29,9 +29,9 @@ namespace UnityEngine
         public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         public override string ToString() => $"{name} ({GetType().Name})";
 
-        public static T Instantiate<T>(T original) where T : Object => Cloner.Instantiate(original, null, null, null);
+        public static T Instantiate<T>(T original) where T : Object => Cloner.Instantiate(original, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            Cloner.Instantiate(original, position, rotation, null);
+            Cloner.Instantiate(original, position, rotation);
 
         public static void Destroy(Object obj) => Engine.Destroy(obj, false);
         public static void DestroyImmediate(Object obj) => Engine.Destroy(obj, true);

@@ -193,5 +193,5 @@ namespace UnityEngine.SceneManagement
 namespace UnityEngine.Rendering
 {
     // src/Gameplay.cs imports this namespace and uses nothing from it; a namespace exists only with a type in it.
-    public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
+    public enum ShadowCastingMode { Off }
 }
