@@ -3057,6 +3057,7 @@ public class GameLoop : MonoBehaviour
 		modelData[selectedMannequin].modelAnim.SetAnimationIsRunning(false);
 		modelData[selectedMannequin].modelAnim.SetAnimatorIsEnabled(false);
 		modelData[selectedMannequin].ClearOriginalPosition();
+
 	}
 	
 	public void clicked_animation_cancel()
