@@ -65,10 +65,11 @@ namespace Host
             cam.tag = "MainCamera";
             var manager = Make("MainMenuManager", typeof(MainMenuManager));
             Make("MainMenuGUIManager", typeof(MainMenuGUIManager));
-            // The canvas fills the screen; the panels slide by its width or height.
-            var canvas = UI("Canvas");
-            ((RectTransform)canvas.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
-            Set(C<MainMenuManager>(manager), "canvasRect", canvas.transform);
+            // The canvas fills the screen (stretched by its anchors); the panels slide by its width or height.
+            var canvas = (RectTransform)UI("Canvas").transform;
+            canvas.anchorMin = Vector2.zero;
+            canvas.anchorMax = Vector2.one;
+            Set(C<MainMenuManager>(manager), "canvasRect", canvas);
             UI("pnl_StartMenu", typeof(MenuStart), typeof(TransitionLRTB));
             var package = UI("pnl_PackageMenu", typeof(MenuPackage), typeof(TransitionLRTB));
             var purchase = UI("pnl_PurchaseMenu", typeof(MenuPurchase), typeof(TransitionLRTB));

@@ -30,14 +30,12 @@ namespace Host
 
         public bool Ended => quit || Engine.QuitRequested;
 
-        /// <summary>A fresh player: the engine and the project's static state as at launch, a 1280 x 720 screen, then
-        /// MainMenu.</summary>
+        /// <summary>A fresh player: the engine and the project's static state as at launch, then MainMenu.</summary>
         public void Start()
         {
             current = this;
             ProjectStatics.Restore();
             Engine.Reset();
-            HostInput.SetScreen(1280, 720);
             Scenes.Register();
             Engine.LoadSceneNow("MainMenu");
             Settle();
@@ -288,15 +286,13 @@ namespace Host
 
         /// <summary>The UI rects when the screen last changed, to print the ones that are then relaid.</summary>
         Dictionary<RectTransform, string> resizedFrom;
-        static IEnumerable<RectTransform> Panels() => Engine.AllComponents(false).OfType<RectTransform>();
+        static IEnumerable<RectTransform> UiRects() => Engine.AllComponents(false).OfType<RectTransform>();
 
-        /// <summary>The window resized or the phone turned: the screen and the main menu's canvas, which fills it.</summary>
+        /// <summary>The window resized or the phone turned.</summary>
         void Resize(int width, int height)
         {
-            resizedFrom = Panels().ToDictionary(r => r, Rect);
+            resizedFrom = UiRects().ToDictionary(r => r, Rect);
             HostInput.SetScreen(width, height);
-            var canvas = GameObject.Find("Canvas");
-            if (canvas != null) ((RectTransform)canvas.transform).sizeDelta = new Vector2(width, height);
         }
 
         static void Key(string name)
@@ -369,7 +365,7 @@ namespace Host
                     output.WriteLine("  " + Label(go) + ": " + Quote(s));
             }
             if (resizedFrom != null)
-                foreach (var r in Panels())
+                foreach (var r in UiRects())
                     if (resizedFrom.TryGetValue(r, out var was) && Rect(r) != was)
                         output.WriteLine("  " + Label(r.gameObject) + " relaid: " + Rect(r));
             resizedFrom = null;

@@ -55,6 +55,7 @@ namespace StandIn
             Resources.Reset();
             PlayerPrefs.Reset();
             Application.Reset();
+            Screen.Reset();
             Placeholders.Reset();
             AssetBundle.Reset();
             Camera.Reset();

@@ -71,8 +71,13 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; internal set; } = 1280;
-        public static int height { get; internal set; } = 720;
+        public static int width { get; internal set; }
+        public static int height { get; internal set; }
+        internal static void Reset()
+        {
+            width = 1280;
+            height = 720;
+        }
     }
 
     public static class QualitySettings
