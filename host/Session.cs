@@ -170,7 +170,7 @@ namespace Host
             typeof(MenuInfo), typeof(MenuCoinDownload), typeof(MenuRewardedAds), typeof(MenuGDPRConsent),
             typeof(MenuConfirmDelete), typeof(OptionButtons), typeof(InGamePurchaseMenu), typeof(RewardedAdsMenu),
             typeof(UseCoinsMenu), typeof(CoinsDepletedMenu), typeof(PurchaseNoAdsMenu), typeof(ScreenshotTaker),
-            typeof(PlaySceneButtonCtrl), typeof(CreditLinks),
+            typeof(PlaySceneButtonCtrl), typeof(CreditLinks), typeof(BtnShowcase),
         };
 
         void Click(string target, string arg)

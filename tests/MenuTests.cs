@@ -95,23 +95,33 @@ namespace Tests
             app.Run("drag 600 300 700 400");
             Assert.DoesNotContain(camera, app.Run("show \"Main Camera\""));
 
-            var back = app.Run("key Escape");
-            Assert.Contains("ShowcaseAnimations hidden", back);
-            Assert.Contains("InGamePurchaseMenu shown", back);
-
-            var skins = app.Run("click InGamePurchaseMenu.Button_PurchaseMenu_ViewSkins");
+            // The showcase's own buttons: on to the skins, then back to the purchase menu's camera and preview skin.
+            var skins = app.Run("click BtnShowcase.user_click_view_showcase_skins");
+            Assert.Contains("ShowcaseAnimations hidden", skins);
             Assert.Contains("ShowcaseSkins shown", skins);
             Assert.Contains("pnl_skin_option_1 shown", skins);
             camera = Line(app.Run("show \"Main Camera\""), "position");
             app.Run("drag 600 300 700 400");
             Assert.DoesNotContain(camera, app.Run("show \"Main Camera\""));
-            back = app.Run("key Escape");
+            var back = app.Run("click BtnShowcase.user_click_minimize_showcase_scene");
             Assert.Contains("ShowcaseSkins hidden", back);
             Assert.Contains("InGamePurchaseMenu shown", back);
+            Assert.Contains("camera fov 11.1 ", app.Run("show \"Main Camera\""));
+            Assert.Contains("mat_allosaurus_1", app.Run("show Body"));
+
+            app.Run("click InGamePurchaseMenu.Button_PurchaseMenu_ViewAnimations");
+            back = app.Run("key Escape");
+            Assert.Contains("ShowcaseAnimations hidden", back);
+            Assert.Contains("InGamePurchaseMenu shown", back);
+            // Closing the purchase menu gives back the scene's camera, the model's own skin and its locks.
             Assert.Contains("InGamePurchaseMenu hidden", app.Run("key Escape"));
+            Assert.Contains("camera fov 26.5 ", app.Run("show \"Main Camera\""));
+            Assert.Contains("mat_allosaurus_mannequin", app.Run("show Body"));
+            Assert.Contains("lbl_UseCoins_CustomTitle: \"Item Locked\"", app.Run("press btn_skin_option_1", "press btn_skin1_3"));
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
-            [Fact]
+
+        [Fact]
         public void TutorialIsOnAtFirstAndAdvancesOnTheActionsItAsksForUntilClosed()
         {
             using var app = new App();
