@@ -41,7 +41,7 @@ public class AdjustSceneMain : MonoBehaviour
                 System.IO.File.Create(fileName + ".txt");
             }
 
-            sr = new System.IO.StreamWriter("C:Users/Owner/Desktop/" + fileName + ".txt");
+            sr = new System.IO.StreamWriter(System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop), fileName + ".txt"));
 
             // GetComponentsInChildren includes the root transform itself, so the root gets a line
             // too.
