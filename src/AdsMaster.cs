@@ -579,8 +579,8 @@ public class AdsMaster : MonoBehaviour {
 
 	public void RewardedAd_Load_Unity()
 	{
-        // Nothing happens if the placement is not ready. The state stays LoadingAd and no
-        // Unity-side timeout returns it to Watch Ad Now.
+        // If the placement is not ready, the state returns to Watch Ad Now so the user can try
+        // again.
         if (Advertisement.IsReady("rewardedVideo"))
         {
             ShowOptions options = new ShowOptions();
@@ -589,6 +589,10 @@ public class AdsMaster : MonoBehaviour {
 
             Advertisement.Show("rewardedVideo", options);
 
+        }
+        else
+        {
+            ChangeAdStateTo(adState_WatchAdNow);
         }
 
     }
@@ -1784,6 +1788,11 @@ public class AdsMaster : MonoBehaviour {
 	public void ShowBanner()
 	{
 
+		if (client == null)
+		{
+			return;
+		}
+
 		client.Banner.Show(() =>
 		{
 			Debug.Log("Banner Appeared");
@@ -1817,7 +1826,7 @@ public class AdsMaster : MonoBehaviour {
 
 
 
-                    if (adServiceInitialized)
+                    if (adServiceInitialized && client != null)
                     {
 
                         client.Banner.Hide();
@@ -1916,9 +1925,12 @@ public class AdsMaster : MonoBehaviour {
 
                     Debug.Log("load banner");
 
-                    // The banner cycle goes through the rewarded load and show paths, and it waits
+                    // The banner cycle goes through the banner load and show paths, and it waits
                     // on adIsReady, which only LoadBannerAd sets.
-                    RewardedAd_Load();
+                    if (client != null)
+                    {
+                        LoadBannerAd();
+                    }
                 }
 
                 if (adState == adState_Initializing && adIsReady == true)
@@ -1929,7 +1941,7 @@ public class AdsMaster : MonoBehaviour {
 
                     adTotalDisplayed += 1;
 
-                    RewardedAd_Show();
+                    ShowBanner();
 
                     HideFakeAd();
                 }
