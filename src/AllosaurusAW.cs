@@ -272,7 +272,7 @@ public class AllosaurusAW : MonoBehaviour {
 		mMove.AddBone(0,1,"D:bjLeftToeInside01", "Inner Toe Base",-3,1,-2,"Left Toes");
 		mMove.AddBone(1,0,"D:bjLeftToeInside02", "Inner Toe Mid",-3,1,-2);
 		mMove.AddBone(1,0,"D:bjLeftToeInside03", "Inner Toe Claw",-3,1,-2);
-		mMove.AddBone(1,0,"D:bjLeftToeMid02", "Middle Toe Mid",3,1,2);
+		mMove.AddBone(1,0,"D:bjLeftToeMid02", "Middle Toe Mid",-3,1,-2);
 		mMove.AddBone(1,0,"D:bjLeftToeMid03", "Middle Toe Claw",-3,1,-2);
 		mMove.AddBone(0,0,"D:bjLeftToeOut01", "Outer Toe Base",-3,1,-2);
 		mMove.AddBone(1,0,"D:bjLeftToeOut02", "Outer Toe Mid",-3,1,-2);
