@@ -428,7 +428,7 @@ public class BackgroundControl : MonoBehaviour
 
 	public void BackgroundSetRotation()
 	{
-		img_fullscreenBackgroundRectTransform.transform.rotation = new Quaternion(0,0,0,0);
+		img_fullscreenBackgroundRectTransform.transform.rotation = Quaternion.identity;
 
 	}
 	
