@@ -154,9 +154,9 @@ public class Gameplay : MonoBehaviour
                     if (loadNewAssetBundle == true)
                     {
                         // A slug with no bundle yet gets its bundle appended, and the index is
-                        // advanced to point at that new entry. The index starts at -1 per load, so
-                        // the first added bundle lands at 0.
-                        assetBundleIndex++;
+                        // set to point at that new entry, which lands at the current end of the
+                        // bundle list.
+                        assetBundleIndex = AppData.appData.assetBundles.Count;
                         
                         //Loading the mannequin's asset bundle from the persistent data path
                         tempFile = Application.persistentDataPath + "/" + GlobalInfo.mannequinSlug + "_assetbundle";
