@@ -58,7 +58,7 @@ public class MenuLoadSaved : MonoBehaviour {
 		int _buttonID;
 
 		for(int i = 0; i < savedState.Count; i++){
-			Destroy(savedState[i]);
+			Destroy(savedState[i].gameObject);
 		}
 		savedState.Clear();
 
