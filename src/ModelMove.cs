@@ -258,7 +258,7 @@ public class ModelMove : MonoBehaviour {
     }
 
     public int GetBoneLeverAxis(int index) {
-        return boneJointType[index];
+        return boneJointAxis[index];
     }
 
     public string GetSelectedBoneName() {
