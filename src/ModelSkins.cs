@@ -482,16 +482,16 @@ public class ModelSkins : MonoBehaviour {
         // Add the name into our skin option (but only do it once since this is the same for all skins using this option).
         if (SkinObjectIndex == 0) {
             skin2Name[loadIndex] = _skinName;
-        }
 
-        // Set the url for thumb button and then set it up
-        if (modelData.GetUsesAssetBundle()) {
-            tempThumbLocation = skin2ThumbPrefix + loadIndex;
+            // Set the url for thumb button and then set it up
+            if (modelData.GetUsesAssetBundle()) {
+                tempThumbLocation = skin2ThumbPrefix + loadIndex;
+            }
+            else {
+                tempThumbLocation = "Mannequins/" + modelData.GetFolderOfMannequinName() + "AssetBundle/Thumbs/" + skin2ThumbPrefix + loadIndex;
+            }
+            AddSkin2Button(tempThumbLocation, _skinName);
         }
-        else {
-            tempThumbLocation = "Mannequins/" + modelData.GetFolderOfMannequinName() + "AssetBundle/Thumbs/" + skin2ThumbPrefix + loadIndex;
-        }
-        AddSkin2Button(tempThumbLocation, _skinName);
 
         // Update count for accepting the next skin
 		loadIndex++;
@@ -526,16 +526,16 @@ public class ModelSkins : MonoBehaviour {
         // Add the name into our skin option (but only do it once since this is the same for all skins using this option).
         if (SkinObjectIndex == 0) {
             skin3Name[loadIndex] = _skinName;
-        }
 
-        // Set the url for thumb button and then set it up
-        if (modelData.GetUsesAssetBundle()) {
-            tempThumbLocation = skin3ThumbPrefix + loadIndex;
+            // Set the url for thumb button and then set it up
+            if (modelData.GetUsesAssetBundle()) {
+                tempThumbLocation = skin3ThumbPrefix + loadIndex;
+            }
+            else {
+                tempThumbLocation = "Mannequins/" + modelData.GetFolderOfMannequinName() + "AssetBundle/Thumbs/" + skin3ThumbPrefix + loadIndex;
+            }
+            AddSkin3Button(tempThumbLocation, _skinName);
         }
-        else {
-            tempThumbLocation = "Mannequins/" + modelData.GetFolderOfMannequinName() + "AssetBundle/Thumbs/" + skin3ThumbPrefix + loadIndex;
-        }
-        AddSkin3Button(tempThumbLocation, _skinName);
 
         // Update count for accepting the next skin
 		loadIndex++;
@@ -1251,7 +1251,11 @@ public void SetModelRendererOn(bool _isOn) {
 					//Try to apply. At very least the default material will appear
 					try {
 						// Use resource manager to load the material as it contains slug path within that.
-						skin2Mats[i] = Resources.Load(skin2Slug[i, skinIndex], typeof(Material)) as Material;
+						if (skin2Slug[i, skinIndex].Contains("Mannequins/")) {
+							skin2Mats[i] = Resources.Load(skin2Slug[i, skinIndex], typeof(Material)) as Material;
+						} else {
+							skin2Mats[i] = AppData.appData.assetBundles[modelData.mannequinAssetBundleIndex].LoadAsset<Material>(skin2Slug[i, skinIndex]);
+						}
 
 						if (skin2Mats[i] != null) {
 							// gets the material on current body part
@@ -1317,7 +1321,11 @@ public void SetModelRendererOn(bool _isOn) {
 					//Try to apply. At very least the default material will appear
 					try {
 						// Use resource manager to load the material as it contains slug path within that.
-						skin3Mats[i] = Resources.Load(skin3Slug[i, skinIndex], typeof(Material)) as Material;
+						if (skin3Slug[i, skinIndex].Contains("Mannequins/")) {
+							skin3Mats[i] = Resources.Load(skin3Slug[i, skinIndex], typeof(Material)) as Material;
+						} else {
+							skin3Mats[i] = AppData.appData.assetBundles[modelData.mannequinAssetBundleIndex].LoadAsset<Material>(skin3Slug[i, skinIndex]);
+						}
 
 						if (skin3Mats[i] != null) {
 
