@@ -17,7 +17,7 @@ public class OrcaFemale4T : MonoBehaviour
     {
         GlobalInfo.LoadMannequinInfo(1, "Female Orca", "orcafemale4t", "OrcaFemale4T/");
         // The orca uses the same tag set as the turtles.
-        GlobalInfo.mannequinTags = new string[] { "quadrupedal", "herbivore" };
+        GlobalInfo.mannequinTags = new string[] { "aquatic", "carnivore" };
         // This product id is separate from the turtle one, so buying one full version does not
         // unlock the other.
         GlobalInfo.iap_full_version = "com.mivomex.orcamannequin.fullversion";

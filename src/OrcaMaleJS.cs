@@ -24,7 +24,7 @@ public class OrcaMaleJS : MonoBehaviour
         GlobalInfo.LoadMannequinInfo(1, "Male Orca", "orcamalejs", "OrcaMaleJS/");
 
         // Tags, used for filtering mannequin
-        GlobalInfo.mannequinTags = new string[2] {"quadrupedal", "herbivore"};
+        GlobalInfo.mannequinTags = new string[2] {"aquatic", "carnivore"};
 
         // For IAP
         GlobalInfo.iap_full_version = "com.mivomex.orcamannequin.fullversion";

@@ -23,7 +23,7 @@ public class SharkGreatWhiteJS : MonoBehaviour
         GlobalInfo.LoadMannequinInfo(1, "Great White Shark", "sharkgreatwhitejs", "SharkGreatWhiteJS/");
 
         // Tags, used for filtering mannequin
-        GlobalInfo.mannequinTags = new string[2] {"quadrupedal", "carnivore"};
+        GlobalInfo.mannequinTags = new string[2] {"aquatic", "carnivore"};
 
         // For IAP
         GlobalInfo.iap_full_version = "com.mivomex.sharkmannequin.fullversion";

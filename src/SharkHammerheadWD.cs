@@ -22,7 +22,7 @@ public class SharkHammerheadWD : MonoBehaviour
         GlobalInfo.LoadMannequinInfo(1, "Hammerhead Shark", "sharkhammerheadwd", "SharkHammerheadWD/");
 
         // Tags, used for filtering mannequin
-        GlobalInfo.mannequinTags = new string[2] {"quadrupedal", "herbivore"};
+        GlobalInfo.mannequinTags = new string[2] {"aquatic", "carnivore"};
 
         // For IAP
         GlobalInfo.iap_full_version = "com.mivomex.sharkmannequin.fullversion";
