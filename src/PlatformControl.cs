@@ -623,12 +623,12 @@ public class PlatformControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Loops over the count of type 0 slugs but reads platformName and platformCreditSlug, which
-    /// include the water, so the water entry and the first surfaces are the ones credited.
+    /// Loops over every entry in platformName and platformCreditSlug, which include the water, so
+    /// the water entry and all surfaces are credited.
     /// </summary>
     public void AddCreditButtons()
     {
-        for (int i = 0; i < platformSlug.Count; i++)
+        for (int i = 0; i < platformCreditSlug.Count; i++)
         {
             tempCreditName = platformName[i];
             tempCreditIndex = i;
