@@ -221,10 +221,10 @@ public class ScreenshotAndroid : MonoBehaviour
     public void run_screenshot_sequence()
     {
         // CaptureScreenshot writes its file asynchronously, so each stage polls for the file
-        // before moving on. The white capture starts only after the black file exists.
-        if (save_screenshot_stage == 1) { if (File.Exists(screenshot_source_find_path + screenshot_filename + "Black.png")) { GameLoop.persistant.backgroundControl.SetBackgroundColorForScreenshot(Color.white); StartCoroutine(TakeScreenShotAtEndOfFrame(screenshot_source_save_path + screenshot_filename + "White.png", screenshotTaker.screenshot_size_multiplier)); save_screenshot_stage = 2; } }
+        // before moving on. The white capture starts only after the black file is fully written.
+        if (save_screenshot_stage == 1) { if (IsPNGComplete(screenshot_source_find_path + screenshot_filename + "Black.png")) { GameLoop.persistant.backgroundControl.SetBackgroundColorForScreenshot(Color.white); StartCoroutine(TakeScreenShotAtEndOfFrame(screenshot_source_save_path + screenshot_filename + "White.png", screenshotTaker.screenshot_size_multiplier)); save_screenshot_stage = 2; } }
         // Restores the user's background before loading both captures into textures.
-        if (save_screenshot_stage == 2) { if (File.Exists(screenshot_source_find_path + screenshot_filename + "White.png")) { GameLoop.persistant.backgroundControl.ApplyBackgroundSettings(); blacktex = LoadPNG(screenshot_source_find_path + screenshot_filename + "Black.png"); whitetex = LoadPNG(screenshot_source_find_path + screenshot_filename + "White.png"); save_screenshot_stage = 3; GameLoop.persistant.display_information_notification_message("Rendering Image..."); } }
+        if (save_screenshot_stage == 2) { if (IsPNGComplete(screenshot_source_find_path + screenshot_filename + "White.png")) { GameLoop.persistant.backgroundControl.ApplyBackgroundSettings(); blacktex = LoadPNG(screenshot_source_find_path + screenshot_filename + "Black.png"); whitetex = LoadPNG(screenshot_source_find_path + screenshot_filename + "White.png"); save_screenshot_stage = 3; GameLoop.persistant.display_information_notification_message("Rendering Image..."); } }
         if (save_screenshot_stage == 4)
         {
             // If either texture failed to load, the sequence stays at stage 4. The 5-second
@@ -360,6 +360,27 @@ public class ScreenshotAndroid : MonoBehaviour
             return tex;
         }
         else { return tex; }
+    }
+
+    /// <summary>
+    /// True when the file exists and ends with the PNG end-of-image chunk, meaning it is fully written.
+    /// </summary>
+    private static bool IsPNGComplete(string path)
+    {
+        if (!File.Exists(path)) { return false; }
+        try
+        {
+            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                if (fs.Length < 12) { return false; }
+                fs.Seek(-8, SeekOrigin.End);
+                byte[] tail = new byte[8];
+                if (fs.Read(tail, 0, 8) != 8) { return false; }
+                return tail[0] == 0x49 && tail[1] == 0x45 && tail[2] == 0x4E && tail[3] == 0x44
+                    && tail[4] == 0xAE && tail[5] == 0x42 && tail[6] == 0x60 && tail[7] == 0x82;
+            }
+        }
+        catch (IOException) { return false; }
     }
 
     /// <summary>
