@@ -105,7 +105,7 @@ public class ScreenshotIOS : MonoBehaviour
             else
             {
                 // Non-transparent path jumps straight to stage 40, which finishes on the next
-                // Update while the coroutine reads the frame into blacktex.
+                // Update while the coroutine reads the frame into blacktex and writes it as a PNG.
                 screenshot_filename = "hello";
                 screenshot_source_save_path = "";
                 screenshot_source_find_path = Application.persistentDataPath + "/";
@@ -346,9 +346,14 @@ public class ScreenshotIOS : MonoBehaviour
 
         yield return new WaitForEndOfFrame();
         // RGB24 keeps no alpha, so this capture is opaque.
+        if (blacktex != null)
+        {
+            Destroy(blacktex);
+        }
         blacktex = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
         blacktex.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0, false);
         blacktex.Apply();
+        File.WriteAllBytes(screenshot_source_find_path + screenshot_filename + ".png", blacktex.EncodeToPNG());
         GameLoop.taking_a_screenshot = false;
     }
 

@@ -159,11 +159,11 @@ namespace Tests
         }
 
         /// <summary>The Android and iOS helpers, each on its own platform: Android saves the PNG to the chosen
-        /// location ("/Local"); iOS reports "Screenshot Saved!" but its code writes no file.</summary>
+        /// location ("/Local"); iOS saves it in the data folder.</summary>
         [Theory]
-        [InlineData("Android", "pnl_ssAndroid shown", 1)]
-        [InlineData("IPhonePlayer", "pnl_ssIOS shown", 0)]
-        public void PhoneHelpersRunOnTheirPlatform(string device, string panel, int files)
+        [InlineData("Android", "pnl_ssAndroid shown")]
+        [InlineData("IPhonePlayer", "pnl_ssIOS shown")]
+        public void PhoneHelpersRunOnTheirPlatform(string device, string panel)
         {
             Environment.SetEnvironmentVariable("PLATFORM", device);
             using var app = new App();
@@ -173,8 +173,8 @@ namespace Tests
             Assert.Contains(panel, app.Run("press btn_SaveScreenshot"));
             if (device == "Android") app.Run("press btn_savelocation_6");
             Assert.Contains("lbl_information_notification: \"Screenshot Saved!\"", app.Run("click ScreenshotTaker.ButtonScreenshotConfirm"));
-            Assert.Equal(files, Pngs(app).Length);
-            if (files == 1) Assert.Equal((1280, 720), (Png(Pngs(app)[0]).Width, Png(Pngs(app)[0]).Height));
+            var png = Png(Assert.Single(Pngs(app)));
+            Assert.Equal((1280, 720), (png.Width, png.Height));
             Assert.Empty(StandIn.Engine.ScriptExceptions);
         }
     }
