@@ -222,13 +222,14 @@ public class ScreenshotAndroid : MonoBehaviour
     {
         // CaptureScreenshot writes its file asynchronously, so each stage polls for the file
         // before moving on. The white capture starts only after the black file is fully written.
-        if (save_screenshot_stage == 1) { if (IsPNGComplete(screenshot_source_find_path + screenshot_filename + "Black.png")) { GameLoop.persistant.backgroundControl.SetBackgroundColorForScreenshot(Color.white); StartCoroutine(TakeScreenShotAtEndOfFrame(screenshot_source_save_path + screenshot_filename + "White.png", screenshotTaker.screenshot_size_multiplier)); save_screenshot_stage = 2; } }
+        if (save_screenshot_stage == 1) { if (IsPNGComplete(screenshot_source_find_path + screenshot_filename + "Black.png")) { GameLoop.persistant.backgroundControl.SetBackgroundColorForScreenshot(Color.white); StartCoroutine(TakeScreenShotAtEndOfFrame(screenshot_source_save_path + screenshot_filename + "White.png", screenshotTaker.screenshot_size_multiplier)); save_screenshot_stage = 2; screenshot_fail_timer = 0f; } else { count_screenshot_failure(""); if (save_screenshot_stage == 0) { GameLoop.persistant.backgroundControl.ApplyBackgroundSettings(); } } }
         // Restores the user's background before loading both captures into textures.
-        if (save_screenshot_stage == 2) { if (IsPNGComplete(screenshot_source_find_path + screenshot_filename + "White.png")) { GameLoop.persistant.backgroundControl.ApplyBackgroundSettings(); blacktex = LoadPNG(screenshot_source_find_path + screenshot_filename + "Black.png"); whitetex = LoadPNG(screenshot_source_find_path + screenshot_filename + "White.png"); save_screenshot_stage = 3; GameLoop.persistant.display_information_notification_message("Rendering Image..."); } }
+        if (save_screenshot_stage == 2) { if (IsPNGComplete(screenshot_source_find_path + screenshot_filename + "White.png")) { GameLoop.persistant.backgroundControl.ApplyBackgroundSettings(); blacktex = LoadPNG(screenshot_source_find_path + screenshot_filename + "Black.png"); whitetex = LoadPNG(screenshot_source_find_path + screenshot_filename + "White.png"); save_screenshot_stage = 3; screenshot_fail_timer = 0f; GameLoop.persistant.display_information_notification_message("Rendering Image..."); } else { count_screenshot_failure(""); if (save_screenshot_stage == 0) { GameLoop.persistant.backgroundControl.ApplyBackgroundSettings(); } } }
         if (save_screenshot_stage == 4)
         {
             // If either texture failed to load, the sequence stays at stage 4. The 5-second
-            // timeout only runs at stage 10, so this state does not end by itself.
+            // timeouts only run while a file is awaited (stages 1, 2 and 10), so this state does
+            // not end by itself.
             if (whitetex != null && blacktex != null)
             {
                 for (int i = 0; i < whitetex.width; i++)

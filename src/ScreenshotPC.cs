@@ -332,6 +332,15 @@ public class ScreenshotPC : MonoBehaviour
                 GameLoop.persistant.backgroundControl.SetBackgroundColorForScreenshot(Color.white);
                 StartCoroutine(TakeScreenShotAtEndOfFrame(screenshot_source_save_path + screenshot_filename + "White.png", screenshotTaker.screenshot_size_multiplier));
                 save_screenshot_stage = 2;
+                screenshot_fail_timer = 0;
+            }
+            else
+            {
+                count_screenshot_failure("");
+                if (save_screenshot_stage == 0)
+                {
+                    GameLoop.persistant.backgroundControl.ApplyBackgroundSettings();
+                }
             }
         }
         if (save_screenshot_stage == 2)
@@ -347,10 +356,19 @@ public class ScreenshotPC : MonoBehaviour
                 whitetex = LoadPNG(screenshot_source_find_path + screenshot_filename + "White.png");
 
                 save_screenshot_stage = 3;
+                screenshot_fail_timer = 0;
 
 
                 GameLoop.persistant.display_information_notification_message("Rendering Image...");
 
+            }
+            else
+            {
+                count_screenshot_failure("");
+                if (save_screenshot_stage == 0)
+                {
+                    GameLoop.persistant.backgroundControl.ApplyBackgroundSettings();
+                }
             }
         }
 

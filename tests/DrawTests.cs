@@ -140,20 +140,24 @@ namespace Tests
         }
 
         /// <summary>When the capture can't be written (a folder holds its name in the data folder, where the code
-        /// writes every capture first), the code gives up after 5 seconds with its failure message.</summary>
-        [Fact]
-        public void AScreenshotThatCannotBeWrittenFails()
+        /// writes every capture first), the code gives up after 5 seconds with its failure message; with
+        /// transparency on, that is the black capture.</summary>
+        [Theory]
+        [InlineData(false, ".png", "Screenshot Location Failed...")]
+        [InlineData(true, "Black.png", "Screenshot Save Failed... ")]
+        public void AScreenshotThatCannotBeWrittenFails(bool transparent, string capture, string message)
         {
             using var app = DrawApp();
             var before = DateTime.Now;
             app.Run("press btn_SaveScreenshot", "press btn_savelocation_6");
             var after = DateTime.Now;
+            if (transparent) app.Run("click ScreenshotTaker.ButtonTransparencyToggle");
             // The capture's name is the mannequin and the time the panel opened, to the second.
             for (var t = before.AddSeconds(-1); t <= after.AddSeconds(1); t = t.AddSeconds(1))
-                Directory.CreateDirectory(app.File("compsognathusmu" + t.ToString("_yyyy-MM-dd_hh-mm-ss", CultureInfo.InvariantCulture) + ".png"));
+                Directory.CreateDirectory(app.File("compsognathusmu" + t.ToString("_yyyy-MM-dd_hh-mm-ss", CultureInfo.InvariantCulture) + capture));
             Assert.DoesNotContain("Screenshot Saved!", app.Run("click ScreenshotTaker.ButtonScreenshotConfirm"));
             var failed = app.Run("frames 200");
-            Assert.Contains("lbl_information_notification: \"Screenshot Location Failed...\"", failed);
+            Assert.Contains("lbl_information_notification: \"" + message + "\"", failed);
             Assert.Contains("btn_SaveScreenshot shown", failed);   // back in draw mode
             Assert.Empty(Pngs(app));
         }
