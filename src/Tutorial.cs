@@ -823,23 +823,23 @@ public class Tutorial : MonoBehaviour
         }
 
         // Without platform options, the platform menu lesson and the platform lessons after it are
-        // replaced by the appearance_body lesson.
+        // replaced by the grid lesson.
         if (tutorial_next == Tutorial.TutorialState_appearance_OpenPlatformMenu)
         {
             if (GlobalInfo.uses_platform_options == false)
             {
-                tutorial_next = Tutorial.TutorialState_appearance_body;
+                tutorial_next = Tutorial.TutorialState_appearance_grid;
             }
         }
 
 
         // Without water, all three water lessons are skipped together by going to the
-        // appearance_body lesson.
+        // grid lesson.
         if (tutorial_next == Tutorial.TutorialState_appearance_platform_water_activate)
         {
             if (GlobalInfo.uses_water == false)
             {
-                tutorial_next = Tutorial.TutorialState_appearance_body;
+                tutorial_next = Tutorial.TutorialState_appearance_grid;
             }
         }
 
