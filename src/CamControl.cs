@@ -214,7 +214,7 @@ public class CamControl : MonoBehaviour
         // The tilt axis is read after the yaw above has already been applied.
         transform.RotateAround(transform.position, transform.right, -y * distance * 0.3f);
 
-        GameLoop.persistant.tutorial_state_update( 6 );
+        GameLoop.persistant.tutorial_state_update( Tutorial.TutorialState_camera_angle );
     }
 
     public void CameraPan(float _xchange, float _ychange, bool _userInput, bool initial)
@@ -276,7 +276,7 @@ public class CamControl : MonoBehaviour
         // The camera moves along its own forward by 0.02 per unit of delta.
         transform.Translate( Vector3.forward * -cameraMomentumY * 0.2f / 10 );
 
-        GameLoop.persistant.tutorial_state_update( 3 );
+        GameLoop.persistant.tutorial_state_update( Tutorial.TutorialState_camera_distance );
     }
 
     public void CameraRoll(float _yChange, bool _userInput)
@@ -332,7 +332,7 @@ public class CamControl : MonoBehaviour
         transform.RotateAround(rotate_around_vector, Vector3.up, cameraMomentumX * 0.25f);
         transform.RotateAround(rotate_around_vector, transform.right, -cameraMomentumY * 0.25f);
 
-        GameLoop.persistant.tutorial_state_update( 1 );
+        GameLoop.persistant.tutorial_state_update( Tutorial.TutorialState_camera_rotate );
     }
 
     public void CameraZoom(float _xchange, bool _userInput, bool initial)
@@ -370,6 +370,6 @@ public class CamControl : MonoBehaviour
 
         Camera.main.fieldOfView = current_fov;
 
-        GameLoop.persistant.tutorial_state_update( 4 );
+        GameLoop.persistant.tutorial_state_update( Tutorial.TutorialState_camera_zoom );
     }
 }

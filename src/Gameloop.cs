@@ -1279,7 +1279,7 @@ public class GameLoop : MonoBehaviour
 		}
 		update_joint_panel ();
 		
-		if ( Tutorial.tutorial_is_on && Tutorial.tutorial_state == 7) {
+		if ( Tutorial.tutorial_is_on && Tutorial.tutorial_state == Tutorial.TutorialState_show_OpenJointMenu) {
 			Tutorial.tutorial_int_progress++;
 		}
 	}
@@ -2117,7 +2117,7 @@ public class GameLoop : MonoBehaviour
 
 			
 			show_deselect(true);
-			tutorial_state_update(46);
+			tutorial_state_update(Tutorial.TutorialState_appearance_body);
 		}
 		
 		if(currentSelection == 7)
@@ -2948,10 +2948,10 @@ public class GameLoop : MonoBehaviour
 			ChangeCurrentGameState(STATE_ADJUSTING_MODEL);
 		}
 		if ( Tutorial.tutorial_is_on ) {
-			if(Tutorial.tutorial_state == 33){
+			if(Tutorial.tutorial_state == Tutorial.TutorialState_adjustable_features){
 				Tutorial.tutorial_int_progress++;
 			}
-			if(Tutorial.tutorial_state == 34){
+			if(Tutorial.tutorial_state == Tutorial.TutorialState_adjustable_features_done){
 				Tutorial.tutorial_int_progress++;
 			}
 			

@@ -104,7 +104,7 @@ public class LightControl : MonoBehaviour
 
 
         // In tutorial step 14 every drag adds its absolute x and y movement to the progress.
-        if(Tutorial.tutorial_is_on && Tutorial.tutorial_state == 14) {
+        if(Tutorial.tutorial_is_on && Tutorial.tutorial_state == Tutorial.TutorialState_light_rotate) {
             Tutorial.tutorial_float_progress += Mathf.Abs(xx);
             Tutorial.tutorial_float_progress += Mathf.Abs(-yy);
         }
@@ -182,7 +182,7 @@ public class LightControl : MonoBehaviour
         }
         update_light_color();
         
-        if(Tutorial.tutorial_is_on && Tutorial.tutorial_state == 13) {
+        if(Tutorial.tutorial_is_on && Tutorial.tutorial_state == Tutorial.TutorialState_light_brightness) {
             Tutorial.tutorial_float_progress += Mathf.Abs(_xChange);
         }
     }

@@ -113,7 +113,7 @@ public class LightPointControl : MonoBehaviour
         }
         update_light_color();
 
-        if(Tutorial.tutorial_is_on && Tutorial.tutorial_state == 13) {
+        if(Tutorial.tutorial_is_on && Tutorial.tutorial_state == Tutorial.TutorialState_light_brightness) {
             Tutorial.tutorial_float_progress += Mathf.Abs(_xChange);
         }
     }

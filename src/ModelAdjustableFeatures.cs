@@ -156,7 +156,7 @@ public class ModelAdjustableFeatures : MonoBehaviour
 
 			if(Tutorial.tutorial_is_on == true)
 			{
-				if(Tutorial.tutorial_state == 35)
+				if(Tutorial.tutorial_state == Tutorial.TutorialState_adjustable_features_adjust)
 				{
 					// Tutorial step 35 accumulates total horizontal drag distance regardless of
 					// direction.

@@ -364,7 +364,7 @@ public class ModelAnimator : MonoBehaviour
 			
 			if(Tutorial.tutorial_is_on == true)
 			{
-				if(Tutorial.tutorial_state == 19)
+				if(Tutorial.tutorial_state == Tutorial.TutorialState_animation_select)
 				{
 					Tutorial.tutorial_int_progress++;
 				}
@@ -394,7 +394,7 @@ public class ModelAnimator : MonoBehaviour
 
 		if(Tutorial.tutorial_is_on == true)
 		{
-			if(Tutorial.tutorial_state == 21)
+			if(Tutorial.tutorial_state == Tutorial.TutorialState_animation_playpause)
 			{
 				Tutorial.tutorial_int_progress++;
 			}
@@ -530,7 +530,7 @@ public class ModelAnimator : MonoBehaviour
 
 		if(Tutorial.tutorial_is_on == true)
 		{
-			if(Tutorial.tutorial_state == 20)
+			if(Tutorial.tutorial_state == Tutorial.TutorialState_animation_speed)
 			{
 				Tutorial.tutorial_float_progress += Mathf.Abs(-_xChange);
 			}
@@ -553,7 +553,7 @@ public class ModelAnimator : MonoBehaviour
 
 		if(Tutorial.tutorial_is_on == true)
 		{
-			if(Tutorial.tutorial_state == 22)
+			if(Tutorial.tutorial_state == Tutorial.TutorialState_animation_frame)
 			{
 				Tutorial.tutorial_float_progress += Mathf.Abs(-_xChange);
 			}

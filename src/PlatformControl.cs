@@ -390,7 +390,7 @@ public class PlatformControl : MonoBehaviour
                 {
                     GameLoop.persistant.SetSelectionInfoMessage("Water: Off", true, true);
 
-                    GameLoop.persistant.tutorial_state_update(45);
+                    GameLoop.persistant.tutorial_state_update(Tutorial.TutorialState_appearance_platform_water_deactivate);
                 }
             }
             else
@@ -404,7 +404,7 @@ public class PlatformControl : MonoBehaviour
                 {
                     GameLoop.persistant.SetSelectionInfoMessage("Water: On", true, true);
 
-                    GameLoop.persistant.tutorial_state_update(43);
+                    GameLoop.persistant.tutorial_state_update(Tutorial.TutorialState_appearance_platform_water_activate);
                 }
             }
         }
@@ -419,7 +419,7 @@ public class PlatformControl : MonoBehaviour
             {
                 GameLoop.persistant.SetSelectionInfoMessage("Water: On", true, true);
 
-                GameLoop.persistant.tutorial_state_update(43);
+                GameLoop.persistant.tutorial_state_update(Tutorial.TutorialState_appearance_platform_water_activate);
             }
         }
         currentPlatformType = 1;
@@ -547,7 +547,7 @@ public class PlatformControl : MonoBehaviour
         {
             GameLoop.persistant.SetSelectionInfoMessage("Water Depth\n" + "Swipe Button Up or Down.", true, _initialPress);
 
-            GameLoop.persistant.tutorial_state_update(44);
+            GameLoop.persistant.tutorial_state_update(Tutorial.TutorialState_appearance_platform_water_height);
         }
     }
 
@@ -574,7 +574,7 @@ public class PlatformControl : MonoBehaviour
             GameLoop.persistant.SetSelectionInfoMessage("Plaform Angle\n" + "Swipe Button in any Direction.", true, _initialPress);
         }
         
-        GameLoop.persistant.tutorial_state_update(42);
+        GameLoop.persistant.tutorial_state_update(Tutorial.TutorialState_appearance_PlatformAngle);
     }
 
     public void AdjustPlatformHeight(float _yChange, bool _initialPress)
@@ -619,7 +619,7 @@ public class PlatformControl : MonoBehaviour
             GameLoop.persistant.SetSelectionInfoMessage("Platform Roll\n" + "Swipe Button in any Direction.", true, _initialPress);
         }
         
-        GameLoop.persistant.tutorial_state_update(39);
+        GameLoop.persistant.tutorial_state_update(Tutorial.TutorialState_appearance_PlatformRotate);
     }
 
     /// <summary>
