@@ -693,7 +693,7 @@ public class GUIManager : MonoBehaviour {
 
         // The thumbnail is loaded from Resources. Credit buttons later copy this sprite by the
         // same index.
-        platformButton[platformIndex].transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>(_thumbURL) as Sprite;
+        platformButton[platformIndex].transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>(_thumbURL);
         platformIndex = platformIndex + 1;
     }
 
@@ -739,7 +739,7 @@ public class GUIManager : MonoBehaviour {
 
         if(bType != 5)
         {
-            backgroundButton[backgroundIndex].transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>(_thumbURL) as Sprite;
+            backgroundButton[backgroundIndex].transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>(_thumbURL);
         }
         backgroundIndex = backgroundIndex + 1;
     }
@@ -853,7 +853,7 @@ public class GUIManager : MonoBehaviour {
         
 
         // The image comes straight from the Resources path, not from an existing button.
-        creditButton[creditIndex].transform.GetChild(2).GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>(_imgFileLocation) as Sprite;
+        creditButton[creditIndex].transform.GetChild(2).GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>(_imgFileLocation);
         creditIndex = creditIndex + 1;
     }
 
