@@ -222,9 +222,9 @@ public class ScreenshotAndroid : MonoBehaviour
     {
         // CaptureScreenshot writes its file asynchronously, so each stage polls for the file
         // before moving on. The white capture starts only after the black file is fully written.
-        if (save_screenshot_stage == 1) { if (IsPNGComplete(screenshot_source_find_path + screenshot_filename + "Black.png")) { GameLoop.persistant.backgroundControl.SetBackgroundColorForScreenshot(Color.white); StartCoroutine(TakeScreenShotAtEndOfFrame(screenshot_source_save_path + screenshot_filename + "White.png", screenshotTaker.screenshot_size_multiplier)); save_screenshot_stage = 2; screenshot_fail_timer = 0f; } else { count_screenshot_failure(""); if (save_screenshot_stage == 0) { GameLoop.persistant.backgroundControl.ApplyBackgroundSettings(); } } }
+        if (save_screenshot_stage == 1) { if (IsPNGComplete(screenshot_source_find_path + screenshot_filename + "Black.png")) { GameLoop.persistant.backgroundControl.SetBackgroundColorForScreenshot(Color.white); StartCoroutine(TakeScreenShotAtEndOfFrame(screenshot_source_save_path + screenshot_filename + "White.png", screenshotTaker.screenshot_size_multiplier)); save_screenshot_stage = 2; screenshot_fail_timer = 0f; } else { count_screenshot_failure(""); } }
         // Restores the user's background before loading both captures into textures.
-        if (save_screenshot_stage == 2) { if (IsPNGComplete(screenshot_source_find_path + screenshot_filename + "White.png")) { GameLoop.persistant.backgroundControl.ApplyBackgroundSettings(); blacktex = LoadPNG(screenshot_source_find_path + screenshot_filename + "Black.png"); whitetex = LoadPNG(screenshot_source_find_path + screenshot_filename + "White.png"); save_screenshot_stage = 3; screenshot_fail_timer = 0f; GameLoop.persistant.display_information_notification_message("Rendering Image..."); } else { count_screenshot_failure(""); if (save_screenshot_stage == 0) { GameLoop.persistant.backgroundControl.ApplyBackgroundSettings(); } } }
+        if (save_screenshot_stage == 2) { if (IsPNGComplete(screenshot_source_find_path + screenshot_filename + "White.png")) { GameLoop.persistant.backgroundControl.ApplyBackgroundSettings(); blacktex = LoadPNG(screenshot_source_find_path + screenshot_filename + "Black.png"); whitetex = LoadPNG(screenshot_source_find_path + screenshot_filename + "White.png"); save_screenshot_stage = 3; screenshot_fail_timer = 0f; GameLoop.persistant.display_information_notification_message("Rendering Image..."); } else { count_screenshot_failure(""); } }
         if (save_screenshot_stage == 4)
         {
             // If either texture failed to load, the sequence stays at stage 4. The 5-second
@@ -331,7 +331,8 @@ public class ScreenshotAndroid : MonoBehaviour
     }
 
     /// <summary>
-    /// Uses the same 5-second failure timeout as stage 10 and adds str to the message.
+    /// Uses the same 5-second failure timeout as stage 10 and adds str to the message. Giving up
+    /// puts the user's background back, which the black and white captures replaced.
     /// </summary>
     public void count_screenshot_failure(string str)
     {
@@ -341,6 +342,7 @@ public class ScreenshotAndroid : MonoBehaviour
             save_screenshot_stage = 0;
             GameLoop.persistant.gridControl.initialize_drawscene();
             GameLoop.persistant.display_information_notification_message("Screenshot Save Failed... " + str);
+            GameLoop.persistant.backgroundControl.ApplyBackgroundSettings();
         }
     }
 

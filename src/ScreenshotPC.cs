@@ -337,10 +337,6 @@ public class ScreenshotPC : MonoBehaviour
             else
             {
                 count_screenshot_failure("");
-                if (save_screenshot_stage == 0)
-                {
-                    GameLoop.persistant.backgroundControl.ApplyBackgroundSettings();
-                }
             }
         }
         if (save_screenshot_stage == 2)
@@ -365,10 +361,6 @@ public class ScreenshotPC : MonoBehaviour
             else
             {
                 count_screenshot_failure("");
-                if (save_screenshot_stage == 0)
-                {
-                    GameLoop.persistant.backgroundControl.ApplyBackgroundSettings();
-                }
             }
         }
 
@@ -521,6 +513,7 @@ public class ScreenshotPC : MonoBehaviour
             save_screenshot_stage = 0;
             GameLoop.persistant.gridControl.initialize_drawscene();
             GameLoop.persistant.display_information_notification_message("Screenshot Save Failed... " + str);
+            GameLoop.persistant.backgroundControl.ApplyBackgroundSettings();
         }
     }
 
