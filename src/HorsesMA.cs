@@ -106,22 +106,22 @@ public class HorsesMA : MonoBehaviour
 
     /// <summary>
     /// Called at the end of both body-skin loaders, so every breed shares one mane and tail
-    /// material list with the "mat_horsehair_" prefix.
+    /// material list with the "mat_horsehair_" prefix, as the second skin option.
     /// </summary>
     public void LoadHorseHair()
     {
-        mSkins.InitializeSkin1Creation("Skin", "mat_horsehair_", "img_skin_horsehair_", 1, 14);
-        mSkins.AddSkin1("common_smooth");
-        mSkins.AddSkin1("common_toon_3");
-        mSkins.AddSkin1("mannequin");
-        mSkins.AddSkin1("grey", "Grey");
-        mSkins.AddSkin1("black", "Black");
-        mSkins.AddSkin1("blonde", "Blonde");
-        mSkins.AddSkin1("brown", "Brown");
-        mSkins.AddSkin1("toon_brown", "Toon Brown");
-        mSkins.AddSkin1("blackandwhite");
-        mSkins.AddSkin1("gold");
-        mSkins.AddSkin1("common_silhouette");
+        mSkins.InitializeSkin2Creation("Skin", "mat_horsehair_", "img_skin_horsehair_", 1, 14);
+        mSkins.AddSkin2("common_smooth");
+        mSkins.AddSkin2("common_toon_3");
+        mSkins.AddSkin2("mannequin");
+        mSkins.AddSkin2("grey", "Grey");
+        mSkins.AddSkin2("black", "Black");
+        mSkins.AddSkin2("blonde", "Blonde");
+        mSkins.AddSkin2("brown", "Brown");
+        mSkins.AddSkin2("toon_brown", "Toon Brown");
+        mSkins.AddSkin2("blackandwhite");
+        mSkins.AddSkin2("gold");
+        mSkins.AddSkin2("common_silhouette");
     }
 
     void LoadAnimations()
