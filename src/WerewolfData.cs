@@ -121,9 +121,7 @@ public class WerewolfData : MonoBehaviour
         mAnims.AddAnimation("End Howling", "End Howling");
         mAnims.AddAnimation("Start Seating Howling", "Start Seated Howl");
         mAnims.AddAnimation("Seating Howling", "Seated Howl");
-        // This clip name is also used on an earlier line. The two calls differ only in their
-        // labels.
-        mAnims.AddAnimation("End Howling", "End Seating Howl");
+        mAnims.AddAnimation("End Seating Howling", "End Seating Howl");
         mAnims.AddAnimation("Start Idlle Seating", "Sit Down");
         mAnims.AddAnimation("Idle Seating", "Sitting");
         mAnims.AddAnimation("Enjoy Seating", "Enjoy Sitting 1");
